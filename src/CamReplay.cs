@@ -1,0 +1,209 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class CamReplay : MonoBehaviour
+{
+	public VarBufferScr bfcar1;
+
+	private Transform[] CamPlaces;
+
+	private Transform[] CamPlacesLocator;
+
+	public Transform Bike1;
+
+	public GameObject CamPlaces2;
+
+	public GameObject Car;
+
+	public GameObject Car1;
+
+	public GameObject Car2;
+
+	public GameObject RHInput;
+
+	public Transform cameraR;
+
+	private Transform CamTarget;
+
+	public float MinDistance;
+
+	private int tt;
+
+	public bool walkIsSet;
+
+	public CamReplay()
+	{
+		MinDistance = 150000;
+	}
+
+	public virtual void Start()
+	{
+		// Outside replay mode this object deactivates itself. In replay, the bikes and the input
+		// object are switched off.
+		if (bfcar1.ReplayMode)
+		{
+			gameObject.SetActive(true);
+			Car.SetActive(false);
+			Car1.SetActive(false);
+			Car2.SetActive(false);
+			RHInput.SetActive(false);
+			// Each BoxCollider under CamPlaces2 is one spot. Its transform is the locator used for
+			// distance. The camera sits on the last child named "Box", or on the box itself if
+			// there is none.
+			BoxCollider[] boxes = CamPlaces2.GetComponentsInChildren<BoxCollider>(true);
+			CamPlaces = new Transform[boxes.Length];
+			CamPlacesLocator = new Transform[boxes.Length];
+			for (int i = 0; i < boxes.Length; i++)
+			{
+				CamPlacesLocator[i] = boxes[i].transform;
+				Transform[] children = boxes[i].GetComponentsInChildren<Transform>();
+				int num = 0;
+				int num2 = children.Length;
+				while (num < num2)
+				{
+					if (children[num].name == "Box")
+					{
+						CamPlaces[i] = children[num];
+					}
+					num++;
+				}
+				if (!CamPlaces[i])
+				{
+					CamPlaces[i] = boxes[i].transform;
+				}
+			}
+			Renderer[] renderers = gameObject.GetComponentsInChildren<Renderer>(true);
+			int num3 = 0;
+			int num4 = renderers.Length;
+			while (num3 < num4)
+			{
+				renderers[num3].renderer.enabled = false;
+				num3++;
+			}
+			// Only the container is deactivated. The collected transforms remain usable for
+			// positions.
+			CamPlaces2.SetActive(false);
+		}
+		else
+		{
+			gameObject.SetActive(false);
+		}
+		if (UnityEngine.PlayerPrefs.GetInt("ShowCameras") == 1)
+		{
+			ShowCameras();
+		}
+		// The saved index is restored only when save_cam_num is 1. It may be out of range until it
+		// is clamped.
+		if (UnityEngine.PlayerPrefs.GetInt("save_cam_num") == 1)
+		{
+			tt = UnityEngine.PlayerPrefs.GetInt("Cam_Num", tt);
+		}
+	}
+
+	public virtual void Update()
+	{
+		if (UnityEngine.Input.GetKeyDown(KeyCode.RightArrow))
+		{
+			tt++;
+			UnityEngine.PlayerPrefs.SetInt("Cam_Num", tt);
+		}
+		if (UnityEngine.Input.GetKeyDown(KeyCode.LeftArrow))
+		{
+			tt--;
+			UnityEngine.PlayerPrefs.SetInt("Cam_Num", tt);
+		}
+		// Wrapping turns -1 into the last spot and Length into 0.
+		if (tt < 0)
+		{
+			tt = CamPlaces.Length - 1;
+		}
+		if (tt > CamPlaces.Length - 1)
+		{
+			tt = 0;
+		}
+		tt = Mathf.Clamp(tt, 0, CamPlaces.Length - 1);
+	}
+
+	public virtual void FixedUpdate()
+	{
+		// This runs again here because FixedUpdate can run before Update has clamped a restored
+		// Cam_Num.
+		tt = Mathf.Clamp(tt, 0, CamPlaces.Length - 1);
+		cameraR.position = CamPlaces[tt].position;
+		// With a 0.02 step the factor is 1.1, which Slerp clamps to 1, so the rotation snaps.
+		cameraR.transform.rotation = Quaternion.Slerp(cameraR.transform.rotation, CamPlaces[tt].transform.rotation, Time.deltaTime * 55);
+		// The camera sits 5 units above the spot.
+		float raisedY = cameraR.position.y + 5;
+		Vector3 position = cameraR.position;
+		position.y = raisedY;
+		cameraR.position = position;
+	}
+
+	/// <summary>
+	/// The first call after bfcar1.walk becomes true reveals the markers once, and only when
+	/// FilmDirector is 1.
+	/// </summary>
+	public virtual void UpdateCam()
+	{
+		if (bfcar1.walk && !walkIsSet)
+		{
+			if (bfcar1.FilmDirector == 1)
+			{
+				Renderer[] renderers = gameObject.GetComponentsInChildren<Renderer>(true);
+				int num = 0;
+				int num2 = renderers.Length;
+				while (num < num2)
+				{
+					renderers[num].renderer.enabled = true;
+					num++;
+				}
+			}
+			walkIsSet = true;
+		}
+		cameraR.position = CamPlaces[tt].position;
+		float raisedY = cameraR.position.y + 5;
+		Vector3 position = cameraR.position;
+		position.y = raisedY;
+		cameraR.position = position;
+		// A spot is chosen only if it is nearer than 150000. The strict < keeps the earlier of two
+		// equal distances. If no spot qualifies, tt is left unchanged.
+		if (bfcar1.ReplayMode)
+		{
+			MinDistance = 150000;
+			for (int i = 0; i < CamPlaces.Length; i++)
+			{
+				if (Vector3.Distance(CamPlacesLocator[i].position, Bike1.position) < MinDistance)
+				{
+					MinDistance = Vector3.Distance(CamPlacesLocator[i].position, Bike1.position);
+					bfcar1.ReplayModeCamPlace = i;
+					tt = i;
+				}
+			}
+		}
+	}
+
+	public virtual void ShowCameras()
+	{
+		Renderer[] renderers = gameObject.GetComponentsInChildren<Renderer>(true);
+		int num = 0;
+		int num2 = renderers.Length;
+		while (num < num2)
+		{
+			renderers[num].renderer.enabled = true;
+			num++;
+		}
+	}
+
+	public virtual void HideCameras()
+	{
+		Renderer[] renderers = gameObject.GetComponentsInChildren<Renderer>(true);
+		int num = 0;
+		int num2 = renderers.Length;
+		while (num < num2)
+		{
+			renderers[num].renderer.enabled = false;
+			num++;
+		}
+	}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+	public class WARNING : MonoBehaviour {
+
+	public bool display1;
+	
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+	
+	void OnTriggerEnter(Collider other) {
+		if(other.name.Equals("Cube_board"))
+		{display1=true;}
+
+	}
+	
+	void OnGUI () {
+	bool true1=true;
+	if(display1==true1)
+        GUI.Box (new Rect (Screen.width*0.5f-200,Screen.height*0.5f,200,40),"DON'T DO it, Man!");
+		
+	}
+	
+}
