@@ -1,0 +1,117 @@
+// Stand-in for Unity's audio, animation, particles, lights, text, terrain, cameras, renderers and
+// render/quality settings (UnityEngine, Unity 4 API). Nothing is drawn or heard: each keeps what is
+// set, and sounds and particles play for their length of time.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public sealed class RequireComponent : Attribute { public RequireComponent(Type type) { } }
+	public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
+
+	public class AudioClip : Object
+	{
+		public float length;
+		public AudioClip(string name, float length) { this.name = name; this.length = length; }
+	}
+
+	public class AudioSource : Behaviour
+	{
+		float vol = 1, started = float.NegativeInfinity, playLength;
+		public float pitch = 1, minDistance = 1;
+		public float time;
+		public AudioClip clip;
+		public bool loop;
+		public float volume { get { return vol; } set { vol = Mathf.Clamp01(value); } }
+		public bool isPlaying { get { return Time.time - started < playLength || (loop && playLength > 0); } }
+		public AudioClip lastPlayed;
+		public void Play() { PlayOneShot(clip); }
+		public void PlayOneShot(AudioClip c)
+		{
+			lastPlayed = c;
+			started = Time.time;
+			playLength = c ? c.length : 0;
+		}
+		public void PlayOneShot(AudioClip c, float volumeScale) { PlayOneShot(c); }
+		public void Stop() { playLength = 0; }
+	}
+
+	public class AnimationState { public string name; public float time, speed = 1, weight; }
+
+	public class Animation : Behaviour
+	{
+		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+		public string playing;
+		public AnimationState this[string name]
+		{
+			get { AnimationState s; if (!states.TryGetValue(name, out s)) states[name] = s = new AnimationState { name = name }; return s; }
+		}
+		public bool Play() { playing = playing ?? "default"; return true; }
+		public bool Play(string name) { playing = name; this[name].time = 0; return true; }
+		public void CrossFade(string name, float fadeLength = 0.3f) { playing = name; }
+		public bool isPlaying { get { return playing != null; } }
+	}
+
+	public class ParticleSystem : Component
+	{
+		float started = float.NegativeInfinity;
+		public float duration = 1, emissionRate = 10, startSize = 1;
+		public bool enableEmission = true;
+		public void Play() { started = Time.time; }
+		public void Stop() { started = float.NegativeInfinity; }
+		public bool IsAlive() { return Time.time - started < duration; }
+	}
+
+	public class Light : Behaviour { public float intensity = 1, range = 10; public Color color = Color.white; }
+	public class LensFlare : Behaviour { public float brightness = 1; }
+	public class TextMesh : Component { public string text = ""; }
+	public class GUIText : Behaviour { public string text = ""; }
+
+	public class Mesh : Object { }
+	public class MeshFilter : Component { public Mesh sharedMesh, mesh; }
+	public class Renderer : Component { public bool enabled = true; }
+	public class MeshRenderer : Renderer { }
+
+	public class TerrainData : Object { public float wavingGrassStrength, wavingGrassAmount, wavingGrassSpeed; }
+	public class Terrain : Behaviour
+	{
+		public float detailObjectDistance = 80, treeBillboardDistance = 50, treeDistance = 5000;
+		public TerrainData terrainData = new TerrainData();
+	}
+
+	public class Camera : Behaviour
+	{
+		public float fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000, depth;
+		public static Camera main
+		{
+			get
+			{
+				foreach (GameObject go in PlayerLoop.objects)
+					if (go.tag == "MainCamera" && go.activeInHierarchy && !go.asset && go.camera && go.camera.enabled) return go.camera;
+				return null;
+			}
+		}
+		public Ray ViewportPointToRay(Vector3 p)
+		{
+			float h = (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2), w = h * Screen.width / Screen.height;
+			Vector3 d = new Vector3((p.x * 2 - 1) * w, (p.y * 2 - 1) * h, 1);
+			return new Ray(transform.position, transform.TransformDirection(d));
+		}
+	}
+
+	public static class RenderSettings
+	{
+		public static Color ambientLight = new Color(0.2f, 0.2f, 0.2f), fogColor = Color.white;
+		public static float fogDensity = 0.01f;
+		public static bool fog;
+	}
+
+	public static class QualitySettings
+	{
+		public static string[] names = { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" };
+		public static int vSyncCount, level = 3;
+		public static float shadowDistance = 150;
+		public static void SetQualityLevel(int index, bool applyExpensiveChanges = true) { level = index; }
+		public static int GetQualityLevel() { return level; }
+	}
+}
