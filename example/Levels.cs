@@ -1,0 +1,204 @@
+// The host's part: the level builders Unity would load from the game's scenes. Each makes the
+// objects a scene holds and wires the references its scripts use; every reference a scene would
+// fill with an object of its own (a light, a camera, a clip) is filled by Wire with a plain one.
+using System;
+using System.Reflection;
+using UnityEngine;
+
+public static class Levels
+{
+	public static void Register()
+	{
+		Application.RegisterLevel(0, Logo);
+		Application.RegisterLevel(1, Ride);
+		Application.RegisterLevel(2, ExitScene);
+	}
+
+	public static T Find<T>(string objectName = null) where T : Component
+	{
+		foreach (GameObject go in PlayerLoop.Objects)
+			if (!go.asset && (objectName == null || go.name == objectName) && go.GetComponent<T>()) return go.GetComponent<T>();
+		return null;
+	}
+
+	static T Add<T>(string name, Transform parent = null) where T : Component
+	{
+		GameObject go = new GameObject(name);
+		if (parent) go.transform.parent = parent;
+		return go.GetComponent<T>() ?? go.AddComponent<T>();
+	}
+
+	static GameObject Prefab(string name, params Type[] components)
+	{
+		GameObject go = new GameObject(name) { asset = true };
+		foreach (Type t in components) go.AddComponent(t);
+		return go;
+	}
+
+	public static void Logo()
+	{
+		Logo_scene logo = Add<Logo_scene>("Logo");
+		logo.gameObject.AddComponent<AudioSource>();
+		logo.animLogo = new Animation[6];
+		for (int i = 0; i < 6; i++) logo.animLogo[i] = Add<Animation>("LogoPart" + i);
+		Wire();
+	}
+
+	public static void ExitScene()
+	{
+		Add<Exit>("Exit").gameObject.AddComponent<AudioSource>();
+		Wire();
+	}
+
+	public static void Ride()
+	{
+		GameObject box1 = Prefab("box1", typeof(Rigidbody), typeof(BoxCollider));
+		GameObject fx = Prefab("CollisionFX1", typeof(ParticleSystem), typeof(PT_selfdestroy));
+
+		// The bike: frame, bar, wheels, the ground contacts, the board collider and the rider.
+		Transform car = new GameObject("Car").transform;
+		Car_controller bike = Add<Car_controller>("Bike", car);
+		Rigidbody frame = Add<Rigidbody>("Frame", car);
+		frame.gameObject.AddComponent<ScrRecord>();
+		ScrPlay play = frame.gameObject.AddComponent<ScrPlay>();
+		bike.bodyIs1 = frame;
+		bike.bodyIs2 = Add<Rigidbody>("Bar", car);
+		bike.bodyIs3 = Add<Rigidbody>("FrontWheel", car);
+		bike.bodyIs3.gameObject.AddComponent<HingeJoint>();
+		bike.bodyIs4 = Add<Rigidbody>("RearWheel", car);
+		bike.grcollider = bike.bodyIs4.gameObject;
+		bike.grcollider.AddComponent<HingeJoint>();
+		bike.cp_grcollider = bike.grcollider.AddComponent<collision_play>();
+		bike.cp_grcollider_front = bike.bodyIs3.gameObject.AddComponent<collision_play>();
+		bike.cube_board_collider_box = Add<BoxCollider>("Cube_board", frame.transform);
+		bike.handlebar1 = Add<Animation>("Handlebar", car).gameObject;
+		bike.camobj = Add<Rigidbody>("BikeCameraRig", car).gameObject;
+		bike.cam_collider_box = Add<BoxCollider>("CameraCollider", car);
+		bike.cam_collider_box.gameObject.AddComponent<Rigidbody>();
+		bike.cam1 = Add<Camera>("BikeCamera", bike.camobj.transform);
+		bike.RAGDOLL = new GameObject("Ragdoll");
+		bike.RAGDOLL.transform.parent = car;
+		bike.RAGDOLL_bip = Add<Rigidbody>("Ragdoll_bip", bike.RAGDOLL.transform).gameObject;
+		Add<CharacterJoint>("Ragdoll_arm", bike.RAGDOLL_bip.transform).gameObject.AddComponent<Rigidbody>();
+		bike.Head_collider = Add<collision_play>("Head", bike.RAGDOLL_bip.transform);
+		bike.box1 = box1;
+		bike.CollisionFX1 = fx;
+
+		// Walking: the first-person controller and its camera, off until the rider gets off.
+		CharacterController fps = Add<CharacterController>("FPSController");
+		fps.gameObject.AddComponent<CharacterMotor>();
+		fps.gameObject.AddComponent<FPSInputController1>();
+		MouseLook look1 = fps.gameObject.AddComponent<MouseLook>();
+		look1.axes = MouseLook.RotationAxes.MouseX;
+		Camera fpsCam = Add<Camera>("FPSCamera", fps.transform);
+		fpsCam.tag = "MainCamera";
+		fpsCam.transform.localPosition = new Vector3(0, 1, 0);
+		MouseLook look2 = fpsCam.gameObject.AddComponent<MouseLook>();
+		look2.axes = MouseLook.RotationAxes.MouseY;
+		DragRigidbody2 drag = fpsCam.gameObject.AddComponent<DragRigidbody2>();
+		bike.FPSController1 = fps.gameObject;
+		bike.FPSCam1 = fpsCam.gameObject;
+		fps.gameObject.SetActive(false);
+
+		// The buffer between the scripts, the loader, the HUD and the start points.
+		VarBufferScr buffer = Add<VarBufferScr>("VarBuffer");
+		MultiLoader loader = buffer.gameObject.AddComponent<MultiLoader>();
+		loader.Rec1 = frame.GetComponent<ScrRecord>();
+		buffer.vb2 = loader;
+		buffer.ScrPlayvb1 = frame.gameObject;
+		buffer.vb1Play = play;
+		buffer.vb3 = look1;
+		buffer.vb4 = look2;
+		buffer.RH1 = buffer.gameObject.AddComponent<HBarLook>();
+		buffer.FPSpos1 = fps.transform;
+		Interface ui = Add<Interface>("Interface");
+		ui.car1 = bike;
+		ui.car1_position = car;
+		ui.DragVb1 = drag;
+		ui.spown = new Transform[8];
+		for (int i = 0; i < 8; i++)
+		{
+			ui.spown[i] = new GameObject("Start " + (i + 1)).transform;
+			ui.spown[i].position = new Vector3(100 * i, 10, 0);
+			ui.spown[i].localScale = new Vector3(0, 1, 0);
+		}
+		ui.spown_saved = frame.transform;
+		ui.spown_saved2 = fps.transform;
+
+		// Replay: the camera spots, and the ghost rider that plays the saved ride.
+		CamReplay replay = Add<CamReplay>("CamReplay");
+		replay.Car = car.gameObject;
+		replay.Bike1 = frame.transform;
+		replay.CamPlaces2 = new GameObject("CamPlaces");
+		for (int i = 0; i < 3; i++)
+			Add<BoxCollider>("Spot " + (i + 1), replay.CamPlaces2.transform).transform.position = new Vector3(0, 0, 50 * i);
+		buffer.vbCamReplay = replay;
+		dropRagdoll ghost = Add<dropRagdoll>("PlayerRE");
+		ghost.vb1Play = ghost.gameObject.AddComponent<ScrPlay>();
+		ghost.box1 = box1;
+		ghost.CollisionFX1 = fx;
+		buffer.PlayerRE = ghost.gameObject;
+		buffer.ViewLink = new Transform[] { ghost.transform, frame.transform, frame.transform, frame.transform };
+
+		// Loose boxes, the route's score triggers, the finish and the online scores.
+		DynamicObjects boxes = Add<DynamicObjects>("DynamicObjects");
+		boxes.Boxes1 = new GameObject("Boxes");
+		for (int i = 0; i < 3; i++)
+		{
+			Stone_collision stone = Add<Stone_collision>("Stone " + (i + 1), boxes.Boxes1.transform);
+			stone.gameObject.AddComponent<Rigidbody>();
+			stone.gameObject.AddComponent<BoxCollider>();
+			stone.gameObject.AddComponent<AudioSource>();
+			stone.transform.position = new Vector3(5 + i, 1, 20);
+		}
+		buffer.vbBox1 = boxes;
+		buffer.DynamicObjects1 = boxes.gameObject;
+		path_score path1 = Add<path_score>("PathScore 1");
+		path1.score_cost = 50; path1.score_divider = 1; path1.main_start_locker = 1; path1.score_multiplier1 = 2;
+		path_score path2 = Add<path_score>("PathScore 2");
+		path2.score_cost = 30; path2.score_secret = 20;
+		Add<FinishTrigger>("Finish");
+		Add<HS1Controller>("HS1Controller");
+		Add<GUIText>("FPS").gameObject.AddComponent<FPS_COUNTER>();
+		ui.VeloText = Add<TextMesh>("VeloText");
+		Wire();
+	}
+
+	// Fills every reference still empty: a script of the game's own with the one the scene holds,
+	// anything else with a plain object of its own, as a scene's placeholders would.
+	static void Wire()
+	{
+		for (bool more = true; more;)
+		{
+			more = false;
+			foreach (GameObject go in PlayerLoop.Objects)
+				foreach (MonoBehaviour script in go.GetComponentsInChildren<MonoBehaviour>(true))
+					foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+					{
+						Type type = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+						if (!typeof(UnityEngine.Object).IsAssignableFrom(type)) continue;
+						if (f.FieldType.IsArray)
+						{
+							Array items = (Array)f.GetValue(script) ?? Array.CreateInstance(type, 1);
+							for (int i = 0; i < items.Length; i++)
+								if (!(UnityEngine.Object)items.GetValue(i)) { items.SetValue(Make(type, f.Name), i); more = true; }
+							f.SetValue(script, items);
+						}
+						else if (!(UnityEngine.Object)f.GetValue(script)) { f.SetValue(script, Make(type, f.Name)); more = true; }
+					}
+		}
+	}
+
+	static object Make(Type type, string name)
+	{
+		if (type == typeof(AudioClip)) return new AudioClip(name, 1);
+		if (typeof(Texture).IsAssignableFrom(type)) return new Texture2D(1, 1);
+		if (type == typeof(GameObject)) return new GameObject(name);
+		if (!typeof(Component).IsAssignableFrom(type)) return Activator.CreateInstance(type);
+		if (type.Assembly == typeof(Car_controller).Assembly)
+			foreach (GameObject go in PlayerLoop.Objects)
+				if (go.GetComponent(type)) return go.GetComponent(type);
+		GameObject made = new GameObject(name);
+		return type == typeof(Transform) ? made.transform : made.AddComponent(type);
+	}
+}
