@@ -128,7 +128,6 @@ public static class Levels
 		// Replay: the camera spots, and the ghost rider that plays the saved ride.
 		CamReplay replay = Add<CamReplay>("CamReplay");
 		replay.Car = car.gameObject;
-		replay.Bike1 = frame.transform;
 		replay.CamPlaces2 = new GameObject("CamPlaces");
 		for (int i = 0; i < 3; i++)
 			Add<BoxCollider>("Spot " + (i + 1), replay.CamPlaces2.transform).transform.position = new Vector3(0, 0, 50 * i);
@@ -138,6 +137,7 @@ public static class Levels
 		ghost.box1 = box1;
 		ghost.CollisionFX1 = fx;
 		buffer.PlayerRE = ghost.gameObject;
+		replay.Bike1 = ghost.transform;
 		buffer.ViewLink = new Transform[] { ghost.transform, frame.transform, frame.transform, frame.transform };
 
 		// Loose boxes, the route's score triggers, the finish and the online scores.

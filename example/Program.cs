@@ -1,7 +1,9 @@
 // The start: plays Unity's part for a short scripted run. It loads the logo scene, steps frames
 // until the logo hands over to the ride level, rides a little through the Input stand-in, and
-// prints the screen (each GUI control drawn) and the main state at a few points.
+// prints the screen (each GUI control drawn) and the main state at a few points. With the score
+// server stand-in running and http_proxy pointing at it, the stats screen talks to it.
 using System;
+using System.Threading;
 using UnityEngine;
 
 public static class Program
@@ -20,6 +22,24 @@ public static class Program
 
 	static Collider Board() { return Levels.Find<BoxCollider>("Cube_board"); }
 
+	// Frames in real time, so the score server's answers can arrive.
+	static void Wait()
+	{
+		for (int i = 0; i < 50; i++) { PlayerLoop.Step(Frame); Thread.Sleep(10); }
+	}
+
+	static void Online(string button, string name, string password)
+	{
+		PlayerLoop.Step(Frame);
+		GUIControl[] fields = GUI.lastFrame.FindAll(c => c.kind == "TextField").ToArray();
+		GUI.Queue(fields[0].text, name);
+		GUI.Queue(fields[1].text, password);
+		PlayerLoop.Step(Frame);
+		GUI.Click(button);
+		Wait();
+		Print(button + " as " + name + " with password " + password);
+	}
+
 	public static int Main()
 	{
 		Levels.Register();
@@ -36,6 +56,7 @@ public static class Program
 		bike.bodyIs1.velocity = new Vector3(0, 0, 20);
 		PlayerLoop.Run(30, Frame);
 		Print("ride level HUD");
+		bike.bodyIs1.transform.position += new Vector3(0, 0, 90);
 		Input.SetAxis("FORWARD", 0);
 		Input.SetAxis("LEFT", 1);
 		PlayerLoop.Run(20, Frame);
@@ -55,8 +76,29 @@ public static class Program
 		PlayerLoop.Run(5, Frame);
 		Print("finish");
 		GUI.Click("Press this button to look your stats.");
-		PlayerLoop.Run(2, Frame);
+		Wait();
 		Print("stats");
+
+		// Online scores: an unknown player, a new one, a wrong and a right password, a score.
+		Online("Login", "rider", "secret");
+		Online("Register", "rider", "secret");
+		GUI.Click("Publish");
+		Wait();
+		Print("published");
+		Levels.Find<VarBufferScr>().LogedIn = false;
+		Online("Login", "rider", "wrong");
+		Online("Login", "rider", "secret");
+
+		// Replay: REPLAY reloads the level playing the ride back; the camera takes the spot nearest
+		// the replayed rider.
+		Input.SetKey(KeyCode.Tab, true);
+		PlayerLoop.Step(Frame);
+		Input.SetKey(KeyCode.Tab, false);
+		GUI.Click("REPLAY");
+		PlayerLoop.Run(120, Frame);
+		Print("replay");
+		Console.WriteLine("  rider at " + Levels.Find<ScrPlay>("PlayerRE").transform.position
+			+ ", camera at " + Levels.Find<CamReplay>().cameraR.position);
 		return 0;
 	}
 }

@@ -84,6 +84,7 @@ public class CamReplay : MonoBehaviour
 			// Only the container is deactivated. The collected transforms remain usable for
 			// positions.
 			CamPlaces2.SetActive(false);
+			InvokeRepeating("UpdateCam", 0, 0.8f);
 		}
 		else
 		{

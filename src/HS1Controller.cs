@@ -18,6 +18,7 @@ public class HS1Controller: MonoBehaviour {
 	private string myText = string.Empty;
 	private string data1 = "Enter Name";
 	private string data2 = "Enter Password";
+	private bool scoresLoaded1;
 	
 	void Start () {
 	
@@ -80,6 +81,19 @@ public class HS1Controller: MonoBehaviour {
 		myText="ok";
 		
 		myText = hs_get.text;
+	}
+
+	void OnGUI () {
+		if(!bfcar1.DisplayHiscores) return;
+		if(!scoresLoaded1){ scoresLoaded1 = true; StartCoroutine(getScores()); }
+		GUI.Label(new Rect(650, 40, 360, 300), myText);
+		if(!bfcar1.LogedIn){
+			data1 = GUI.TextField(new Rect(650, 350, 200, 25), data1);
+			data2 = GUI.TextField(new Rect(650, 380, 200, 25), data2);
+			if(GUI.Button(new Rect(650, 410, 95, 30), "Login")) StartCoroutine(login(data1, data2));
+			if(GUI.Button(new Rect(755, 410, 95, 30), "Register")) StartCoroutine(addplayer(data1, data2));
+		}
+		else if(GUI.Button(new Rect(650, 350, 200, 30), "Publish")) StartCoroutine(postScore(bfcar1.playerName1, bfcar1.difficulty2, bfcar1.scorex1));
 	}
 
 	IEnumerator ClearScores(){

@@ -518,6 +518,7 @@ public class Interface : UnityEngine.MonoBehaviour
 				UnityEngine.PlayerPrefs.SetFloat("fork_spring1", bfcar1.fork_spring1);
 				UnityEngine.PlayerPrefs.SetFloat("fork_damping1", bfcar1.fork_damping1);
 				UnityEngine.PlayerPrefs.SetFloat("CamTurn", bfcar1.CamTurn);
+				UnityEngine.PlayerPrefs.SetFloat("haldle_sens1", bfcar1.haldle_sens1);
 				UnityEngine.Application.LoadLevel(1);
 			}
 			if (!bfcar1.walk)

@@ -212,6 +212,7 @@ ScreenScale = vb2.ScreenScale;
 crashed1 = vb1Play.crashed1;
 
 if(finishtrig==0) timer1+=Time.deltaTime;
+if(finishtrig==1 && nofinish==0){ scorex1 = (difficulty1 + secret1) * multiplierx1 / dividerx1; difficulty2 = difficulty1.ToString(); }
 
 vb1.fork_spring1 = fork_spring1;
 vb1.fork_damping1 = fork_damping1;

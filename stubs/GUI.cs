@@ -97,7 +97,6 @@ namespace UnityEngine
 		public static bool Button(Rect r, Texture image, GUIStyle style = null) { return Clicked(Record("Button", r, image ? image.name : "", null)); }
 		public static void DrawTexture(Rect r, Texture image) { Record("Texture", r, image ? image.name : "", null); }
 		public static string TextField(Rect r, string text) { text = Queued(text, text); Record("TextField", r, text, null); return text; }
-		public static string PasswordField(Rect r, string text, char mask) { text = Queued(text, text); Record("PasswordField", r, new string(mask, text.Length), null); return text; }
 		public static float HorizontalSlider(Rect r, float value, float left, float right)
 		{
 			value = Queued(r.ToString(), value);
