@@ -166,7 +166,7 @@ public static class Levels
 
 	// Fills every reference still empty: a script of the game's own with the one the scene holds,
 	// anything else with a plain object of its own, as a scene's placeholders would.
-	static void Wire()
+	public static void Wire()
 	{
 		for (bool more = true; more;)
 		{

@@ -30,6 +30,36 @@ public static class Scene
 
 	public static Collider Board() { return Find<BoxCollider>("Cube_board"); }
 
+	// A small scene of one script on an object with an AudioSource, its references filled.
+	public static T Small<T>() where T : MonoBehaviour
+	{
+		Reset();
+		Application.RegisterLevel(9, () =>
+		{
+			GameObject go = new GameObject(typeof(T).Name);
+			go.AddComponent<AudioSource>();
+			go.AddComponent<T>();
+			Levels.Wire();
+		});
+		Application.LoadLevel(9);
+		return Find<T>(typeof(T).Name);
+	}
+
+	public static void Press(KeyCode key)
+	{
+		Input.SetKey(key, true);
+		PlayerLoop.Step(Frame);
+		Input.SetKey(key, false);
+	}
+
+	public static void Click(string textOrTooltip)
+	{
+		GUI.Click(textOrTooltip);
+		PlayerLoop.Step(Frame);
+	}
+
+	public static bool Shows(string text) { return GUI.lastFrame.Exists(c => c.text == text || c.tooltip == text); }
+
 	// The rear (and front) wheel touching the ground.
 	public static void Ground()
 	{
