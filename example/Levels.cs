@@ -86,6 +86,7 @@ public static class Levels
 
 		// Walking: the first-person controller and its camera, off until the rider gets off.
 		CharacterController fps = Add<CharacterController>("FPSController");
+		fps.isGrounded = true;
 		fps.gameObject.AddComponent<CharacterMotor>();
 		fps.gameObject.AddComponent<FPSInputController1>();
 		MouseLook look1 = fps.gameObject.AddComponent<MouseLook>();

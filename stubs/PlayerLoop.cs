@@ -61,7 +61,7 @@ namespace UnityEngine
 		static void Each(string message)
 		{
 			foreach (MonoBehaviour b in Behaviours(true))
-				if (b && b.enabled && b.gameObject.activeInHierarchy) Call(b, message, null);
+				if (b && b.started && b.enabled && b.gameObject.activeInHierarchy) Call(b, message, null);
 		}
 
 		static void StartPending()
@@ -159,6 +159,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in objects.ToArray()) Object.Destroy(go);
 			Application.loadedLevel = level;
+			fixedTime = 0;
 			building = true;
 			try { Application.levels[level](); }
 			finally { building = false; }

@@ -7,7 +7,7 @@ using Xunit;
 
 public static class Scene
 {
-	public const float Frame = 1 / 60f;
+	public const float Frame = 0.02f;
 
 	public static void Reset()
 	{
