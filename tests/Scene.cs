@@ -1,5 +1,8 @@
 // Test helper: loads a level of the example's builders (or a small scene) with the host state reset.
 using System;
+using System.Net;
+using System.Net.Http;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -8,6 +11,21 @@ using Xunit;
 public static class Scene
 {
 	public const float Frame = 0.02f;
+
+	// The score server stand-in on a free port; the proxy setting points the game's host at it.
+	static Scene()
+	{
+		ScoreServer server = new ScoreServer(0);
+		server.Start();
+		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + server.Port);
+	}
+
+	// Steps frames in real time until the screen shows the text, for answers over HTTP.
+	public static bool WaitFor(string text)
+	{
+		for (int i = 0; i < 500 && !Shows(text); i++) { PlayerLoop.Step(Frame); Thread.Sleep(5); }
+		return Shows(text);
+	}
 
 	public static void Reset()
 	{
