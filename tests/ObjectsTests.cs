@@ -1,0 +1,30 @@
+using UnityEngine;
+using Xunit;
+
+public class ObjectsTests
+{
+	[Fact]
+	public void StoredBoxesArePutBackOnTheNextLoadUntilReset()
+	{
+		Scene.Load(1);
+		Scene.Run(1);
+		WalkTests.GetOffOrOn();
+		Rigidbody stone = Scene.Find<Rigidbody>("Stone 2");
+		Assert.False(stone.isKinematic);
+		stone.transform.position = new Vector3(1, 2, 3);
+		stone.isKinematic = true;
+		Scene.Click("StoreObjects");
+		Scene.Load(1, false);
+		Scene.Run(1);
+		stone = Scene.Find<Rigidbody>("Stone 2");
+		Assert.Equal(new Vector3(1, 2, 3), stone.transform.position);
+		Assert.True(stone.isKinematic);
+		Assert.Equal(new Vector3(5, 1, 20), Scene.Find<Rigidbody>("Stone 1").transform.position);
+		WalkTests.GetOffOrOn();
+		Scene.Click("ResetObjects");
+		Scene.Load(1, false);
+		Scene.Run(1);
+		Assert.Equal(new Vector3(6, 1, 20), Scene.Find<Rigidbody>("Stone 2").transform.position);
+		Assert.False(Scene.Find<Rigidbody>("Stone 2").isKinematic);
+	}
+}

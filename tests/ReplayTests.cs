@@ -1,0 +1,92 @@
+using UnityEngine;
+using Xunit;
+
+public class ReplayTests
+{
+	static VarBufferScr Replay()
+	{
+		Scene.Load(1);
+		Scene.Run(1);
+		Car_controller bike = Scene.Find<Car_controller>();
+		for (int i = 0; i < 10; i++)
+		{
+			bike.bodyIs1.transform.position = new Vector3(0, 0, 10 * i);
+			Scene.Run(1);
+		}
+		Scene.Click("REPLAY");
+		Scene.Run(1);
+		return Scene.Find<VarBufferScr>();
+	}
+
+	[Fact]
+	public void ReplayPlaysTheRideBackWithTheCameraAtTheNearestSpot()
+	{
+		VarBufferScr buffer = Replay();
+		Assert.True(buffer.ReplayMode && buffer.moviemode);
+		Assert.False(Scene.Find<Interface>().car1_position.gameObject.activeSelf);
+		ScrPlay ghost = Scene.Find<ScrPlay>("PlayerRE");
+		CamReplay cam = Scene.Find<CamReplay>();
+		Assert.True(ghost.gameObject.activeSelf);
+		Scene.Run(2);
+		Assert.Equal(new Vector3(0, 5, 0), cam.cameraR.position);
+		Scene.Run(60);
+		Assert.Equal(90, ghost.transform.position.z);
+		Assert.Equal(new Vector3(0, 5, 100), cam.cameraR.position);
+		Assert.Equal(2, buffer.ReplayModeCamPlace);
+		Scene.Press(KeyCode.RightArrow);
+		Scene.Run(1);
+		Assert.Equal(new Vector3(0, 5, 0), cam.cameraR.position);
+		Scene.Press(KeyCode.LeftArrow);
+		Scene.Run(1);
+		Assert.Equal(new Vector3(0, 5, 100), cam.cameraR.position);
+	}
+
+	[Fact]
+	public void ReturnReplaysTheSavedRideAgain()
+	{
+		Replay();
+		string saved = PlayerPrefs.GetString("ReplayRide");
+		Scene.Press(KeyCode.Return);
+		Scene.Run(1);
+		Assert.True(Scene.Find<VarBufferScr>().ReplayMode);
+		Assert.Equal(saved, PlayerPrefs.GetString("ReplayRide"));
+		Scene.Click("RESTART");
+		Scene.Run(1);
+		Assert.False(Scene.Find<VarBufferScr>().ReplayMode);
+	}
+
+	[Fact]
+	public void SlowMotionKeysSlowTimeAndItComesBack()
+	{
+		Replay();
+		Input.SetAxis("SlowMo1", 1);
+		Scene.Run(30);
+		Assert.Equal(0.05f, Time.timeScale, 3);
+		Assert.Equal(0.001f, Time.fixedDeltaTime, 4);
+		Assert.False(Scene.Find<Interface>().MBlurRe.enabled);
+		Input.SetAxis("SlowMo1", 0);
+		Input.SetAxis("SlowMo3", 1);
+		Scene.Run(10);
+		Assert.Equal(0.25f, Time.timeScale, 3);
+		Input.SetAxis("SlowMo3", 0);
+		Scene.Run(30);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(0.01f, Time.fixedDeltaTime, 4);
+		Assert.True(Scene.Find<Interface>().MBlurRe.enabled);
+	}
+
+	[Fact]
+	public void ViewingAnotherRider()
+	{
+		VarBufferScr buffer = Replay();
+		Scene.Find<FinishTrigger>().SendMessage("OnTriggerEnter", Scene.Board());
+		Scene.Run(1);
+		Scene.Click("Press this button to look your stats.");
+		Scene.Click("View Player 2 ride");
+		Assert.Same(buffer.ViewLink[1], buffer.vbCamReplay.Bike1);
+		Assert.Equal(1, buffer.setstop);
+		buffer.SetView(3);
+		Assert.Same(buffer.ViewLink[3], buffer.VievCamScript.link);
+		Assert.Equal(11, buffer.out1);
+	}
+}
