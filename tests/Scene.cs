@@ -49,15 +49,20 @@ public static class Scene
 	public static Collider Board() { return Find<BoxCollider>("Cube_board"); }
 
 	// A small scene of one script on an object with an AudioSource, its references filled.
-	public static T Small<T>() where T : MonoBehaviour
+	public static T Small<T>(Action<T> setup = null) where T : MonoBehaviour
 	{
 		Reset();
 		Application.RegisterLevel(9, () =>
 		{
 			GameObject go = new GameObject(typeof(T).Name);
 			go.AddComponent<AudioSource>();
-			go.AddComponent<T>();
+			T script = go.AddComponent<T>();
+			if (setup != null) setup(script);
 			Levels.Wire();
+			// The game's scripts that only fill a reference here stay still.
+			foreach (GameObject other in PlayerLoop.Objects)
+				foreach (MonoBehaviour b in other.GetComponents<MonoBehaviour>())
+					if (b != script && b.GetType().Assembly == typeof(T).Assembly) b.enabled = false;
 		});
 		Application.LoadLevel(9);
 		return Find<T>(typeof(T).Name);
