@@ -1,0 +1,107 @@
+using UnityEngine;
+using Xunit;
+
+public class MessageTests
+{
+	static Collider Board() { return new GameObject("Cube_board").AddComponent<BoxCollider>(); }
+
+	[Fact]
+	public void WingsuitWarningAndRiderMessages()
+	{
+		Wingsuit suit = Scene.Small<Wingsuit>(s =>
+		{
+			Camera cam = new GameObject("Main").AddComponent<Camera>();
+			cam.tag = "MainCamera";
+			cam.transform.position = new Vector3(0, 0, 14);
+		});
+		Scene.Run(1);
+		suit.bodyIs1.velocity = new Vector3(0, 0, 50);
+		suit.SendMessage("OnTriggerEnter", Board());
+		Scene.Run(1);
+		Assert.True(Scene.Shows("WINGSUIT!!!"));
+		suit.SendMessage("OnCollisionEnter", new Collision());
+		Scene.Run(1);
+		Assert.True(Scene.Shows(suit.bingo));
+		suit.show3 = false;
+		suit.bodyIs1.velocity = new Vector3(0, 0, 80);
+		suit.SendMessage("OnTriggerEnter", Board());
+		Scene.Run(1);
+		Assert.True(Scene.Shows("YOU MAD. Proximity: 10m"));
+
+		WARNING warning = Scene.Small<WARNING>();
+		warning.SendMessage("OnTriggerEnter", new GameObject("Stone").AddComponent<BoxCollider>());
+		Scene.Run(1);
+		Assert.False(Scene.Shows("DON'T DO it, Man!"));
+		warning.SendMessage("OnTriggerEnter", Board());
+		Scene.Run(1);
+		Assert.True(Scene.Shows("DON'T DO it, Man!"));
+
+		Biker_Say say = Scene.Small<Biker_Say>(s => s.gameObject.AddComponent<TextMesh>());
+		Scene.Run(60);
+		Assert.Equal("", say.GetComponent<TextMesh>().text);
+		Scene.Run(2000);
+		Assert.Contains(say.GetComponent<TextMesh>().text, new[] { "Hello", "Ok, now Jump!", "Don't tell anyone\n about me",
+			"Hey, man! \nWhere my bike?\nPlease leave me your \nand jump:)", "Hi, my name's \nArnold and I Need \nYour Motorcycle" });
+
+		AnimRandomStart anim = Scene.Small<AnimRandomStart>(s => s.gameObject.AddComponent<Animation>());
+		Scene.Run(1);
+		Assert.InRange(anim.animation["cam_dirt1"].time, 0, 4);
+	}
+
+	[Fact]
+	public void LogoPlaysAndHandsOverToTheRideAndExitFadesItsLogo()
+	{
+		Scene.Load(0);
+		Scene.Run(200);
+		Assert.Contains(GUI.lastFrame, c => c.kind == "Texture");
+		Assert.Null(Scene.Find<Animation>("LogoPart5").playing);
+		Scene.Run(1);
+		Assert.Equal("default", Scene.Find<Animation>("LogoPart5").playing);
+		Assert.True(Scene.Find<Logo_scene>().audio.isPlaying);
+		Scene.Run(200);
+		Assert.Equal(1, Application.loadedLevel);
+
+		Scene.Load(0);
+		Scene.Run(100);
+		Scene.Press(KeyCode.Space);
+		Assert.Equal(0, Application.loadedLevel);
+		Scene.Run(101);
+		Scene.Press(KeyCode.Space);
+		Assert.Equal(1, Application.loadedLevel);
+
+		Application.isEditor = true;
+		try
+		{
+			Scene.Load(2);
+			Scene.Run(1);
+			Assert.True(Scene.Find<Exit>().audio.isPlaying);
+			Assert.Equal(0.03f, GUI.lastFrame.Find(c => c.kind == "Texture").color.a, 3);
+			Scene.Press(KeyCode.Escape);
+			Scene.Run(40);
+			Assert.Equal(1, GUI.lastFrame.Find(c => c.kind == "Texture").color.a);
+			Assert.Equal(2, Application.loadedLevel);
+		}
+		finally { Application.isEditor = false; }
+	}
+
+	[Fact]
+	public void EscapeWithTheLookFreedLeavesForTheExitScene()
+	{
+		Application.isEditor = true;
+		try
+		{
+			Scene.Load(1);
+			Scene.Run(1);
+			Scene.Press(KeyCode.Tab);
+			Scene.Press(KeyCode.Escape);
+			Scene.Run(1);
+			Assert.Equal(1, Application.loadedLevel);
+			Application.isEditor = false;
+			Scene.Press(KeyCode.Escape);
+			Application.isEditor = true;
+			Scene.Run(1);
+			Assert.Equal(2, Application.loadedLevel);
+		}
+		finally { Application.isEditor = false; }
+	}
+}
