@@ -30,6 +30,8 @@ public static class Scene
 	public static void Reset()
 	{
 		Input.Reset();
+		SixenseInput.Attach(SixenseHands.LEFT, null);
+		SixenseInput.Attach(SixenseHands.RIGHT, null);
 		PlayerPrefs.DeleteAll();
 		Time.timeScale = 1;
 		Time.fixedDeltaTime = 0.02f;
