@@ -121,4 +121,20 @@ public class MenuTests
 		Assert.Equal(1, PlayerPrefs.GetInt("back_sens_x2"));
 		Assert.True(Menu(false).back_sens_x2);
 	}
+
+	[Fact]
+	public void NewsStartsTheWingsRunAtTheEighthPointThenGoesBack()
+	{
+		Menu();
+		Scene.Click("blank 1x1");
+		Scene.Run(1);
+		VarBufferScr buffer = Scene.Find<VarBufferScr>();
+		Assert.Equal(new Vector3(700, 10, 0), Scene.Find<Interface>().car1_position.position);
+		Assert.True(buffer.Helmet && buffer.JumpStones.activeSelf);
+		Scene.Click("MENU");
+		Scene.Click("blank 1x1");
+		Scene.Run(1);
+		Assert.Equal(new Vector3(0, 10, 0), Scene.Find<Interface>().car1_position.position);
+		Assert.False(Scene.Find<VarBufferScr>().Helmet);
+	}
 }

@@ -89,4 +89,16 @@ public class ReplayTests
 		Assert.Same(buffer.ViewLink[3], buffer.VievCamScript.link);
 		Assert.Equal(11, buffer.out1);
 	}
+
+	[Fact]
+	public void ReplayWithNoSavedRideStaysPut()
+	{
+		Scene.Reset();
+		PlayerPrefs.SetInt("ReplayDump", 1);
+		Scene.Load(1, false);
+		Scene.Run(5);
+		ScrPlay ghost = Scene.Find<ScrPlay>("PlayerRE");
+		Assert.Equal(Vector3.zero, ghost.transform.position);
+		Assert.False(ghost.crashed1);
+	}
 }
