@@ -19,13 +19,12 @@ namespace UnityEngine
 	{
 		public string name = "";
 		public TextAnchor alignment;
-		public int fontSize;
 		public static implicit operator GUIStyle(string name) { return new GUIStyle { name = name }; }
 	}
 
 	public class GUISkin
 	{
-		public GUIStyle box = "box", button = "button", label = "label";
+		public GUIStyle box = "box";
 	}
 
 	public class GUIContent

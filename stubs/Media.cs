@@ -21,22 +21,18 @@ namespace UnityEngine
 		public float pitch = 1, minDistance = 1;
 		public float time;
 		public AudioClip clip;
-		public bool loop;
 		public float volume { get { return vol; } set { vol = Mathf.Clamp01(value); } }
-		public bool isPlaying { get { return Time.time - started < playLength || (loop && playLength > 0); } }
-		public AudioClip lastPlayed;
+		public bool isPlaying { get { return Time.time - started < playLength; } }
 		public void Play() { PlayOneShot(clip); }
 		public void PlayOneShot(AudioClip c)
 		{
-			lastPlayed = c;
 			started = Time.time;
 			playLength = c ? c.length : 0;
 		}
-		public void PlayOneShot(AudioClip c, float volumeScale) { PlayOneShot(c); }
 		public void Stop() { playLength = 0; }
 	}
 
-	public class AnimationState { public string name; public float time, speed = 1, weight; }
+	public class AnimationState { public float time; }
 
 	public class Animation : Behaviour
 	{
@@ -44,12 +40,10 @@ namespace UnityEngine
 		public string playing;
 		public AnimationState this[string name]
 		{
-			get { AnimationState s; if (!states.TryGetValue(name, out s)) states[name] = s = new AnimationState { name = name }; return s; }
+			get { AnimationState s; if (!states.TryGetValue(name, out s)) states[name] = s = new AnimationState(); return s; }
 		}
 		public bool Play() { playing = playing ?? "default"; return true; }
-		public bool Play(string name) { playing = name; this[name].time = 0; return true; }
-		public void CrossFade(string name, float fadeLength = 0.3f) { playing = name; }
-		public bool isPlaying { get { return playing != null; } }
+		public void CrossFade(string name, float fadeLength) { playing = name; }
 	}
 
 	public class ParticleSystem : Component
@@ -58,36 +52,35 @@ namespace UnityEngine
 		public float duration = 1, emissionRate = 10, startSize = 1;
 		public bool enableEmission = true;
 		public void Play() { started = Time.time; }
-		public void Stop() { started = float.NegativeInfinity; }
 		public bool IsAlive() { return Time.time - started < duration; }
 	}
 
-	public class Light : Behaviour { public float intensity = 1, range = 10; public Color color = Color.white; }
+	public class Light : Behaviour { public float intensity = 1; }
 	public class LensFlare : Behaviour { public float brightness = 1; }
 	public class TextMesh : Component { public string text = ""; }
 	public class GUIText : Behaviour { public string text = ""; }
 
 	public class Mesh : Object { }
-	public class MeshFilter : Component { public Mesh sharedMesh, mesh; }
+	public class MeshFilter : Component { public Mesh sharedMesh; }
 	public class Renderer : Component { public bool enabled = true; }
 	public class MeshRenderer : Renderer { }
 
-	public class TerrainData : Object { public float wavingGrassStrength, wavingGrassAmount, wavingGrassSpeed; }
+	public class TerrainData : Object { public float wavingGrassStrength; }
 	public class Terrain : Behaviour
 	{
-		public float detailObjectDistance = 80, treeBillboardDistance = 50, treeDistance = 5000;
+		public float detailObjectDistance = 80, treeBillboardDistance = 50;
 		public TerrainData terrainData = new TerrainData();
 	}
 
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000, depth;
+		public float fieldOfView = 60, nearClipPlane = 0.3f;
 		public static Camera main
 		{
 			get
 			{
 				foreach (GameObject go in PlayerLoop.objects)
-					if (go.tag == "MainCamera" && go.activeInHierarchy && !go.asset && go.camera && go.camera.enabled) return go.camera;
+					if (go.tag == "MainCamera" && go.activeInHierarchy && !go.asset && go.GetComponent<Camera>() && go.GetComponent<Camera>().enabled) return go.GetComponent<Camera>();
 				return null;
 			}
 		}
@@ -103,7 +96,6 @@ namespace UnityEngine
 	{
 		public static Color ambientLight = new Color(0.2f, 0.2f, 0.2f), fogColor = Color.white;
 		public static float fogDensity = 0.01f;
-		public static bool fog;
 	}
 
 	public static class QualitySettings

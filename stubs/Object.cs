@@ -96,8 +96,6 @@ namespace UnityEngine
 				((Component)obj).gameObject.components.Remove((Component)obj);
 			obj.destroyed = true;
 		}
-
-		public static void DontDestroyOnLoad(Object obj) { }
 	}
 
 	public class GameObject : Object
@@ -106,7 +104,6 @@ namespace UnityEngine
 		internal bool selfActive = true;
 		public string tag = "Untagged";
 		public bool asset;   // a prefab: its scripts do not run; Instantiate makes a live copy
-		public int layer;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
@@ -175,7 +172,6 @@ namespace UnityEngine
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
 		public GUIText guiText { get { return GetComponent<GUIText>(); } }
 		public GameObject gameObject { get { return this; } }
 	}
@@ -198,7 +194,6 @@ namespace UnityEngine
 		public Renderer renderer { get { return gameObject.renderer; } }
 		public AudioSource audio { get { return gameObject.audio; } }
 		public Animation animation { get { return gameObject.animation; } }
-		public Camera camera { get { return gameObject.camera; } }
 		public GUIText guiText { get { return gameObject.guiText; } }
 	}
 
@@ -225,11 +220,8 @@ namespace UnityEngine
 			PlayerLoop.Resume(entry);
 			return handle;
 		}
-		public void StopAllCoroutines() { routines.Clear(); }
 
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { invokes.Add(new object[] { methodName, Time.time + time, repeatRate }); }
-		public void Invoke(string methodName, float time) { invokes.Add(new object[] { methodName, Time.time + time, -1f }); }
-		public void CancelInvoke() { invokes.Clear(); }
 	}
 
 	public class YieldInstruction { }
@@ -240,7 +232,7 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Transform parentTransform;
 		internal List<Transform> children = new List<Transform>();
@@ -260,9 +252,6 @@ namespace UnityEngine
 				position = p; rotation = r;
 			}
 		}
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
-		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		public Vector3 lossyScale { get { return parentTransform ? Vector3.Scale(parentTransform.lossyScale, localScale) : localScale; } }
 		public Vector3 position
@@ -289,12 +278,9 @@ namespace UnityEngine
 		}
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 		public Vector3 TransformDirection(float x, float y, float z) { return rotation * new Vector3(x, y, z); }
-		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 		public void LookAt(Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position, Vector3.up); }
 		public void LookAt(Transform target) { LookAt(target.position); }
-		public void Translate(Vector3 d) { position += rotation * d; }
-		public void Rotate(Vector3 euler) { localRotation = localRotation * Quaternion.Euler(euler); }
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
+		public void Rotate(float x, float y, float z) { localRotation = localRotation * Quaternion.Euler(x, y, z); }
 
 		public Matrix4x4 localToWorldMatrix { get { return Matrix4x4.TRS(position, rotation, lossyScale); } }
 		public Matrix4x4 worldToLocalMatrix

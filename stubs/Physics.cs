@@ -6,38 +6,27 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity, angularVelocity;
 		public float mass = 1, drag, angularDrag = 0.05f;
-		public bool isKinematic, useGravity = true;
+		public bool isKinematic;
 		public int solverIterationCount = 6;
-		public bool sleeping;
-		public void Sleep() { sleeping = true; velocity = angularVelocity = Vector3.zero; }
-		public void WakeUp() { sleeping = false; }
-		Vector3 Step(Vector3 f) { sleeping = false; return f * (Time.fixedDeltaTime / mass); }
-		public void AddForce(Vector3 f) { velocity += Step(f); }
-		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
-		public void AddRelativeForce(Vector3 f) { AddForce(transform.TransformDirection(f)); }
-		public void AddRelativeForce(float x, float y, float z) { AddRelativeForce(new Vector3(x, y, z)); }
-		public void AddTorque(Vector3 t) { angularVelocity += Step(t); }
-		public void AddTorque(float x, float y, float z) { AddTorque(new Vector3(x, y, z)); }
-		public void AddRelativeTorque(Vector3 t) { AddTorque(transform.TransformDirection(t)); }
-		public void AddRelativeTorque(float x, float y, float z) { AddRelativeTorque(new Vector3(x, y, z)); }
+		public void Sleep() { velocity = angularVelocity = Vector3.zero; }
+		public void AddRelativeForce(float x, float y, float z) { velocity += transform.TransformDirection(x, y, z) * (Time.fixedDeltaTime / mass); }
+		public void AddRelativeTorque(float x, float y, float z) { angularVelocity += transform.TransformDirection(x, y, z) * (Time.fixedDeltaTime / mass); }
 	}
 
 	public class PhysicMaterial : Object
 	{
-		public float staticFriction = 0.6f, dynamicFriction = 0.6f, bounciness;
+		public float staticFriction = 0.6f;
 	}
 
 	public class Collider : Component
 	{
 		public bool enabled = true, isTrigger;
 		public PhysicMaterial material;
-		public Rigidbody attachedRigidbody
+		internal Rigidbody attachedRigidbody
 		{
 			get { for (Transform t = transform; t; t = t.parent) if (t.rigidbody) return t.rigidbody; return null; }
 		}
@@ -59,11 +48,9 @@ namespace UnityEngine
 			half = new Vector3(Math.Abs(half.x), Math.Abs(half.y), Math.Abs(half.z));
 		}
 	}
-	public class SphereCollider : Collider { public float radius = 0.5f; }
-	public class CapsuleCollider : Collider { public float radius = 0.5f, height = 2; }
+	public class CapsuleCollider : Collider { }
 	public class MeshCollider : Collider { public Mesh sharedMesh; }
 	public class TerrainCollider : Collider { }
-	public class WheelCollider : Collider { }
 
 	public class CharacterController : Collider
 	{
@@ -82,62 +69,44 @@ namespace UnityEngine
 		}
 	}
 
-	public struct JointLimits { public float min, max, minBounce, maxBounce; }
-	public struct SoftJointLimit { public float limit, spring, damper, bounciness; }
-	public struct JointSpring { public float spring, damper, targetPosition; }
+	public struct JointLimits { public float min, max; }
+	public struct SoftJointLimit { public float spring, damper; }
 
 	public class Joint : Component
 	{
 		public Rigidbody connectedBody;
-		public float breakForce = Mathf.Infinity, breakTorque = Mathf.Infinity;
+		public float breakForce = Mathf.Infinity;
 	}
 	public class HingeJoint : Joint
 	{
 		public JointLimits limits;
-		public bool useLimits, useSpring;
-		public JointSpring spring;
+		public bool useLimits;
 		public float angle;
 	}
-	public class SpringJoint : Joint { public float spring, damper; }
-	public class CharacterJoint : Joint { public SoftJointLimit lowTwistLimit, highTwistLimit, swing1Limit, swing2Limit; }
+	public class SpringJoint : Joint { }
+	public class CharacterJoint : Joint { public SoftJointLimit lowTwistLimit, highTwistLimit, swing1Limit; }
 	public class ConfigurableJoint : Joint { public SoftJointLimit linearLimit; }
 
-	public class ContactPoint { public Vector3 point, normal; public Collider thisCollider, otherCollider; }
+	public class ContactPoint { public Vector3 normal; }
 
 	public class Collision
 	{
 		public Vector3 relativeVelocity, impactForceSum;
 		public ContactPoint[] contacts = new ContactPoint[0];
-		public Collider collider;
-		public Rigidbody rigidbody { get { return collider ? collider.attachedRigidbody : null; } }
-		public Transform transform { get { return collider ? collider.transform : null; } }
-		public GameObject gameObject { get { return collider ? collider.gameObject : null; } }
 	}
 
-	public class ControllerColliderHit
-	{
-		public Collider collider;
-		public CharacterController controller;
-		public Vector3 point, normal, moveDirection;
-		public float moveLength;
-		public Rigidbody rigidbody { get { return collider ? collider.attachedRigidbody : null; } }
-		public GameObject gameObject { get { return collider ? collider.gameObject : null; } }
-		public Transform transform { get { return collider ? collider.transform : null; } }
-	}
+	public class ControllerColliderHit { public Collider collider; }
 
 	public struct RaycastHit
 	{
-		public Vector3 point, normal;
+		public Vector3 point;
 		public float distance;
 		public Collider collider;
 		public Rigidbody rigidbody { get { return collider ? collider.attachedRigidbody : null; } }
-		public Transform transform { get { return collider ? collider.transform : null; } }
 	}
 
 	public static class Physics
 	{
-		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance)
 		{
 			hit = new RaycastHit { distance = Mathf.Infinity };
@@ -148,29 +117,27 @@ namespace UnityEngine
 				foreach (Collider c in go.GetComponents<Collider>())
 				{
 					if (!c.enabled) continue;
-					Vector3 center, half, normal;
+					Vector3 center, half;
 					c.Box(out center, out half);
-					float t = Slab(origin - center, d, half, out normal);
+					float t = Slab(origin - center, d, half);
 					if (t >= 0 && t <= distance && t < hit.distance)
-						hit = new RaycastHit { point = origin + d * t, normal = normal, distance = t, collider = c };
+						hit = new RaycastHit { point = origin + d * t, distance = t, collider = c };
 				}
 			}
 			return hit.collider != null;
 		}
 		public static bool Raycast(Ray ray, out RaycastHit hit, float distance) { return Raycast(ray.origin, ray.direction, out hit, distance); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance) { RaycastHit hit; return Raycast(origin, direction, out hit, distance); }
 
 		// Entry distance of a ray (origin relative to the box centre) into an axis-aligned box, or -1.
-		static float Slab(Vector3 o, Vector3 d, Vector3 half, out Vector3 normal)
+		static float Slab(Vector3 o, Vector3 d, Vector3 half)
 		{
 			float near = float.NegativeInfinity, far = float.PositiveInfinity;
-			normal = Vector3.zero;
 			for (int i = 0; i < 3; i++)
 			{
 				if (Math.Abs(d[i]) < 1e-8f) { if (Math.Abs(o[i]) > half[i]) return -1; continue; }
 				float t1 = (-half[i] - o[i]) / d[i], t2 = (half[i] - o[i]) / d[i];
 				if (t1 > t2) { float s = t1; t1 = t2; t2 = s; }
-				if (t1 > near) { near = t1; normal = Vector3.zero; normal[i] = -Math.Sign(d[i]); }
+				near = Math.Max(near, t1);
 				far = Math.Min(far, t2);
 			}
 			if (near > far || far < 0) return -1;

@@ -78,8 +78,6 @@ namespace UnityEngine
 			try
 			{
 				Time.frameCount++;
-				Time.unscaledDeltaTime = seconds;
-				Time.realtimeSinceStartup += seconds;
 				float scaled = seconds * Time.timeScale;
 				StartPending();
 				fixedTime += scaled;
@@ -121,8 +119,7 @@ namespace UnityEngine
 			foreach (object[] invoke in b.invokes.ToArray())
 			{
 				if (!b || !b.enabled || Time.time < (float)invoke[1]) continue;
-				if ((float)invoke[2] < 0) b.invokes.Remove(invoke);
-				else invoke[1] = (float)invoke[1] + Math.Max((float)invoke[2], 1e-4f);
+				invoke[1] = (float)invoke[1] + Math.Max((float)invoke[2], 1e-4f);
 				Call(b, (string)invoke[0], null);
 			}
 		}
@@ -169,7 +166,7 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float deltaTime, time, unscaledDeltaTime, realtimeSinceStartup;
+		public static float deltaTime, time;
 		public static float timeScale = 1;
 		public static float fixedDeltaTime = 0.02f;
 		public static int frameCount;
@@ -186,13 +183,11 @@ namespace UnityEngine
 		public static void RegisterLevel(int level, Action builder) { levels[level] = builder; }
 		public static void LoadLevel(int level) { PlayerLoop.RequestLoad(level); }
 		public static void OpenURL(string url) { openedURL = url; }
-		public static void Quit() { }
 	}
 
 	public static class Debug
 	{
-		public static List<string> messages = new List<string>();
-		public static void Log(object message) { messages.Add(Convert.ToString(message)); }
-		public static void LogError(object message) { messages.Add("Error: " + message); }
+		public static void Log(object message) { Console.Error.WriteLine(message); }
+		public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
 	}
 }
