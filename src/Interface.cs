@@ -513,8 +513,8 @@ public class Interface : UnityEngine.MonoBehaviour
 			}
 			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)150, (float)0, (float)100, (float)40), "RESTART", GREENFontStyle))
 			{
-				// Fork settings and camera turn are saved before reloading so the slider values
-				// survive the restart.
+				// Fork settings, camera turn and handlebar sensitivity are saved before reloading so
+				// the slider values survive the restart.
 				UnityEngine.PlayerPrefs.SetFloat("fork_spring1", bfcar1.fork_spring1);
 				UnityEngine.PlayerPrefs.SetFloat("fork_damping1", bfcar1.fork_damping1);
 				UnityEngine.PlayerPrefs.SetFloat("CamTurn", bfcar1.CamTurn);
