@@ -28,13 +28,19 @@ public static class Program
 		for (int i = 0; i < 50; i++) { PlayerLoop.Step(Frame); Thread.Sleep(10); }
 	}
 
-	static void Online(string button, string name, string password)
+	// Types into the name and password fields the score screen showed last frame.
+	public static void Type(string name, string password)
 	{
-		PlayerLoop.Step(Frame);
 		GUIControl[] fields = GUI.lastFrame.FindAll(c => c.kind == "TextField").ToArray();
 		GUI.Queue(fields[0].text, name);
 		GUI.Queue(fields[1].text, password);
 		PlayerLoop.Step(Frame);
+	}
+
+	static void Online(string button, string name, string password)
+	{
+		PlayerLoop.Step(Frame);
+		Type(name, password);
 		GUI.Click(button);
 		Wait();
 		Print(button + " as " + name + " with password " + password);

@@ -34,7 +34,7 @@ namespace UnityEngine
 		internal virtual void Box(out Vector3 center, out Vector3 half)
 		{
 			center = transform.position;
-			half = Vector3.Scale(transform.lossyScale, Vector3.one) * 0.5f;
+			half = transform.lossyScale * 0.5f;
 		}
 	}
 

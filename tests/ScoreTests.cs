@@ -117,7 +117,6 @@ public class ScoreTests
 		Assert.True(Scene.WaitFor("Player not exist"));
 		Online("Register", "tester", "pw");
 		Assert.True(Scene.WaitFor("Publish"));
-		Online("Register", "tester", "pw");
 		Scene.Click("Publish");
 		Assert.True(Scene.WaitFor("tester\t80\t" + Scene.Find<VarBufferScr>().scorex1 + "\n"));
 		Scene.Find<VarBufferScr>().LogedIn = false;
@@ -131,11 +130,7 @@ public class ScoreTests
 
 	static void Online(string button, string name, string password)
 	{
-		GUIControl[] fields = GUI.lastFrame.FindAll(c => c.kind == "TextField").ToArray();
-		if (fields.Length < 2) return;
-		GUI.Queue(fields[0].text, name);
-		GUI.Queue(fields[1].text, password);
-		Scene.Run(1);
+		Program.Type(name, password);
 		Scene.Click(button);
 	}
 }
