@@ -3,6 +3,7 @@
 // fill with an object of its own (a light, a camera, a clip) is filled by Wire with a plain one.
 using System;
 using System.Reflection;
+using Edelweiss.DecalSystem;
 using UnityEngine;
 
 public static class Levels
@@ -26,6 +27,23 @@ public static class Levels
 		GameObject go = new GameObject(name);
 		if (parent) go.transform.parent = parent;
 		return go.GetComponent<T>() ?? go.AddComponent<T>();
+	}
+
+	// A script on its own object with the sound source it plays on.
+	static T Sound<T>(Transform parent, string name = null) where T : Component
+	{
+		T script = Add<T>(name ?? typeof(T).Name, parent);
+		script.gameObject.AddComponent<AudioSource>();
+		return script;
+	}
+
+	// A trigger zone the rider or the walker enters, away from the route.
+	static T Zone<T>(float x) where T : Component
+	{
+		T script = Add<T>(typeof(T).Name);
+		script.gameObject.AddComponent<BoxCollider>().isTrigger = true;
+		script.transform.position = new Vector3(x, 0, -500);
+		return script;
 	}
 
 	static GameObject Prefab(string name, params Type[] components)
@@ -84,6 +102,51 @@ public static class Levels
 		bike.box1 = box1;
 		bike.CollisionFX1 = fx;
 
+		// The bike's sounds, its wheel and frame models, and the bike camera's scripts.
+		whell1sound wheelSound = Sound<whell1sound>(frame.transform);
+		wheelSound.cp_grcollider = bike.cp_grcollider;
+		wheelSound.carbody = frame;
+		whell_backsound backSound = Sound<whell_backsound>(frame.transform);
+		backSound.carbody = frame;
+		backSound.whellbody = bike.bodyIs4;
+		backSound.volume1 = 1;
+		whell_start startSound = Sound<whell_start>(frame.transform);
+		startSound.carbody = frame;
+		startSound.audio.clip = new AudioClip("whell_start", 5);
+		brake brakeSound = Sound<brake>(frame.transform);
+		brakeSound.whellbody = bike.bodyIs4;
+		brakeSound.car = frame;
+		Sound<bigwind>(frame.transform).carbody = frame;
+		Sound<bigwind2>(frame.transform, "Chain").chain = true;
+		bigwind2 gravel = Sound<bigwind2>(frame.transform, "Gravel");
+		gravel.gravel = true;
+		Sound<bigwind3>(frame.transform).carbody = frame;
+		Sound<clothwind>(frame.transform).carbody = frame;
+		Sound<minicollision>(frame.transform).gameObject.AddComponent<BoxCollider>().isTrigger = true;
+		Sound<fall>(bike.RAGDOLL_bip.transform).gameObject.AddComponent<BoxCollider>().isTrigger = true;
+		playWRot_FX wheelFx = Add<playWRot_FX>("WheelFX", frame.transform);
+		wheelFx.gameObject.AddComponent<BoxCollider>().isTrigger = true;
+		wheelFx.Wr1 = wheelFx.WheelF2Rnd = new GameObject("FrontWheelModel").transform;
+		wheelFx.Wr1.parent = bike.bodyIs3.transform;
+		wheelFx.Wr2 = new GameObject("RearWheelModel").transform;
+		wheelFx.Wr2.parent = bike.bodyIs4.transform;
+		wheelFx.CoreORnd = new GameObject("FrameModel").transform;
+		wheelFx.CoreORnd.parent = frame.transform;
+		wheelFx.Core = frame.transform;
+		wheelFx.gravel1 = gravel;
+		wheelFx.bodySpine1 = frame;
+		Add<Fake_fork>("FakeFork", car).true_fork = bike.bodyIs3.transform;
+		cam_shke shake = bike.cam1.gameObject.AddComponent<cam_shke>();
+		cam_shke2 shake2 = bike.cam1.gameObject.AddComponent<cam_shke2>();
+		shake.par1 = shake2.par1 = bike.camobj.transform;
+		shake.bodyis1 = shake2.bodyis1 = frame;
+		bike.cam1.gameObject.AddComponent<MouseWhell>().Root = new GameObject("CameraPivot").transform;
+		bike.cam1.GetComponent<MouseWhell>().Root.parent = frame.transform;
+		Focus1 focus = bike.cam1.gameObject.AddComponent<Focus1>();
+		focus.dofLeft = Add<DepthOfFieldScatter>("DofLeft", bike.cam1.transform);
+		focus.dofRight = Add<DepthOfFieldScatter>("DofRight", bike.cam1.transform);
+		focus.FocusObj = new GameObject("FocusObj").transform;
+
 		// Walking: the first-person controller and its camera, off until the rider gets off.
 		CharacterController fps = Add<CharacterController>("FPSController");
 		fps.isGrounded = true;
@@ -97,6 +160,12 @@ public static class Levels
 		MouseLook look2 = fpsCam.gameObject.AddComponent<MouseLook>();
 		look2.axes = MouseLook.RotationAxes.MouseY;
 		DragRigidbody2 drag = fpsCam.gameObject.AddComponent<DragRigidbody2>();
+		fps.tag = "Player";
+		fps.gameObject.AddComponent<AudioSource>();
+		fps.gameObject.AddComponent<wings>().bodySpine1 = fps;
+		fps.gameObject.AddComponent<foot_steps>();
+		BulletExampleDynamicJS gun = fpsCam.gameObject.AddComponent<BulletExampleDynamicJS>();
+		gun.decalsPrefab = Prefab("Decals", typeof(DS_Decals));
 		bike.FPSController1 = fps.gameObject;
 		bike.FPSCam1 = fpsCam.gameObject;
 		fps.gameObject.SetActive(false);
@@ -139,6 +208,8 @@ public static class Levels
 		ghost.CollisionFX1 = fx;
 		buffer.PlayerRE = ghost.gameObject;
 		replay.Bike1 = ghost.transform;
+		replay.cameraR = Add<Camera>("ReplayCamera").transform;
+		replay.cameraR.gameObject.AddComponent<Focus1RE>().FocusObj = ghost.transform;
 		buffer.ViewLink = new Transform[] { ghost.transform, frame.transform, frame.transform, frame.transform };
 
 		// Loose boxes, the route's score triggers, the finish and the online scores.
@@ -152,6 +223,8 @@ public static class Levels
 			stone.gameObject.AddComponent<AudioSource>();
 			stone.transform.position = new Vector3(5 + i, 1, 20);
 		}
+		foreach (Stone_collision stone in boxes.Boxes1.GetComponentsInChildren<Stone_collision>())
+			stone.gameObject.AddComponent<BulletExampleDynamicObjectJS>();
 		buffer.vbBox1 = boxes;
 		buffer.DynamicObjects1 = boxes.gameObject;
 		path_score path1 = Add<path_score>("PathScore 1");
@@ -162,6 +235,43 @@ public static class Levels
 		Add<HS1Controller>("HS1Controller");
 		Add<GUIText>("FPS").gameObject.AddComponent<FPS_COUNTER>();
 		ui.VeloText = Add<TextMesh>("VeloText");
+
+		// Cameras watching the rider, the main one among them.
+		CamSmooth smooth = Add<CamSmooth>("CamSmooth");
+		smooth.gameObject.AddComponent<Camera>();
+		smooth.target = frame.transform;
+		lookAt zoom = Add<lookAt>("LookAtCamera");
+		zoom.aaa = zoom.gameObject.AddComponent<Camera>();
+		zoom.target = frame.transform;
+		lookAt_maincam mainCam = Add<lookAt_maincam>("MainCamera");
+		mainCam.gameObject.AddComponent<Camera>().tag = "MainCamera";
+		mainCam.transform.position = new Vector3(0, 20, -30);
+		mainCam.target = frame.transform;
+
+		// The world: sun, terrain, the zones, far objects, the biker, the music.
+		Light sun = Add<Light>("Sun");
+		sun.gameObject.AddComponent<LensFlare>();
+		Add<Enveronment1>("Environment").Lens1 = sun.gameObject;
+		Terrain terrain = Add<Terrain>("Terrain");
+		terrain.gameObject.AddComponent<TerrainCollider>();
+		terrain.transform.localScale = new Vector3(2000, 1, 2000);
+		Zone<Fog_bunker>(-200).rtLight = sun;
+		Zone<Fog_mountains>(-300).TR1 = terrain;
+		FlashEmpty flash = Zone<FlashEmpty>(-400);
+		flash.FPSCpos = fps.transform;
+		flash.Mountains = new GameObject("Mountains").transform;
+		flash.Mountains.position = new Vector3(0, 100, 1000);
+		Zone<grasszone>(-500).gameObject.AddComponent<AudioSource>();
+		Zone<Wingsuit>(-600).bodyIs1 = frame;
+		Zone<WARNING>(-700);
+		Add<LOD1>("LOD1").gameObject.AddComponent<MeshRenderer>().transform.position = new Vector3(0, 0, 1000);
+		LOD2 lod2 = Add<LOD2>("LOD2");
+		lod2.transform.position = new Vector3(0, 0, 1000);
+		lod2.Object1 = new GameObject("Object1");
+		lod2.Object1.transform.parent = lod2.transform;
+		Add<Biker_Say>("BikerSay").gameObject.AddComponent<TextMesh>();
+		Add<AnimRandomStart>("CamDirt").gameObject.AddComponent<Animation>();
+		Sound<DnB>(null, "Music");
 		Wire();
 	}
 

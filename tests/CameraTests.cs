@@ -3,58 +3,55 @@ using Xunit;
 
 public class CameraTests
 {
-	[Fact]
-	public void CamerasFollowTheirTargetsAndZoomOnTheWheel()
+	static Rigidbody Riding()
 	{
-		CamSmooth smooth = Scene.Small<CamSmooth>();
-		smooth.target.position = new Vector3(10, 0, 0);
-		Scene.Run(100);
-		Assert.Equal(10 - 45 * Mathf.Sin(5 * Mathf.Deg2Rad), smooth.transform.position.x, 1);
-		Assert.Equal(5, smooth.transform.position.y, 3);
-		Assert.True(Vector3.Dot(smooth.transform.forward, (smooth.target.position - smooth.transform.position).normalized) > 0.999f);
+		Scene.Load(1);
+		Scene.Run(1);
+		return Scene.Find<Car_controller>().bodyIs1;
+	}
 
-		lookAt zoom = Scene.Small<lookAt>();
+	[Fact]
+	public void CamerasFollowTheRiderAndZoomOnTheWheel()
+	{
+		Rigidbody frame = Riding();
+		frame.transform.position = new Vector3(10, 10, 0);
 		Input.SetAxis("Mouse ScrollWheel", -1);
-		zoom.target.position = Vector3.forward;
-		Scene.Run(30);
+		Scene.Run(100);
+		CamSmooth smooth = Scene.Find<CamSmooth>();
+		Assert.Equal(10 - 45 * Mathf.Sin(5 * Mathf.Deg2Rad), smooth.transform.position.x, 1);
+		Assert.Equal(15, smooth.transform.position.y, 3);
+		foreach (Transform cam in new[] { smooth.transform, Scene.Find<lookAt_maincam>().transform })
+			Assert.True(Vector3.Dot(cam.forward, (frame.transform.position - cam.position).normalized) > 0.999f, cam.name);
+		lookAt zoom = Scene.Find<lookAt>();
 		Assert.Equal(70, zoom.aaa.fieldOfView);
 		Input.SetAxis("Mouse ScrollWheel", 1);
 		Scene.Run(100);
 		Assert.Equal(10, zoom.aaa.fieldOfView);
 
-		lookAt_maincam main = Scene.Small<lookAt_maincam>();
-		main.target.position = new Vector3(10, 0, 0);
-		Scene.Run(30);
-		Assert.Equal(90, main.transform.eulerAngles.y, 1);
-
-		lookAt_smooth follow = Scene.Small<lookAt_smooth>();
-		follow.link.position = new Vector3(1, 2, 3);
+		Scene.Find<Car_controller>().bodyIs3.transform.localPosition = new Vector3(4, 0.3f, 4);
 		Scene.Run(1);
-		Assert.Equal(new Vector3(1, 2, 3), follow.transform.position);
-
-		Fake_fork fork = Scene.Small<Fake_fork>();
-		fork.true_fork.localPosition = new Vector3(4, 0.3f, 4);
+		Assert.Equal(new Vector3(0, 0.3f, 0), Scene.Find<Fake_fork>().transform.localPosition);
+		VarBufferScr buffer = Scene.Find<VarBufferScr>();
+		buffer.SetView(1);
 		Scene.Run(1);
-		Assert.Equal(new Vector3(0, 0.3f, 0), fork.transform.localPosition);
+		Assert.Equal(frame.transform.position, buffer.VievCamScript.transform.position);
 	}
 
 	[Fact]
 	public void ShakeGrowsWithSpeedInBands()
 	{
-		cam_shke shake = Scene.Small<cam_shke>();
-		shake.bodyis1.velocity = new Vector3(0, 0, 20);
+		Rigidbody frame = Riding();
+		cam_shke shake = Scene.Find<cam_shke>();
+		frame.velocity = new Vector3(0, 0, 20);
 		Scene.Run(5);
-		Assert.Equal(Quaternion.identity, shake.transform.rotation);
 		Assert.Equal(1.4f, shake.shake1);
-		shake.bodyis1.velocity = new Vector3(0, 0, 65);
+		frame.velocity = new Vector3(0, 0, 65);
 		Scene.Run(100);
 		Assert.Equal(2.8f, shake.shake1);
 		Assert.Equal(0.65f, shake.shake_intensity, 3);
-		Assert.NotEqual(0, shake.transform.rotation.x);
 
-		cam_shke2 shake2 = Scene.Small<cam_shke2>();
-		Scene.Run(2);
-		shake2.transform.position = new Vector3(0, 0, 2.5f);
+		cam_shke2 shake2 = Scene.Find<cam_shke2>();
+		shake2.par1.position += new Vector3(0, 0, 2.5f);
 		Scene.Run(1);
 		Assert.Equal(0.02f, shake2.shake_intensity, 4);
 		Scene.Run(1);

@@ -11,43 +11,38 @@ public class DeviceTests
 		Input.SetButton("Fire1", false);
 	}
 
-	static GameObject Target(string name, float z)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.position = new Vector3(0, 0, z);
-		return go;
-	}
-
 	[Fact]
 	public void BulletHolesKeepTheNewestFiftyAndRigidbodyHitsGoToTheirObject()
 	{
-		BulletExampleDynamicJS gun = Scene.Small<BulletExampleDynamicJS>(s =>
-		{
-			s.decalsPrefab = new GameObject("Decals") { asset = true };
-			s.decalsPrefab.AddComponent<DS_Decals>().uvRectangles = new Rect[3];
-			s.gameObject.AddComponent<Camera>().tag = "MainCamera";
-			Target("Ground", 10).AddComponent<TerrainCollider>().gameObject.AddComponent<Terrain>();
-		});
+		Scene.Reset();
+		PlayerPrefs.SetInt("DynamicO", 1);
+		Scene.Load(1, false);
 		Scene.Run(1);
+		Scene.Find<BulletExampleDynamicJS>().decalsPrefab.GetComponent<DS_Decals>().uvRectangles = new Rect[3];
+		WalkTests.GetOffOrOn();
 		DS_Decals decals = Scene.Find<DS_Decals>("Decals(Clone)");
+		Input.SetAxis("Mouse Y", -1);
+		Scene.Run(1);
+		Input.SetAxis("Mouse Y", 0);
 		for (int i = 0; i < 52; i++) Fire();
 		Assert.Equal(50, decals.shown.Projectors.Count);
 		Assert.Equal(new[] { 2, 0, 1, 2 }, decals.shown.Projectors.GetRange(0, 4).ConvertAll(p => p.UV1RectangleIndex).ToArray());
-		Assert.Equal(9.5f - 0.5f, decals.shown.Projectors[49].Position.z, 3);
+		Assert.All(decals.shown.Sources, s => Assert.Same(Scene.Find<Terrain>(), s));
 
-		Object.Destroy(Scene.Find<Terrain>("Ground").gameObject);
-		GameObject rock = Target("Rock", 10);
+		GameObject rock = new GameObject("Rock");
+		rock.transform.position = Camera.main.transform.position + Camera.main.transform.forward * 3;
 		rock.AddComponent<MeshCollider>().sharedMesh = new Mesh();
 		rock.AddComponent<MeshRenderer>();
 		Fire();
 		Assert.Same(rock.GetComponent<MeshCollider>().sharedMesh, decals.shown.Sources[decals.shown.Sources.Count - 1]);
 		Object.Destroy(rock);
-		GameObject box = Target("Box", 10);
-		box.AddComponent<BoxCollider>();
-		box.AddComponent<Rigidbody>();
-		BulletExampleDynamicObjectJS own = box.AddComponent<BulletExampleDynamicObjectJS>();
+		Input.SetAxis("Mouse Y", 1);
+		Scene.Run(1);
+		Input.SetAxis("Mouse Y", 0);
+		GameObject stone = Scene.Find<Stone_collision>("Stone 1").gameObject;
+		stone.transform.position = Camera.main.transform.position + new Vector3(0, 0, 4);
 		Fire();
-		Assert.Single(own.projectors);
+		Assert.Single(stone.GetComponent<BulletExampleDynamicObjectJS>().projectors);
 		Assert.Equal(53, decals.shown.Sources.Count);
 	}
 

@@ -3,20 +3,14 @@ using Xunit;
 
 public class MessageTests
 {
-	static Collider Board() { return new GameObject("Cube_board").AddComponent<BoxCollider>(); }
-
 	[Fact]
 	public void WingsuitWarningAndRiderMessages()
 	{
-		Wingsuit suit = Scene.Small<Wingsuit>(s =>
-		{
-			Camera cam = new GameObject("Main").AddComponent<Camera>();
-			cam.tag = "MainCamera";
-			cam.transform.position = new Vector3(0, 0, 14);
-		});
+		Scene.Load(1);
 		Scene.Run(1);
+		Wingsuit suit = Scene.Find<Wingsuit>();
 		suit.bodyIs1.velocity = new Vector3(0, 0, 50);
-		suit.SendMessage("OnTriggerEnter", Board());
+		suit.SendMessage("OnTriggerEnter", Scene.Board());
 		Scene.Run(1);
 		Assert.True(Scene.Shows("WINGSUIT!!!"));
 		suit.SendMessage("OnCollisionEnter", new Collision());
@@ -24,28 +18,25 @@ public class MessageTests
 		Assert.True(Scene.Shows(suit.bingo));
 		suit.show3 = false;
 		suit.bodyIs1.velocity = new Vector3(0, 0, 80);
-		suit.SendMessage("OnTriggerEnter", Board());
+		Camera.main.transform.position = suit.transform.position + new Vector3(0, 0, 14);
+		suit.SendMessage("OnTriggerEnter", Scene.Board());
 		Scene.Run(1);
 		Assert.True(Scene.Shows("YOU MAD. Proximity: 10m"));
 
-		WARNING warning = Scene.Small<WARNING>();
-		warning.SendMessage("OnTriggerEnter", new GameObject("Stone").AddComponent<BoxCollider>());
+		WARNING warning = Scene.Find<WARNING>();
+		warning.SendMessage("OnTriggerEnter", Scene.Find<BoxCollider>("CameraCollider"));
 		Scene.Run(1);
 		Assert.False(Scene.Shows("DON'T DO it, Man!"));
-		warning.SendMessage("OnTriggerEnter", Board());
+		warning.SendMessage("OnTriggerEnter", Scene.Board());
 		Scene.Run(1);
 		Assert.True(Scene.Shows("DON'T DO it, Man!"));
 
-		Biker_Say say = Scene.Small<Biker_Say>(s => s.gameObject.AddComponent<TextMesh>());
-		Scene.Run(60);
-		Assert.Equal("", say.GetComponent<TextMesh>().text);
+		TextMesh say = Scene.Find<Biker_Say>().GetComponent<TextMesh>();
+		Assert.Equal("", say.text);
 		Scene.Run(2000);
-		Assert.Contains(say.GetComponent<TextMesh>().text, new[] { "Hello", "Ok, now Jump!", "Don't tell anyone\n about me",
+		Assert.Contains(say.text, new[] { "Hello", "Ok, now Jump!", "Don't tell anyone\n about me",
 			"Hey, man! \nWhere my bike?\nPlease leave me your \nand jump:)", "Hi, my name's \nArnold and I Need \nYour Motorcycle" });
-
-		AnimRandomStart anim = Scene.Small<AnimRandomStart>(s => s.gameObject.AddComponent<Animation>());
-		Scene.Run(1);
-		Assert.InRange(anim.animation["cam_dirt1"].time, 0, 4);
+		Assert.InRange(Scene.Find<AnimRandomStart>().animation["cam_dirt1"].time, 0, 4);
 	}
 
 	[Fact]

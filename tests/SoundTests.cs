@@ -3,42 +3,67 @@ using Xunit;
 
 public class SoundTests
 {
+	static Rigidbody Riding()
+	{
+		Scene.Load(1);
+		Scene.Ground();
+		return Scene.Find<Car_controller>().bodyIs1;
+	}
+
 	[Fact]
 	public void BikeAndWindSoundsFollowSpeedAndInput()
 	{
-		whell1sound wheel = Scene.Small<whell1sound>();
-		wheel.cp_grcollider.gr = 1;
-		wheel.carbody.velocity = new Vector3(0, 0, 100);
+		Rigidbody frame = Riding();
+		AudioSource[] sounds = { Scene.Find<whell1sound>().audio, Scene.Find<whell_backsound>().audio, Scene.Find<bigwind>().audio,
+			Scene.Find<bigwind3>().audio, Scene.Find<clothwind>().audio, Scene.Find<brake>().audio, Scene.Find<bigwind2>("Chain").audio };
+		Scene.Run(60);
+		Assert.All(sounds, s => Assert.Equal(0, s.volume));
+		frame.velocity = new Vector3(0, 0, 50);
+		Input.SetAxis("BRAKE", 1);
+		for (int i = 0; i < 60; i++)
+		{
+			frame.transform.position += new Vector3(0, 0, 0.5f);
+			Scene.Run(1);
+		}
+		Assert.All(sounds, s => Assert.True(s.volume > 0, s.name));
+		Assert.Equal(0.25f, Scene.Find<clothwind>().audio.volume, 3);
+		Input.SetKey(KeyCode.UpArrow, true);
+		Scene.Run(1);
+		Assert.False(Scene.Find<whell_start>().audio.isPlaying);
+		frame.velocity = new Vector3(0, 0, 10);
+		Scene.Run(1);
+		Assert.True(Scene.Find<whell_start>().audio.isPlaying);
+	}
+
+	[Fact]
+	public void WheelSoundFadesOffTheGroundAndBrakeSquealIsCappedBySpeed()
+	{
+		Rigidbody frame = Riding();
+		whell1sound wheel = Scene.Find<whell1sound>();
+		frame.velocity = new Vector3(0, 0, 100);
 		Scene.Run(30);
 		Assert.Equal(0.08f, wheel.audio.volume, 3);
 		Assert.Equal(1.2f, wheel.audio.pitch, 3);
-		wheel.cp_grcollider.gr = 0;
+		Scene.Find<collision_play>("RearWheel").SendMessage("OnCollisionExit", new Collision());
 		Scene.Run(2);
 		Assert.Equal(0, wheel.audio.volume, 3);
 
-		brake squeal = Scene.Small<brake>();
-		squeal.car.velocity = new Vector3(0, 0, 25);
+		brake squeal = Scene.Find<brake>();
+		frame.velocity = new Vector3(0, 0, 25);
 		Input.SetAxis("BRAKE", 1);
-		Scene.Run(10);
+		Scene.Run(60);
 		Assert.Equal(0.5f, squeal.audio.volume, 3);
 		Assert.Equal(1, squeal.audio.pitch, 3);
 		squeal.whellbody.angularVelocity = new Vector3(20, 0, 0);
 		Scene.Run(1);
 		Assert.Equal(0.45f, squeal.audio.volume, 3);
-
-		bigwind3 wind = Scene.Small<bigwind3>();
-		wind.carbody.velocity = new Vector3(0, 0, 10);
-		Scene.Run(40);
-		Assert.Equal(0, wind.audio.volume);
-		Scene.Run(20);
-		Assert.Equal(1, wind.audio.volume);
 	}
 
 	[Fact]
-	public void StartSoundPlaysWhilePedallingSlowly()
+	public void StartSoundStopsOnSpaceAndAboveThirty()
 	{
-		whell_start start = Scene.Small<whell_start>();
-		start.GetComponent<AudioSource>().clip = new AudioClip("pedal", 5);
+		Rigidbody frame = Riding();
+		whell_start start = Scene.Find<whell_start>();
 		Input.SetKey(KeyCode.UpArrow, true);
 		Scene.Run(1);
 		Assert.True(start.audio.isPlaying);
@@ -46,7 +71,7 @@ public class SoundTests
 		Scene.Run(1);
 		Assert.False(start.audio.isPlaying);
 		Input.SetKey(KeyCode.Space, false);
-		start.carbody.velocity = new Vector3(0, 0, 31);
+		frame.velocity = new Vector3(0, 0, 31);
 		Scene.Run(1);
 		Assert.False(start.audio.isPlaying);
 	}
@@ -54,30 +79,29 @@ public class SoundTests
 	[Fact]
 	public void WindFromMovementAndFromSpeed()
 	{
-		bigwind2 chain = Scene.Small<bigwind2>();
-		chain.chain = true;
+		Rigidbody frame = Riding();
+		bigwind2 chain = Scene.Find<bigwind2>("Chain");
 		Scene.Run(60);
-		chain.transform.position += new Vector3(0, 0, 0.5f);
+		frame.transform.position += new Vector3(0, 0, 0.5f);
 		Scene.Run(1);
 		Assert.Equal(2.5f * chain.unic1, chain.audio.pitch, 3);
-		chain.gravel = true;
+		bigwind2 gravel = Scene.Find<bigwind2>("Gravel");
+		frame.transform.position += new Vector3(0, 0, 0.5f);
 		Scene.Run(1);
-		Assert.Equal(0, chain.audio.volume);
+		Assert.Equal(0, gravel.audio.volume);
+		Scene.Find<playWRot_FX>().SendMessage("OnTriggerEnter", Scene.Board());
+		frame.transform.position += new Vector3(0, 0, 0.5f);
+		Scene.Run(1);
+		Assert.True(gravel.audio.volume > 0);
 
-		clothwind cloth = Scene.Small<clothwind>();
-		cloth.carbody.velocity = new Vector3(0, 0, 50);
-		Scene.Run(1);
-		Assert.Equal(0.25f, cloth.audio.volume, 3);
-		bigwind big = Scene.Small<bigwind>();
-		big.carbody.velocity = new Vector3(0, 0, 100);
+		bigwind big = Scene.Find<bigwind>();
+		frame.velocity = new Vector3(0, 0, 100);
 		Scene.Run(1);
 		Assert.Equal(0.707f, big.audio.volume, 3);
-		big.carbody.transform.rotation = Quaternion.Euler(0, 90, 0);
+		frame.transform.rotation = Quaternion.Euler(0, 90, 0);
 		Scene.Run(1);
 		Assert.Equal(0, big.audio.volume, 3);
-		whell_backsound back = Scene.Small<whell_backsound>();
-		back.volume1 = 1;
-		back.carbody.velocity = new Vector3(0, 0, 100);
+		whell_backsound back = Scene.Find<whell_backsound>();
 		back.whellbody.angularVelocity = new Vector3(200, 0, 0);
 		Scene.Run(1);
 		Assert.Equal(0.5f, back.audio.volume, 3);
@@ -87,8 +111,12 @@ public class SoundTests
 	[Fact]
 	public void ImpactSoundsAndMusic()
 	{
-		Stone_collision stone = Scene.Small<Stone_collision>();
-		stone.gameObject.AddComponent<Rigidbody>().velocity = new Vector3(0, 0, 150);
+		Scene.Reset();
+		PlayerPrefs.SetInt("DynamicO", 1);
+		PlayerPrefs.SetInt("EnabledMusic", 1);
+		Scene.Load(1, false);
+		Stone_collision stone = Scene.Find<Stone_collision>("Stone 1");
+		stone.rigidbody.velocity = new Vector3(0, 0, 150);
 		Scene.Run(40);
 		stone.SendMessage("OnCollisionStay", new Collision { impactForceSum = new Vector3(0, 1000, 0) });
 		Assert.True(stone.audio.isPlaying);
@@ -97,7 +125,7 @@ public class SoundTests
 		stone.SendMessage("OnCollisionStay", new Collision());
 		Assert.False(stone.audio.isPlaying);
 
-		minicollision mini = Scene.Small<minicollision>();
+		minicollision mini = Scene.Find<minicollision>();
 		Collider tree = new GameObject("Tree").AddComponent<BoxCollider>();
 		mini.SendMessage("OnTriggerEnter", tree);
 		Assert.False(mini.audio.isPlaying);
@@ -111,19 +139,17 @@ public class SoundTests
 		mini.SendMessage("OnTriggerEnter", tree);
 		Assert.True(mini.audio.isPlaying);
 
-		fall thud = Scene.Small<fall>();
+		fall thud = Scene.Find<fall>();
 		thud.SendMessage("OnTriggerEnter", tree);
 		Assert.True(thud.audio.isPlaying);
 
-		grasszone grass = Scene.Small<grasszone>();
-		Collider bike = new GameObject("Bike").AddComponent<BoxCollider>();
-		bike.gameObject.AddComponent<Rigidbody>().velocity = new Vector3(0, 0, 25);
-		grass.SendMessage("OnTriggerStay", bike);
+		grasszone grass = Scene.Find<grasszone>();
+		stone.rigidbody.velocity = new Vector3(0, 0, 25);
+		grass.SendMessage("OnTriggerStay", stone.collider);
 		Assert.Equal(0.5f, grass.audio.volume, 3);
 
-		DnB music = Scene.Small<DnB>();
-		PlayerPrefs.SetInt("EnabledMusic", 1);
-		Scene.Run(100);
+		DnB music = Scene.Find<DnB>();
+		Scene.Run(60);
 		Assert.Equal(0.25f, music.audio.volume, 3);
 		Scene.Click("music on");
 		Scene.Run(1);

@@ -32,6 +32,11 @@ public class WalkTests
 		Scene.Run(10);
 		Input.SetAxis("walk forward and backward", 0);
 		Assert.True(fps.transform.position.x > bike.bodyIs1.transform.position.x + 3);
+		float z = fps.transform.position.z;
+		Input.SetKey(KeyCode.B, true);
+		Scene.Run(1);
+		Input.SetKey(KeyCode.B, false);
+		Assert.Equal(z + 1, fps.transform.position.z, 3);
 		fps.transform.position = bike.bodyIs1.transform.position + new Vector3(3, 3, 0);
 		GetOffOrOn();
 		Assert.False(buffer.walk);
@@ -97,25 +102,11 @@ public class WalkTests
 	}
 
 	[Fact]
-	public void WingsPushTheWalkerForwardOnB()
-	{
-		wings w = Scene.Small<wings>();
-		w.bodySpine1 = w.gameObject.AddComponent<CharacterController>();
-		Scene.Run(1);
-		Assert.Equal(0, w.transform.position.z);
-		Input.SetKey(KeyCode.B, true);
-		Scene.Run(1);
-		Assert.Equal(1, w.transform.position.z, 3);
-	}
-
-	[Fact]
 	public void FootStepsSoundWhileWalkingOrRunningOnTheGround()
 	{
-		foot_steps steps = Scene.Small<foot_steps>();
-		CharacterController body = steps.gameObject.AddComponent<CharacterController>();
-		body.isGrounded = true;
+		CharacterController body = Walking();
+		foot_steps steps = body.GetComponent<foot_steps>();
 		body.velocity = new Vector3(0, 0, 6);
-		Scene.Run(1);
 		steps.SendMessage("OnControllerColliderHit", new ControllerColliderHit());
 		Assert.True(steps.audio.isPlaying);
 		Assert.InRange(steps.audio.volume, 0.07f, 0.2f);

@@ -3,41 +3,36 @@ using Xunit;
 
 public class WorldTests
 {
-	static Collider Player()
+	static Collider Walking()
 	{
-		Collider player = new GameObject("Walker").AddComponent<BoxCollider>();
-		player.tag = "Player";
-		return player;
-	}
-
-	static void MainCamera(MonoBehaviour script)
-	{
-		Camera cam = new GameObject("Main").AddComponent<Camera>();
-		cam.tag = "MainCamera";
-		cam.transform.position = new Vector3(0, 0, 500);
+		Scene.Load(1);
+		Scene.Run(1);
+		WalkTests.GetOffOrOn();
+		return Scene.Find<CharacterController>("FPSController");
 	}
 
 	[Fact]
-	public void FogAndLightFadeInAndOutOfTheBunker()
+	public void FogAndLightFadeInAndOutOfTheBunkerAndTheMountains()
 	{
-		Fog_bunker bunker = Scene.Small<Fog_bunker>();
+		Collider walker = Walking();
+		Fog_bunker bunker = Scene.Find<Fog_bunker>();
 		RenderSettings.fogDensity = 0.002f;
 		RenderSettings.ambientLight = new Color(0.1568f, 0.1921f, 0.2078f);
 		bunker.rtLight.intensity = 1.8f;
-		bunker.SendMessage("OnTriggerEnter", Player());
+		bunker.SendMessage("OnTriggerEnter", walker);
 		Scene.Run(300);
 		Assert.Equal(0.05f, bunker.rtLight.intensity);
 		Assert.True(RenderSettings.fogDensity <= 0.001f && RenderSettings.ambientLight.r <= 0);
-		bunker.SendMessage("OnTriggerExit", Player());
+		bunker.SendMessage("OnTriggerExit", walker);
 		Scene.Run(2000);
 		Assert.Equal(0, bunker.inbunker);
 		Assert.Equal(0.002f, RenderSettings.fogDensity, 5);
 		Assert.InRange(bunker.rtLight.intensity, 1, 1.1f);
 
-		Fog_mountains mountains = Scene.Small<Fog_mountains>();
-		mountains.SendMessage("OnTriggerEnter", new GameObject("Stone").AddComponent<BoxCollider>());
+		Fog_mountains mountains = Scene.Find<Fog_mountains>();
+		mountains.SendMessage("OnTriggerEnter", Scene.Board());
 		Assert.Equal(0, mountains.inbunker);
-		mountains.SendMessage("OnTriggerEnter", Player());
+		mountains.SendMessage("OnTriggerEnter", walker);
 		Scene.Run(100);
 		Assert.Equal(0.0002f, RenderSettings.fogDensity, 6);
 		Assert.Equal(0.7f, mountains.TR1.terrainData.wavingGrassStrength, 3);
@@ -46,14 +41,14 @@ public class WorldTests
 	[Fact]
 	public void FlashWhitesOutAndTakesTheWalkerToTheMountains()
 	{
-		FlashEmpty flash = Scene.Small<FlashEmpty>();
-		flash.Mountains.position = new Vector3(0, 100, 0);
-		flash.SendMessage("OnTriggerEnter", Player());
+		Collider walker = Walking();
+		FlashEmpty flash = Scene.Find<FlashEmpty>();
+		flash.SendMessage("OnTriggerEnter", walker);
 		Scene.Run(1);
 		Assert.Equal(1, flash.ToneMap.middleGrey);
 		Assert.Equal(1, flash.ToneMap3.middleGrey);
 		Scene.Run(250);
-		Assert.Equal(new Vector3(0, 100, 0), flash.FPSCpos.position);
+		Assert.Equal(flash.Mountains.position, walker.transform.position);
 		Assert.Equal(0.19f, flash.ToneMap.middleGrey, 3);
 	}
 
@@ -74,19 +69,20 @@ public class WorldTests
 	[Fact]
 	public void LevelOfDetailSwitchesAtExactlyTheDistance()
 	{
-		LOD1 far = Scene.Small<LOD1>(s => { s.gameObject.AddComponent<MeshRenderer>(); MainCamera(s); });
+		Scene.Load(1);
 		Scene.Run(60);
+		LOD1 far = Scene.Find<LOD1>();
+		LOD2 swap = Scene.Find<LOD2>();
 		Assert.False(far.renderer.enabled);
-		Camera.main.transform.position = new Vector3(0, 0, 499.9f);
+		Assert.False(swap.Object1.activeSelf);
+		Camera.main.transform.position = new Vector3(0, 0, 500.1f);
 		Scene.Run(60);
 		Assert.True(far.renderer.enabled);
-
-		LOD2 swap = Scene.Small<LOD2>(MainCamera);
-		Scene.Run(60);
-		Assert.False(swap.Object1.activeSelf);
-		Camera.main.transform.position = new Vector3(0, 0, 499.9f);
-		Scene.Run(60);
 		Assert.True(swap.Object1.activeSelf);
+		Camera.main.transform.position = new Vector3(0, 0, 500);
+		Scene.Run(60);
+		Assert.False(far.renderer.enabled);
+		Assert.False(swap.Object1.activeSelf);
 	}
 
 	[Fact]
@@ -98,13 +94,12 @@ public class WorldTests
 		Scene.Run(50);
 		Assert.False(fx);
 
-		Enveronment1 sun = Scene.Small<Enveronment1>(s => s.Lens1 = new GameObject("Lens").AddComponent<LensFlare>().gameObject);
+		Scene.Load(1);
 		Scene.Run(200);
-		Assert.InRange(sun.Lens1.GetComponent<LensFlare>().brightness, 0.6f, 1);
-
-		playWRot_FX wheels = Scene.Small<playWRot_FX>();
-		Scene.Run(150);
-		wheels.SendMessage("OnTriggerEnter", Player());
+		Assert.InRange(Scene.Find<LensFlare>("Sun").brightness, 0.6f, 1);
+		Scene.Find<Car_controller>().bodyIs1.velocity = Vector3.zero;
+		playWRot_FX wheels = Scene.Find<playWRot_FX>();
+		wheels.SendMessage("OnTriggerEnter", Scene.Board());
 		Assert.True(wheels.gravel1.OnLand);
 		float turned = wheels.velo1;
 		wheels.Core.position += new Vector3(0, 0, 2);
@@ -112,7 +107,7 @@ public class WorldTests
 		Assert.True(wheels.fx1.enableEmission);
 		Assert.Equal(0.4f, wheels.fx1.emissionRate, 3);
 		Assert.Equal(turned + 100, wheels.velo1, 3);
-		wheels.SendMessage("OnTriggerExit", Player());
+		wheels.SendMessage("OnTriggerExit", Scene.Board());
 		Scene.Run(1);
 		Assert.Equal(0, wheels.fx1.emissionRate);
 		Assert.False(wheels.gravel1.OnLand);
