@@ -208,13 +208,15 @@ public static class Levels
 		ghost.CollisionFX1 = fx;
 		buffer.PlayerRE = ghost.gameObject;
 		replay.Bike1 = ghost.transform;
-		replay.cameraR = Add<Camera>("ReplayCamera").transform;
+		replay.cameraR = Add<Camera>("ReplayCamera", replay.transform).transform;
+		replay.cameraR.gameObject.AddComponent<MeshRenderer>();
 		replay.cameraR.gameObject.AddComponent<Focus1RE>().FocusObj = ghost.transform;
-		buffer.ViewLink = new Transform[] { ghost.transform, frame.transform, frame.transform, frame.transform };
+		Add<BoxCollider>("Cube_board", ghost.transform);
+		buffer.ViewLink = new Transform[] { ghost.transform, frame.transform, frame.transform, frame.transform, ghost.transform };
 
 		// Loose boxes, the route's score triggers, the finish and the online scores.
 		DynamicObjects boxes = Add<DynamicObjects>("DynamicObjects");
-		boxes.Boxes1 = new GameObject("Boxes");
+		boxes.Boxes1 = Add<Transform>("Boxes", boxes.transform).gameObject;
 		for (int i = 0; i < 3; i++)
 		{
 			Stone_collision stone = Add<Stone_collision>("Stone " + (i + 1), boxes.Boxes1.transform);

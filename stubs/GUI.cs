@@ -1,7 +1,7 @@
 // Stand-in for Unity's immediate-mode GUI (UnityEngine, Unity 4 API): each control drawn in OnGUI
 // is recorded for the frame so the host part can print the screen as text. A click queued on a
-// control's text or tooltip makes that button return true once; a value queued under a text
-// field's text, or a slider's rect, is what the control returns.
+// control's text or tooltip makes that button return true once, in the next frame only; a value
+// queued under a text field's text, or a slider's rect, is what the control returns.
 using System;
 using System.Collections.Generic;
 
@@ -63,7 +63,7 @@ namespace UnityEngine
 		public static void Queue(string key, object value) { queued[key] = value; }
 
 		internal static void BeginFrame() { drawn = new List<GUIControl>(); }
-		internal static void EndFrame() { lastFrame = drawn; }
+		internal static void EndFrame() { lastFrame = drawn; clicks.Clear(); }
 
 		internal static GUIControl Record(string kind, Rect rect, string text, string tip)
 		{

@@ -1,6 +1,6 @@
 // Stand-in for Unity's audio, animation, particles, lights, text, terrain, cameras, renderers and
 // render/quality settings (UnityEngine, Unity 4 API). Nothing is drawn or heard: each keeps what is
-// set, and sounds and particles play for their length of time.
+// set, and sounds and particles play for their length of time; a sound's time is its play position.
 using System;
 using System.Collections.Generic;
 
@@ -19,9 +19,9 @@ namespace UnityEngine
 	{
 		float vol = 1, started = float.NegativeInfinity, playLength;
 		public float pitch = 1, minDistance = 1;
-		public float time;
 		public AudioClip clip;
 		public float volume { get { return vol; } set { vol = Mathf.Clamp01(value); } }
+		public float time { get { return isPlaying ? Time.time - started : 0; } set { started = Time.time - value; } }
 		public bool isPlaying { get { return Time.time - started < playLength; } }
 		public void Play() { PlayOneShot(clip); }
 		public void PlayOneShot(AudioClip c)
@@ -46,9 +46,10 @@ namespace UnityEngine
 		public void CrossFade(string name, float fadeLength) { playing = name; }
 	}
 
+	// Plays on awake: alive for its duration from when its object is made or copied.
 	public class ParticleSystem : Component
 	{
-		float started = float.NegativeInfinity;
+		internal float started = Time.time;
 		public float duration = 1, emissionRate = 10, startSize = 1;
 		public bool enableEmission = true;
 		public void Play() { started = Time.time; }

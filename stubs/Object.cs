@@ -64,6 +64,7 @@ namespace UnityEngine
 				cc.gameObject = copy;
 				if (cc is Transform) ((Transform)cc).children = new List<Transform>();
 				if (cc is MonoBehaviour) ((MonoBehaviour)cc).ResetRun();
+				if (cc is ParticleSystem) ((ParticleSystem)cc).Play();
 				copy.components.Add(cc);
 				map[c] = cc;
 			}

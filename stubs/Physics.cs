@@ -60,13 +60,17 @@ namespace UnityEngine
 		{
 			transform.position += motion;
 			velocity = Time.deltaTime > 0 ? motion / Time.deltaTime : Vector3.zero;
+			TouchGround();
 		}
 		public bool SimpleMove(Vector3 speed)
 		{
 			transform.position += speed * Time.deltaTime;
 			velocity = speed;
+			TouchGround();
 			return isGrounded;
 		}
+		// A grounded controller touches the ground on every move.
+		void TouchGround() { if (isGrounded) SendMessage("OnControllerColliderHit", new ControllerColliderHit()); }
 	}
 
 	public struct JointLimits { public float min, max; }

@@ -1,6 +1,8 @@
 // Stand-in for Unity's player loop, Time, Application and Debug (UnityEngine, Unity 4 API).
 // The host part calls PlayerLoop.Step to run one frame: Awake, Start, FixedUpdate at fixed steps,
-// Update, coroutines, invokes, LateUpdate, then OnGUI, as Unity orders them.
+// Update, coroutines, invokes, LateUpdate, then OnGUI, as Unity orders them. Each reaches a script
+// only while its object is active (and, but for Awake, it is enabled) at the moment of the call; an
+// exception a script throws is written to standard error and the frame goes on.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -33,7 +35,7 @@ namespace UnityEngine
 		{
 			if (building) return;
 			foreach (MonoBehaviour b in Behaviours(false))
-				if (!b.awoken) { b.awoken = true; Call(b, "Awake", null); }
+				if (!b.awoken && b.gameObject.activeInHierarchy) { b.awoken = true; Call(b, "Awake", null); }
 		}
 
 		// Calls a message by name, public or not; a coroutine message is started.
@@ -42,9 +44,13 @@ namespace UnityEngine
 			if (!target) return;
 			MethodInfo m = Find(target.GetType(), name, arg != null);
 			if (m == null) return;
-			object result = m.Invoke(target, m.GetParameters().Length == 1 ? new object[] { arg } : null);
+			object result;
+			try { result = m.Invoke(target, m.GetParameters().Length == 1 ? new object[] { arg } : null); }
+			catch (TargetInvocationException e) { Debug.LogError(e.InnerException); return; }
 			if (result is IEnumerator) ((MonoBehaviour)target).StartCoroutine((IEnumerator)result);
 		}
+
+		static bool Live(MonoBehaviour b) { return b && b.enabled && b.gameObject.activeInHierarchy; }
 
 		static MethodInfo Find(Type type, string name, bool withArg)
 		{
@@ -61,14 +67,14 @@ namespace UnityEngine
 		static void Each(string message)
 		{
 			foreach (MonoBehaviour b in Behaviours(true))
-				if (b && b.started && b.enabled && b.gameObject.activeInHierarchy) Call(b, message, null);
+				if (b.started && Live(b)) Call(b, message, null);
 		}
 
 		static void StartPending()
 		{
 			WakeAll();
 			foreach (MonoBehaviour b in Behaviours(true))
-				if (b.awoken && !b.started) { b.started = true; Call(b, "Start", null); }
+				if (b.awoken && !b.started && Live(b)) { b.started = true; Call(b, "Start", null); }
 		}
 
 		// Runs one frame of the given length (unscaled seconds).
@@ -96,6 +102,7 @@ namespace UnityEngine
 				GUI.BeginFrame();
 				foreach (MonoBehaviour b in Behaviours(true))
 				{
+					if (!Live(b)) continue;
 					GUI.color = Color.white;
 					GUI.matrix = Matrix4x4.identity;
 					Call(b, "OnGUI", null);
@@ -135,7 +142,10 @@ namespace UnityEngine
 		internal static void Resume(object[] entry)
 		{
 			IEnumerator routine = (IEnumerator)entry[0];
-			if (!routine.MoveNext())
+			bool more = false;
+			try { more = routine.MoveNext(); }
+			catch (Exception e) { Debug.LogError(e); }
+			if (!more)
 			{
 				((Coroutine)entry[2]).done = true;
 				((MonoBehaviour)entry[3]).routines.Remove(entry);

@@ -33,6 +33,9 @@ public class CrashTests
 		Assert.True(bike.RAGDOLLdropped);
 		Assert.Null(bike.RAGDOLL.transform.parent);
 		Assert.Equal(8, Count("box1(Clone)"));
+		Assert.Equal(2, Count("CollisionFX1(Clone)"));
+		Scene.Run(50);
+		Assert.Equal(0, Count("CollisionFX1(Clone)"));
 	}
 
 	[Fact]

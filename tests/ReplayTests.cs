@@ -42,6 +42,20 @@ public class ReplayTests
 	}
 
 	[Fact]
+	public void ShownCamerasStayShownInTheNextReplay()
+	{
+		Replay();
+		Renderer model = Scene.Find<CamReplay>().cameraR.renderer;
+		Assert.False(model.enabled);
+		Scene.Click("MENU");
+		Scene.Click("show cameras");
+		Assert.True(model.enabled);
+		Scene.Press(KeyCode.Return);
+		Scene.Run(1);
+		Assert.True(Scene.Find<CamReplay>().cameraR.renderer.enabled);
+	}
+
+	[Fact]
 	public void ReturnReplaysTheSavedRideAgain()
 	{
 		Replay();
@@ -79,12 +93,15 @@ public class ReplayTests
 	public void ViewingAnotherRider()
 	{
 		VarBufferScr buffer = Replay();
-		Scene.Find<FinishTrigger>().SendMessage("OnTriggerEnter", Scene.Board());
+		Scene.Find<FinishTrigger>().SendMessage("OnTriggerEnter", Scene.Find<dropRagdoll>().GetComponentInChildren<BoxCollider>());
 		Scene.Run(1);
 		Scene.Click("Press this button to look your stats.");
 		Scene.Click("View Player 2 ride");
 		Assert.Same(buffer.ViewLink[1], buffer.vbCamReplay.Bike1);
 		Assert.Equal(1, buffer.setstop);
+		Scene.Click("View your ride ");
+		Assert.Same(buffer.PlayerRE.transform, buffer.vbCamReplay.Bike1);
+		Assert.False(buffer.moviemode);
 		buffer.SetView(3);
 		Assert.Same(buffer.ViewLink[3], buffer.VievCamScript.link);
 		Assert.Equal(11, buffer.out1);

@@ -60,12 +60,18 @@ public class SoundTests
 	}
 
 	[Fact]
-	public void StartSoundStopsOnSpaceAndAboveThirty()
+	public void StartSoundLoopsWhilePedallingSlowlyAndStopsOnSpaceAndAboveThirty()
 	{
 		Rigidbody frame = Riding();
 		whell_start start = Scene.Find<whell_start>();
 		Input.SetKey(KeyCode.UpArrow, true);
 		Scene.Run(1);
+		Assert.True(start.audio.isPlaying);
+		for (int i = 0; i < 200; i++)
+		{
+			Scene.Run(1);
+			Assert.InRange(start.audio.time, i < 100 ? 0 : 2, 3);
+		}
 		Assert.True(start.audio.isPlaying);
 		Input.SetKey(KeyCode.Space, true);
 		Scene.Run(1);

@@ -11,9 +11,12 @@ public class WalkTests
 		Scene.Run(1);
 	}
 
+	// Walking, with the loose stones in play.
 	static CharacterController Walking()
 	{
-		Scene.Load(1);
+		Scene.Reset();
+		PlayerPrefs.SetInt("DynamicO", 1);
+		Scene.Load(1, false);
 		Scene.Run(3);
 		GetOffOrOn();
 		return Scene.Find<CharacterController>("FPSController");
@@ -31,6 +34,7 @@ public class WalkTests
 		Input.SetAxis("walk forward and backward", 1);
 		Scene.Run(10);
 		Input.SetAxis("walk forward and backward", 0);
+		Assert.True(fps.audio.isPlaying);
 		Assert.True(fps.transform.position.x > bike.bodyIs1.transform.position.x + 3);
 		float z = fps.transform.position.z;
 		Input.SetKey(KeyCode.B, true);

@@ -86,14 +86,8 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void EffectsLiveAndDie()
+	public void SunFlareAndWheelEffects()
 	{
-		PT_selfdestroy fx = Scene.Small<PT_selfdestroy>(s => s.gameObject.AddComponent<ParticleSystem>().Play());
-		Scene.Run(10);
-		Assert.True(fx);
-		Scene.Run(50);
-		Assert.False(fx);
-
 		Scene.Load(1);
 		Scene.Run(200);
 		Assert.InRange(Scene.Find<LensFlare>("Sun").brightness, 0.6f, 1);
