@@ -1,6 +1,7 @@
 // Stand-in for Unity's physics (UnityEngine, Unity 4 API). Nothing is simulated: bodies keep what
 // is set, forces change velocity by force x fixedDeltaTime / mass, and Raycast tests the ray
-// against each enabled collider's world box. Contacts are sent by the host part.
+// against each enabled collider's world box. Contacts are sent by the host part, but for a grounded
+// CharacterController's touch of the ground on each move.
 using System;
 using System.Collections.Generic;
 
