@@ -1,7 +1,7 @@
 using UnityEngine;
 
-// Records the bike's ride into state1, one position each physics step, while Car_controller has
-// set "recording" and the level is not a replay.
+// Records the bike's ride into state1, one position each physics step (and that step), while
+// Car_controller has set "recording" and the level is not a replay.
 public class ScrRecord : MonoBehaviour {
 	public RideRecord state1 = new RideRecord();
 	public int numpoints;
@@ -14,6 +14,7 @@ public class ScrRecord : MonoBehaviour {
 
 	void FixedUpdate () {
 		if(PlayerPrefs.GetInt("recording")!=1 || PlayerPrefs.GetInt("IsReplayDump")==1) return;
+		state1.step = Time.fixedDeltaTime;
 		state1.positions.Add(transform.position);
 		numpoints = state1.positions.Count;
 	}

@@ -3,12 +3,13 @@ using Xunit;
 
 public class ReplayTests
 {
-	static VarBufferScr Replay()
+	// Rides points z = 0, 10, 20, ... one a physics step, then replays them.
+	static VarBufferScr Replay(int points = 10)
 	{
 		Scene.Load(1);
 		Scene.Run(1);
 		Car_controller bike = Scene.Find<Car_controller>();
-		for (int i = 0; i < 10; i++)
+		for (int i = 0; i < points; i++)
 		{
 			bike.bodyIs1.transform.position = new Vector3(0, 0, 10 * i);
 			Scene.Run(1);
@@ -67,6 +68,23 @@ public class ReplayTests
 		Scene.Click("RESTART");
 		Scene.Run(1);
 		Assert.False(Scene.Find<VarBufferScr>().ReplayMode);
+	}
+
+	[Fact]
+	public void ReplayKeepsTheRecordedPaceAndSlowMotionSlowsIt()
+	{
+		Replay(100);
+		Transform ghost = Scene.Find<ScrPlay>("PlayerRE").transform;
+		Scene.Run(30);
+		Assert.Equal(0.01f, Time.fixedDeltaTime, 4);
+		float z = ghost.position.z;
+		Scene.Run(20);
+		Assert.Equal(z + 200, ghost.position.z, 3);
+		Input.SetAxis("SlowMo3", 1);
+		Scene.Run(5);
+		z = ghost.position.z;
+		Scene.Run(20);
+		Assert.Equal(z + 50, ghost.position.z, 3);
 	}
 
 	[Fact]
