@@ -93,7 +93,7 @@ public class HS1Controller: MonoBehaviour {
 			if(GUI.Button(new Rect(650, 410, 95, 30), "Login")) StartCoroutine(login(data1, data2));
 			if(GUI.Button(new Rect(755, 410, 95, 30), "Register")) StartCoroutine(addplayer(data1, data2));
 		}
-		else if(GUI.Button(new Rect(650, 350, 200, 30), "Publish")) StartCoroutine(postScore(bfcar1.playerName1, bfcar1.difficulty2, bfcar1.scorex1));
+		else if(bfcar1.nofinish==0 && GUI.Button(new Rect(650, 350, 200, 30), "Publish")) StartCoroutine(postScore(bfcar1.playerName1, bfcar1.difficulty2, bfcar1.scorex1));
 	}
 
 	IEnumerator ClearScores(){

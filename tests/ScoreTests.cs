@@ -64,6 +64,11 @@ public class ScoreTests
 		Assert.True(Scene.Shows("press to show stats"));
 		Assert.Equal(0, buffer.scorex1);
 		Assert.Equal("", buffer.difficulty2);
+		Scene.Click("Press this button to look your stats.");
+		buffer.LogedIn = true;
+		Scene.Run(1);
+		Assert.True(buffer.DisplayHiscores);
+		Assert.False(Scene.Shows("Publish"));
 	}
 
 	[Fact]
