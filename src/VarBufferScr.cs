@@ -201,6 +201,9 @@ else
 else if(PlayerPrefs.GetInt("Helmet")==2) HelmetOFF();
 else HelmetOFF();	
 
+showcameras = PlayerPrefs.GetInt("ShowCameras")==1;
+save_cam_num = PlayerPrefs.GetInt("save_cam_num")==1;
+
 }
 	
 void Update () {

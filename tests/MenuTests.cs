@@ -82,7 +82,7 @@ public class MenuTests
 			Scene.Click(toggles[i, 0]);
 			Assert.True((bool)flag.GetValue(Scene.Find<VarBufferScr>()), toggles[i, 0]);
 			VarBufferScr again = Menu(false);
-			Assert.True((bool)flag.GetValue(again) || i == 8, toggles[i, 0]);
+			Assert.True((bool)flag.GetValue(again), toggles[i, 0]);
 			Scene.Click(toggles[i, 1]);
 			Assert.False((bool)flag.GetValue(again), toggles[i, 1]);
 			Assert.False((bool)flag.GetValue(Menu(false)), toggles[i, 1]);
@@ -117,6 +117,9 @@ public class MenuTests
 		Scene.Click("default_cam_num");
 		Assert.True(buffer.save_cam_num);
 		Assert.Equal(1, PlayerPrefs.GetInt("save_cam_num"));
+		Assert.True(Menu(false).save_cam_num);
+		Scene.Click("save_cam_num");
+		Assert.False(Scene.Find<VarBufferScr>().save_cam_num);
 		Scene.Click("back_sens_low");
 		Assert.Equal(1, PlayerPrefs.GetInt("back_sens_x2"));
 		Assert.True(Menu(false).back_sens_x2);
