@@ -86,9 +86,9 @@ Color value6 = RenderSettings.ambientLight;
 value6.b = valueb2;
 RenderSettings.ambientLight = value6 ;
 }
-// The exact float compare can succeed because MoveTowards lands on its target; the 2000-frame
-// limit ends the fade anyway.
-if(RenderSettings.fogDensity ==  0.002f || timer > 2000)
+// The fade ends once the fog (MoveTowards lands on its target exactly), the light and the ambient
+// colour are all back, or after 2000 frames.
+if(RenderSettings.fogDensity ==  0.002f && rtLight.intensity >= 1.8f && RenderSettings.ambientLight.r >= 0.1568f && RenderSettings.ambientLight.g >= 0.1921f && RenderSettings.ambientLight.b >= 0.2078f || timer > 2000)
 {
 inbunker = 0;
 timer = 0;

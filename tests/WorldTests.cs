@@ -24,10 +24,13 @@ public class WorldTests
 		Assert.Equal(0.05f, bunker.rtLight.intensity);
 		Assert.True(RenderSettings.fogDensity <= 0.001f && RenderSettings.ambientLight.r <= 0);
 		bunker.SendMessage("OnTriggerExit", walker);
-		Scene.Run(2000);
+		Scene.Run(300);
 		Assert.Equal(0, bunker.inbunker);
 		Assert.Equal(0.002f, RenderSettings.fogDensity, 5);
-		Assert.InRange(bunker.rtLight.intensity, 1, 1.1f);
+		Assert.Equal(1.8f, bunker.rtLight.intensity, 1);
+		Assert.Equal(0.1568f, RenderSettings.ambientLight.r, 2);
+		Assert.Equal(0.1921f, RenderSettings.ambientLight.g, 2);
+		Assert.Equal(0.2078f, RenderSettings.ambientLight.b, 2);
 
 		Fog_mountains mountains = Scene.Find<Fog_mountains>();
 		mountains.SendMessage("OnTriggerEnter", Scene.Board());
