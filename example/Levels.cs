@@ -126,12 +126,9 @@ public static class Levels
 		Sound<fall>(bike.RAGDOLL_bip.transform).gameObject.AddComponent<BoxCollider>().isTrigger = true;
 		playWRot_FX wheelFx = Add<playWRot_FX>("WheelFX", frame.transform);
 		wheelFx.gameObject.AddComponent<BoxCollider>().isTrigger = true;
-		wheelFx.Wr1 = wheelFx.WheelF2Rnd = new GameObject("FrontWheelModel").transform;
-		wheelFx.Wr1.parent = bike.bodyIs3.transform;
-		wheelFx.Wr2 = new GameObject("RearWheelModel").transform;
-		wheelFx.Wr2.parent = bike.bodyIs4.transform;
-		wheelFx.CoreORnd = new GameObject("FrameModel").transform;
-		wheelFx.CoreORnd.parent = frame.transform;
+		wheelFx.Wr1 = wheelFx.WheelF2Rnd = Add<Transform>("FrontWheelModel", bike.bodyIs3.transform);
+		wheelFx.Wr2 = Add<Transform>("RearWheelModel", bike.bodyIs4.transform);
+		wheelFx.CoreORnd = Add<Transform>("FrameModel", frame.transform);
 		wheelFx.Core = frame.transform;
 		wheelFx.gravel1 = gravel;
 		wheelFx.bodySpine1 = frame;
@@ -140,8 +137,7 @@ public static class Levels
 		cam_shke2 shake2 = bike.cam1.gameObject.AddComponent<cam_shke2>();
 		shake.par1 = shake2.par1 = bike.camobj.transform;
 		shake.bodyis1 = shake2.bodyis1 = frame;
-		bike.cam1.gameObject.AddComponent<MouseWhell>().Root = new GameObject("CameraPivot").transform;
-		bike.cam1.GetComponent<MouseWhell>().Root.parent = frame.transform;
+		bike.cam1.gameObject.AddComponent<MouseWhell>().Root = Add<Transform>("CameraPivot", frame.transform);
 		Focus1 focus = bike.cam1.gameObject.AddComponent<Focus1>();
 		focus.dofLeft = Add<DepthOfFieldScatter>("DofLeft", bike.cam1.transform);
 		focus.dofRight = Add<DepthOfFieldScatter>("DofRight", bike.cam1.transform);
@@ -177,6 +173,8 @@ public static class Levels
 		buffer.vb2 = loader;
 		buffer.ScrPlayvb1 = frame.gameObject;
 		buffer.vb1Play = play;
+		buffer.dofLeft = focus.dofLeft;
+		buffer.dofRight = focus.dofRight;
 		buffer.vb3 = look1;
 		buffer.vb4 = look2;
 		buffer.RH1 = buffer.gameObject.AddComponent<HBarLook>();
@@ -261,7 +259,7 @@ public static class Levels
 		Zone<Fog_mountains>(-300).TR1 = terrain;
 		FlashEmpty flash = Zone<FlashEmpty>(-400);
 		flash.FPSCpos = fps.transform;
-		flash.Mountains = new GameObject("Mountains").transform;
+		flash.Mountains = Add<Transform>("Mountains");
 		flash.Mountains.position = new Vector3(0, 100, 1000);
 		Zone<grasszone>(-500).gameObject.AddComponent<AudioSource>();
 		Zone<Wingsuit>(-600).bodyIs1 = frame;
@@ -269,8 +267,7 @@ public static class Levels
 		Add<LOD1>("LOD1").gameObject.AddComponent<MeshRenderer>().transform.position = new Vector3(0, 0, 1000);
 		LOD2 lod2 = Add<LOD2>("LOD2");
 		lod2.transform.position = new Vector3(0, 0, 1000);
-		lod2.Object1 = new GameObject("Object1");
-		lod2.Object1.transform.parent = lod2.transform;
+		lod2.Object1 = Add<Transform>("Object1", lod2.transform).gameObject;
 		Add<Biker_Say>("BikerSay").gameObject.AddComponent<TextMesh>();
 		Add<AnimRandomStart>("CamDirt").gameObject.AddComponent<Animation>();
 		Sound<DnB>(null, "Music");
