@@ -221,10 +221,9 @@ public static class Levels
 			stone.gameObject.AddComponent<Rigidbody>();
 			stone.gameObject.AddComponent<BoxCollider>();
 			stone.gameObject.AddComponent<AudioSource>();
+			stone.gameObject.AddComponent<BulletExampleDynamicObjectJS>();
 			stone.transform.position = new Vector3(5 + i, 1, 20);
 		}
-		foreach (Stone_collision stone in boxes.Boxes1.GetComponentsInChildren<Stone_collision>())
-			stone.gameObject.AddComponent<BulletExampleDynamicObjectJS>();
 		buffer.vbBox1 = boxes;
 		buffer.DynamicObjects1 = boxes.gameObject;
 		path_score path1 = Add<path_score>("PathScore 1");

@@ -49,7 +49,7 @@ namespace UnityEngine
 	// Plays on awake: alive for its duration from when its object is made or copied.
 	public class ParticleSystem : Component
 	{
-		internal float started = Time.time;
+		float started = Time.time;
 		public float duration = 1, emissionRate = 10, startSize = 1;
 		public bool enableEmission = true;
 		public void Play() { started = Time.time; }

@@ -14,13 +14,9 @@ public class DeviceTests
 	[Fact]
 	public void BulletHolesKeepTheNewestFiftyAndRigidbodyHitsGoToTheirObject()
 	{
-		Scene.Reset();
-		PlayerPrefs.SetInt("DynamicO", 1);
-		Scene.Load(1, false);
-		Scene.Run(1);
-		Scene.Find<BulletExampleDynamicJS>().decalsPrefab.GetComponent<DS_Decals>().uvRectangles = new Rect[3];
-		WalkTests.GetOffOrOn();
+		WalkTests.Walking();
 		DS_Decals decals = Scene.Find<DS_Decals>("Decals(Clone)");
+		decals.uvRectangles = new Rect[3];
 		Input.SetAxis("Mouse Y", -1);
 		Scene.Run(1);
 		Input.SetAxis("Mouse Y", 0);

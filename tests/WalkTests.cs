@@ -12,7 +12,7 @@ public class WalkTests
 	}
 
 	// Walking, with the loose stones in play.
-	static CharacterController Walking()
+	public static CharacterController Walking()
 	{
 		Scene.Reset();
 		PlayerPrefs.SetInt("DynamicO", 1);

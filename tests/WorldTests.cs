@@ -3,18 +3,10 @@ using Xunit;
 
 public class WorldTests
 {
-	static Collider Walking()
-	{
-		Scene.Load(1);
-		Scene.Run(1);
-		WalkTests.GetOffOrOn();
-		return Scene.Find<CharacterController>("FPSController");
-	}
-
 	[Fact]
 	public void FogAndLightFadeInAndOutOfTheBunkerAndTheMountains()
 	{
-		Collider walker = Walking();
+		Collider walker = WalkTests.Walking();
 		Fog_bunker bunker = Scene.Find<Fog_bunker>();
 		RenderSettings.fogDensity = 0.002f;
 		RenderSettings.ambientLight = new Color(0.1568f, 0.1921f, 0.2078f);
@@ -44,7 +36,7 @@ public class WorldTests
 	[Fact]
 	public void FlashWhitesOutAndTakesTheWalkerToTheMountains()
 	{
-		Collider walker = Walking();
+		Collider walker = WalkTests.Walking();
 		FlashEmpty flash = Scene.Find<FlashEmpty>();
 		flash.SendMessage("OnTriggerEnter", walker);
 		Scene.Run(1);
