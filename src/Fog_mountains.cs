@@ -26,9 +26,7 @@ if(inbunker ==2)
 TR1.terrainData.wavingGrassStrength =  Mathf.MoveTowards(TR1.terrainData.wavingGrassStrength,0.1f, 0.1f );
 RenderSettings.fogDensity = Mathf.MoveTowards(RenderSettings.fogDensity,0.0005f, 0.00001f );
 RenderSettings.fogColor = Vector4.MoveTowards(RenderSettings.fogColor, new Color(0.4784f, 0.4764f, 0.3627f, 1f), 0.001f);
-// The fog density moves toward 0.0005, so it only equals 0.001 if it passes that value exactly on
-// the way.
-if(RenderSettings.fogDensity ==0.001f)
+if(RenderSettings.fogDensity ==0.0005f)
 {
 inbunker = 0;
 }

@@ -7,10 +7,18 @@ public class WorldTests
 	public void FogAndLightFadeInAndOutOfTheBunkerAndTheMountains()
 	{
 		Collider walker = WalkTests.Walking();
+		Fog_mountains mountains = Scene.Find<Fog_mountains>();
+		mountains.SendMessage("OnTriggerEnter", Scene.Board());
+		Assert.Equal(0, mountains.inbunker);
+		mountains.SendMessage("OnTriggerEnter", walker);
+		Scene.Run(100);
+		Assert.Equal(0.0002f, RenderSettings.fogDensity, 6);
+		Assert.Equal(0.7f, mountains.TR1.terrainData.wavingGrassStrength, 3);
+		mountains.SendMessage("OnTriggerExit", walker);
+		Scene.Run(40);
+		Assert.Equal(0, mountains.inbunker);
+
 		Fog_bunker bunker = Scene.Find<Fog_bunker>();
-		RenderSettings.fogDensity = 0.002f;
-		RenderSettings.ambientLight = new Color(0.1568f, 0.1921f, 0.2078f);
-		bunker.rtLight.intensity = 1.8f;
 		bunker.SendMessage("OnTriggerEnter", walker);
 		Scene.Run(300);
 		Assert.Equal(0.05f, bunker.rtLight.intensity);
@@ -23,14 +31,6 @@ public class WorldTests
 		Assert.Equal(0.1568f, RenderSettings.ambientLight.r, 2);
 		Assert.Equal(0.1921f, RenderSettings.ambientLight.g, 2);
 		Assert.Equal(0.2078f, RenderSettings.ambientLight.b, 2);
-
-		Fog_mountains mountains = Scene.Find<Fog_mountains>();
-		mountains.SendMessage("OnTriggerEnter", Scene.Board());
-		Assert.Equal(0, mountains.inbunker);
-		mountains.SendMessage("OnTriggerEnter", walker);
-		Scene.Run(100);
-		Assert.Equal(0.0002f, RenderSettings.fogDensity, 6);
-		Assert.Equal(0.7f, mountains.TR1.terrainData.wavingGrassStrength, 3);
 	}
 
 	[Fact]
