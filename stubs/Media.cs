@@ -1,6 +1,7 @@
 // Stand-in for Unity's audio, animation, particles, lights, text, terrain, cameras, renderers and
 // render/quality settings (UnityEngine, Unity 4 API). Nothing is drawn or heard: each keeps what is
-// set, and sounds and particles play for their length of time; a sound's time is its play position.
+// set, and sounds and particles play for their length of time (a looping sound until stopped); a
+// sound's time is its play position.
 using System;
 using System.Collections.Generic;
 
@@ -20,10 +21,12 @@ namespace UnityEngine
 		float vol = 1, started = float.NegativeInfinity, playLength;
 		public float pitch = 1, minDistance = 1;
 		public AudioClip clip;
+		public bool loop;
 		public float volume { get { return vol; } set { vol = Mathf.Clamp01(value); } }
-		public float time { get { return isPlaying ? Time.time - started : 0; } set { started = Time.time - value; } }
+		// A looping source keeps playing, and its time wraps at the clip's length.
+		public float time { get { return isPlaying ? (Time.time - started) % (loop && clip ? clip.length : Mathf.Infinity) : 0; } set { started = Time.time - value; } }
 		public bool isPlaying { get { return Time.time - started < playLength; } }
-		public void Play() { PlayOneShot(clip); }
+		public void Play() { PlayOneShot(clip); if (loop) playLength = Mathf.Infinity; }
 		public void PlayOneShot(AudioClip c)
 		{
 			started = Time.time;

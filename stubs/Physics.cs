@@ -145,8 +145,9 @@ namespace UnityEngine
 				near = Math.Max(near, t1);
 				far = Math.Min(far, t2);
 			}
-			if (near > far || far < 0) return -1;
-			return Math.Max(near, 0);
+			// A ray that starts inside the box does not report it, as in Unity.
+			if (near > far || near < 0) return -1;
+			return near;
 		}
 	}
 }
