@@ -29,11 +29,13 @@ public static class Levels
 		return go.GetComponent<T>() ?? go.AddComponent<T>();
 	}
 
-	// A script on its own object with the sound source it plays on.
-	static T Sound<T>(Transform parent, string name = null) where T : Component
+	// A script on its own object with the sound source it plays on; a looping one plays from the
+	// start, as play-on-awake would.
+	static T Sound<T>(Transform parent, string name = null, bool loop = false) where T : Component
 	{
 		T script = Add<T>(name ?? typeof(T).Name, parent);
-		script.gameObject.AddComponent<AudioSource>();
+		AudioSource source = script.gameObject.AddComponent<AudioSource>();
+		if (loop) { source.clip = new AudioClip(script.name, 10); source.loop = true; source.Play(); }
 		return script;
 	}
 
@@ -83,9 +85,11 @@ public static class Levels
 		bike.bodyIs2 = Add<Rigidbody>("Bar", car);
 		bike.bodyIs3 = Add<Rigidbody>("FrontWheel", car);
 		bike.bodyIs3.gameObject.AddComponent<HingeJoint>();
+		bike.bodyIs3.gameObject.AddComponent<CapsuleCollider>();
 		bike.bodyIs4 = Add<Rigidbody>("RearWheel", car);
 		bike.grcollider = bike.bodyIs4.gameObject;
 		bike.grcollider.AddComponent<HingeJoint>();
+		bike.grcollider.AddComponent<CapsuleCollider>();
 		bike.cp_grcollider = bike.grcollider.AddComponent<collision_play>();
 		bike.cp_grcollider_front = bike.bodyIs3.gameObject.AddComponent<collision_play>();
 		bike.cube_board_collider_box = Add<BoxCollider>("Cube_board", frame.transform);
@@ -103,10 +107,10 @@ public static class Levels
 		bike.CollisionFX1 = fx;
 
 		// The bike's sounds, its wheel and frame models, and the bike camera's scripts.
-		whell1sound wheelSound = Sound<whell1sound>(frame.transform);
+		whell1sound wheelSound = Sound<whell1sound>(frame.transform, null, true);
 		wheelSound.cp_grcollider = bike.cp_grcollider;
 		wheelSound.carbody = frame;
-		whell_backsound backSound = Sound<whell_backsound>(frame.transform);
+		whell_backsound backSound = Sound<whell_backsound>(frame.transform, null, true);
 		backSound.carbody = frame;
 		backSound.whellbody = bike.bodyIs4;
 		backSound.volume1 = 1;
@@ -116,12 +120,12 @@ public static class Levels
 		brake brakeSound = Sound<brake>(frame.transform);
 		brakeSound.whellbody = bike.bodyIs4;
 		brakeSound.car = frame;
-		Sound<bigwind>(frame.transform).carbody = frame;
-		Sound<bigwind2>(frame.transform, "Chain").chain = true;
-		bigwind2 gravel = Sound<bigwind2>(frame.transform, "Gravel");
+		Sound<bigwind>(frame.transform, null, true).carbody = frame;
+		Sound<bigwind2>(frame.transform, "Chain", true).chain = true;
+		bigwind2 gravel = Sound<bigwind2>(frame.transform, "Gravel", true);
 		gravel.gravel = true;
-		Sound<bigwind3>(frame.transform).carbody = frame;
-		Sound<clothwind>(frame.transform).carbody = frame;
+		Sound<bigwind3>(frame.transform, null, true).carbody = frame;
+		Sound<clothwind>(frame.transform, null, true).carbody = frame;
 		Sound<minicollision>(frame.transform).gameObject.AddComponent<BoxCollider>().isTrigger = true;
 		Sound<fall>(bike.RAGDOLL_bip.transform).gameObject.AddComponent<BoxCollider>().isTrigger = true;
 		playWRot_FX wheelFx = Add<playWRot_FX>("WheelFX", frame.transform);
@@ -137,7 +141,6 @@ public static class Levels
 		cam_shke2 shake2 = bike.cam1.gameObject.AddComponent<cam_shke2>();
 		shake.par1 = shake2.par1 = bike.camobj.transform;
 		shake.bodyis1 = shake2.bodyis1 = frame;
-		bike.cam1.gameObject.AddComponent<MouseWhell>().Root = Add<Transform>("CameraPivot", frame.transform);
 		Focus1 focus = bike.cam1.gameObject.AddComponent<Focus1>();
 		focus.dofLeft = Add<DepthOfFieldScatter>("DofLeft", bike.cam1.transform);
 		focus.dofRight = Add<DepthOfFieldScatter>("DofRight", bike.cam1.transform);
@@ -218,7 +221,7 @@ public static class Levels
 		for (int i = 0; i < 3; i++)
 		{
 			Stone_collision stone = Add<Stone_collision>("Stone " + (i + 1), boxes.Boxes1.transform);
-			stone.gameObject.AddComponent<Rigidbody>();
+			stone.gameObject.AddComponent<Rigidbody>().mass = 20;
 			stone.gameObject.AddComponent<BoxCollider>();
 			stone.gameObject.AddComponent<AudioSource>();
 			stone.gameObject.AddComponent<BulletExampleDynamicObjectJS>();
@@ -232,13 +235,17 @@ public static class Levels
 		path2.score_cost = 30; path2.score_secret = 20;
 		Add<FinishTrigger>("Finish");
 		Add<HS1Controller>("HS1Controller");
-		Add<GUIText>("FPS").gameObject.AddComponent<FPS_COUNTER>();
 		ui.VeloText = Add<TextMesh>("VeloText");
 
 		// Cameras watching the rider, the main one among them.
 		CamSmooth smooth = Add<CamSmooth>("CamSmooth");
 		smooth.gameObject.AddComponent<Camera>();
 		smooth.target = frame.transform;
+		MouseWhell chase = Add<Camera>("ChaseCamera", smooth.transform).gameObject.AddComponent<MouseWhell>();
+		chase.Root = Add<Transform>("CameraPivot", frame.transform);
+		buffer.VievCamScript = Add<lookAt_smooth>("ViewCamera");
+		buffer.VievCamScript.gameObject.AddComponent<Camera>();
+		buffer.VievCamScript.link = frame.transform;
 		lookAt zoom = Add<lookAt>("LookAtCamera");
 		zoom.aaa = zoom.gameObject.AddComponent<Camera>();
 		zoom.target = frame.transform;
@@ -247,13 +254,17 @@ public static class Levels
 		mainCam.transform.position = new Vector3(0, 20, -30);
 		mainCam.target = frame.transform;
 
-		// The world: sun, terrain, the zones, far objects, the biker, the music.
+		// The world: render settings, sun, terrain, the zones, far objects, the biker, the music.
+		RenderSettings.fogDensity = 0.002f;
+		RenderSettings.ambientLight = new Color(0.1568f, 0.1921f, 0.2078f);
 		Light sun = Add<Light>("Sun");
+		sun.intensity = 1.8f;
 		sun.gameObject.AddComponent<LensFlare>();
 		Add<Enveronment1>("Environment").Lens1 = sun.gameObject;
 		Terrain terrain = Add<Terrain>("Terrain");
 		terrain.gameObject.AddComponent<TerrainCollider>();
 		terrain.transform.localScale = new Vector3(2000, 1, 2000);
+		Add<GUIText>("FPS").gameObject.AddComponent<FPS_COUNTER>().TR1 = terrain;
 		Zone<Fog_bunker>(-200).rtLight = sun;
 		Zone<Fog_mountains>(-300).TR1 = terrain;
 		FlashEmpty flash = Zone<FlashEmpty>(-400);
@@ -261,7 +272,9 @@ public static class Levels
 		flash.Mountains = Add<Transform>("Mountains");
 		flash.Mountains.position = new Vector3(0, 100, 1000);
 		Zone<grasszone>(-500).gameObject.AddComponent<AudioSource>();
-		Zone<Wingsuit>(-600).bodyIs1 = frame;
+		Wingsuit wingsuit = Zone<Wingsuit>(-600);
+		wingsuit.bodyIs1 = frame;
+		wingsuit.gameObject.AddComponent<BoxCollider>(); // the tree: solid, for the hit after a stunt
 		Zone<WARNING>(-700);
 		Add<LOD1>("LOD1").gameObject.AddComponent<MeshRenderer>().transform.position = new Vector3(0, 0, 1000);
 		LOD2 lod2 = Add<LOD2>("LOD2");
@@ -269,7 +282,7 @@ public static class Levels
 		lod2.Object1 = Add<Transform>("Object1", lod2.transform).gameObject;
 		Add<Biker_Say>("BikerSay").gameObject.AddComponent<TextMesh>();
 		Add<AnimRandomStart>("CamDirt").gameObject.AddComponent<Animation>();
-		Sound<DnB>(null, "Music");
+		Sound<DnB>(null, "Music", true);
 		Wire();
 	}
 

@@ -24,6 +24,7 @@ public class CameraTests
 			Assert.True(Vector3.Dot(cam.forward, (frame.transform.position - cam.position).normalized) > 0.999f, cam.name);
 		lookAt zoom = Scene.Find<lookAt>();
 		Assert.Equal(70, zoom.aaa.fieldOfView);
+		Assert.True(Scene.Find<MouseWhell>().transform.localPosition.z < -100);
 		Input.SetAxis("Mouse ScrollWheel", 1);
 		Scene.Run(100);
 		Assert.Equal(10, zoom.aaa.fieldOfView);

@@ -13,7 +13,8 @@ public class MessageTests
 		suit.SendMessage("OnTriggerEnter", Scene.Board());
 		Scene.Run(1);
 		Assert.True(Scene.Shows("WINGSUIT!!!"));
-		suit.SendMessage("OnCollisionEnter", new Collision());
+		Collider tree = System.Array.Find(suit.gameObject.GetComponents<BoxCollider>(), c => !c.isTrigger);
+		tree.SendMessage("OnCollisionEnter", new Collision());
 		Scene.Run(1);
 		Assert.True(Scene.Shows(suit.bingo));
 		suit.show3 = false;

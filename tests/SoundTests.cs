@@ -104,6 +104,7 @@ public class SoundTests
 		frame.velocity = new Vector3(0, 0, 100);
 		Scene.Run(1);
 		Assert.Equal(0.707f, big.audio.volume, 3);
+		Assert.True(big.audio.isPlaying);
 		frame.transform.rotation = Quaternion.Euler(0, 90, 0);
 		Scene.Run(1);
 		Assert.Equal(0, big.audio.volume, 3);
@@ -122,11 +123,11 @@ public class SoundTests
 		PlayerPrefs.SetInt("EnabledMusic", 1);
 		Scene.Load(1, false);
 		Stone_collision stone = Scene.Find<Stone_collision>("Stone 1");
-		stone.rigidbody.velocity = new Vector3(0, 0, 150);
+		stone.rigidbody.velocity = new Vector3(0, 0, 10);
 		Scene.Run(40);
-		stone.SendMessage("OnCollisionStay", new Collision { impactForceSum = new Vector3(0, 1000, 0) });
+		stone.SendMessage("OnCollisionStay", new Collision { impactForceSum = new Vector3(0, 40, 0) });
 		Assert.True(stone.audio.isPlaying);
-		Assert.Equal(1, stone.audio.volume, 3);
+		Assert.Equal(0.8f, stone.audio.volume, 3);
 		stone.audio.Stop();
 		stone.SendMessage("OnCollisionStay", new Collision());
 		Assert.False(stone.audio.isPlaying);
@@ -150,12 +151,14 @@ public class SoundTests
 		Assert.True(thud.audio.isPlaying);
 
 		grasszone grass = Scene.Find<grasszone>();
-		stone.rigidbody.velocity = new Vector3(0, 0, 25);
-		grass.SendMessage("OnTriggerStay", stone.collider);
+		Rigidbody wheel = Scene.Find<Car_controller>().bodyIs4;
+		wheel.velocity = new Vector3(0, 0, 25);
+		grass.SendMessage("OnTriggerStay", wheel.collider);
 		Assert.Equal(0.5f, grass.audio.volume, 3);
 
 		DnB music = Scene.Find<DnB>();
 		Scene.Run(60);
+		Assert.True(music.audio.isPlaying);
 		Assert.Equal(0.25f, music.audio.volume, 3);
 		Scene.Click("music on");
 		Scene.Run(1);
