@@ -107,10 +107,10 @@ public static class Levels
 		bike.CollisionFX1 = fx;
 
 		// The bike's sounds, its wheel and frame models, and the bike camera's scripts.
-		whell1sound wheelSound = Sound<whell1sound>(frame.transform, null, true);
+		whell1sound wheelSound = Sound<whell1sound>(frame.transform, loop: true);
 		wheelSound.cp_grcollider = bike.cp_grcollider;
 		wheelSound.carbody = frame;
-		whell_backsound backSound = Sound<whell_backsound>(frame.transform, null, true);
+		whell_backsound backSound = Sound<whell_backsound>(frame.transform, loop: true);
 		backSound.carbody = frame;
 		backSound.whellbody = bike.bodyIs4;
 		backSound.volume1 = 1;
@@ -120,12 +120,12 @@ public static class Levels
 		brake brakeSound = Sound<brake>(frame.transform);
 		brakeSound.whellbody = bike.bodyIs4;
 		brakeSound.car = frame;
-		Sound<bigwind>(frame.transform, null, true).carbody = frame;
-		Sound<bigwind2>(frame.transform, "Chain", true).chain = true;
-		bigwind2 gravel = Sound<bigwind2>(frame.transform, "Gravel", true);
+		Sound<bigwind>(frame.transform, loop: true).carbody = frame;
+		Sound<bigwind2>(frame.transform, "Chain", loop: true).chain = true;
+		bigwind2 gravel = Sound<bigwind2>(frame.transform, "Gravel", loop: true);
 		gravel.gravel = true;
-		Sound<bigwind3>(frame.transform, null, true).carbody = frame;
-		Sound<clothwind>(frame.transform, null, true).carbody = frame;
+		Sound<bigwind3>(frame.transform, loop: true).carbody = frame;
+		Sound<clothwind>(frame.transform, loop: true).carbody = frame;
 		Sound<minicollision>(frame.transform).gameObject.AddComponent<BoxCollider>().isTrigger = true;
 		Sound<fall>(bike.RAGDOLL_bip.transform).gameObject.AddComponent<BoxCollider>().isTrigger = true;
 		playWRot_FX wheelFx = Add<playWRot_FX>("WheelFX", frame.transform);
@@ -282,7 +282,7 @@ public static class Levels
 		lod2.Object1 = Add<Transform>("Object1", lod2.transform).gameObject;
 		Add<Biker_Say>("BikerSay").gameObject.AddComponent<TextMesh>();
 		Add<AnimRandomStart>("CamDirt").gameObject.AddComponent<Animation>();
-		Sound<DnB>(null, "Music", true);
+		Sound<DnB>(null, "Music", loop: true);
 		Wire();
 	}
 
