@@ -26,7 +26,7 @@ if(inbunker ==2)
 TR1.terrainData.wavingGrassStrength =  Mathf.MoveTowards(TR1.terrainData.wavingGrassStrength,0.1f, 0.1f );
 RenderSettings.fogDensity = Mathf.MoveTowards(RenderSettings.fogDensity,0.0005f, 0.00001f );
 RenderSettings.fogColor = Vector4.MoveTowards(RenderSettings.fogColor, new Color(0.4784f, 0.4764f, 0.3627f, 1f), 0.001f);
-if(RenderSettings.fogDensity ==0.0005f)
+if(RenderSettings.fogDensity ==0.0005f && RenderSettings.fogColor == new Color(0.4784f, 0.4764f, 0.3627f, 1f))
 {
 inbunker = 0;
 }

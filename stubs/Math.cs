@@ -69,6 +69,10 @@ namespace UnityEngine
 		public static Color green { get { return new Color(0, 1, 0); } }
 		public static implicit operator Vector4(Color c) { return new Vector4(c.r, c.g, c.b, c.a); }
 		public static implicit operator Color(Vector4 v) { return new Color(v.x, v.y, v.z, v.w); }
+		public static bool operator ==(Color a, Color b) { Vector4 d = (Vector4)a - b; return d.magnitude * d.magnitude < 1e-10f; }
+		public static bool operator !=(Color a, Color b) { return !(a == b); }
+		public override bool Equals(object o) { return o is Color && this == (Color)o; }
+		public override int GetHashCode() { return ((Vector4)this).GetHashCode(); }
 		public override string ToString() { return string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
 	}
 

@@ -16,7 +16,10 @@ public class WorldTests
 		Assert.Equal(0.7f, mountains.TR1.terrainData.wavingGrassStrength, 3);
 		mountains.SendMessage("OnTriggerExit", walker);
 		Scene.Run(40);
+		Assert.Equal(2, mountains.inbunker);
+		Scene.Run(300);
 		Assert.Equal(0, mountains.inbunker);
+		Assert.True(RenderSettings.fogColor == new Color(0.4784f, 0.4764f, 0.3627f, 1f));
 
 		Fog_bunker bunker = Scene.Find<Fog_bunker>();
 		bunker.SendMessage("OnTriggerEnter", walker);
