@@ -164,9 +164,10 @@ public class BulletExampleDynamicJS : MonoBehaviour
                 else
                 {
                     // Hits on rigidbodies go to the hit object's own BulletExampleDynamicObjectJS
-                    // instead of the shared decals mesh.
+                    // instead of the shared decals mesh; a rigidbody without that script gets no hole.
                     BulletExampleDynamicObjectJS script = hit.collider.GetComponent<BulletExampleDynamicObjectJS>();
-                    script.AddDecalProjector(ray, hit);
+                    if ( script != null )
+                        script.AddDecalProjector(ray, hit);
                 }
             }
         }

@@ -31,6 +31,13 @@ public class DeviceTests
 		rock.AddComponent<MeshRenderer>();
 		Fire();
 		Assert.Same(rock.GetComponent<MeshCollider>().sharedMesh, decals.shown.Sources[decals.shown.Sources.Count - 1]);
+		rock.AddComponent<Rigidbody>();
+		System.IO.TextWriter stderr = System.Console.Error;
+		System.IO.StringWriter log = new System.IO.StringWriter();
+		System.Console.SetError(log);
+		Fire();
+		System.Console.SetError(stderr);
+		Assert.Equal("", log.ToString());
 		Object.Destroy(rock);
 		Input.SetAxis("Mouse Y", 1);
 		Scene.Run(1);
