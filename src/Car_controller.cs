@@ -663,9 +663,8 @@ public class Car_controller : UnityEngine.MonoBehaviour
 		{
 			rh = SixenseInput.GetController(SixenseHands.RIGHT);
 			lh = SixenseInput.GetController(SixenseHands.LEFT);
-			if (!RuntimeServices.EqualityOperator(rh, null))
+			if (!RuntimeServices.EqualityOperator(lh, null))
 			{
-				// This checks rh for null but reads lh.
 				breake = lh.Trigger * 100;
 				main_brakes = lh.Trigger * 100;
 			}

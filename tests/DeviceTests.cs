@@ -80,13 +80,16 @@ public class DeviceTests
 		bike.bodyIs4.GetComponent<HingeJoint>().angle = 12;
 		Scene.Run(1);
 		Assert.Equal(12, bike.bodyIs4.GetComponent<HingeJoint>().limits.max);
+
+		SixenseInput.Attach(SixenseHands.LEFT, null);
+		Input.SetAxis("BRAKE", 1);
+		bike.bodyIs4.GetComponent<HingeJoint>().angle = 20;
+		Scene.Run(6);
+		Assert.Equal(0, bar.Alpha);
+		Assert.Equal(20, bike.bodyIs4.GetComponent<HingeJoint>().limits.max);
 		right.SetButton(SixenseButtons.TWO, true);
 		Scene.Run(1);
 		Assert.True(Scene.Find<VarBufferScr>().walk);
-
-		SixenseInput.Attach(SixenseHands.LEFT, null);
-		Scene.Run(1);
-		Assert.Equal(0, bar.Alpha);
 		right.SetButton(SixenseButtons.FOUR, true);
 		Scene.Run(1);
 		Assert.NotSame(bar, Scene.Find<HBarLook>());
