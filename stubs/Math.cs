@@ -183,9 +183,14 @@ namespace UnityEngine
 				float th = (float)Math.Acos(d), s = (float)Math.Sin(th);
 				k0 = (float)Math.Sin((1 - t) * th) / s; k1 = (float)Math.Sin(t * th) / s;
 			}
-			Quaternion q = new Quaternion(a.x * k0 + b.x * k1, a.y * k0 + b.y * k1, a.z * k0 + b.z * k1, a.w * k0 + b.w * k1);
+			return Normalize(new Quaternion(a.x * k0 + b.x * k1, a.y * k0 + b.y * k1, a.z * k0 + b.z * k1, a.w * k0 + b.w * k1));
+		}
+
+		// A unit quaternion, or identity for one of (near) zero length.
+		internal static Quaternion Normalize(Quaternion q)
+		{
 			float m = (float)Math.Sqrt(Dot(q, q));
-			return new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
+			return m < 1e-5f ? identity : new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
 		}
 
 		public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegrees)

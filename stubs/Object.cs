@@ -1,5 +1,6 @@
 // Stand-in for Unity's object model (UnityEngine, Unity 4 API): Object, GameObject, Component,
-// Transform with a real hierarchy, Behaviour and MonoBehaviour. Only the members the scripts call.
+// Transform with a real hierarchy (a rotation set is normalized, as in Unity), Behaviour and
+// MonoBehaviour. Only the members the scripts call.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -263,7 +264,7 @@ namespace UnityEngine
 		public Quaternion rotation
 		{
 			get { return parentTransform ? parentTransform.rotation * localRotation : localRotation; }
-			set { localRotation = parentTransform ? Quaternion.Inverse(parentTransform.rotation) * value : value; }
+			set { value = Quaternion.Normalize(value); localRotation = parentTransform ? Quaternion.Inverse(parentTransform.rotation) * value : value; }
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
