@@ -87,21 +87,18 @@ public void ReStoreBoxes ()
 	BoxPlaces[i].position = posz;
 	
 	float tempxx = PlayerPrefs.GetFloat("BoxPlaces_rot_x" + i);
-	// The quaternion is written one component at a time, so it can pass through non-normalized
-	// values until all four are set.
+	// The quaternion is written one component at a time and set on the transform once all four are
+	// in, since the transform normalizes each rotation it is given.
 	Quaternion rotx = BoxPlaces[i].rotation;
 	rotx.x = tempxx;
-	BoxPlaces[i].rotation = rotx;
 	float tempyy = PlayerPrefs.GetFloat("BoxPlaces_rot_y" + i);
-	Quaternion roty = BoxPlaces[i].rotation;
+	Quaternion roty = rotx;
 	roty.y = tempyy;
-	BoxPlaces[i].rotation = roty;
 	float tempzz = PlayerPrefs.GetFloat("BoxPlaces_rot_z" + i);
-	Quaternion rotz = BoxPlaces[i].rotation;
+	Quaternion rotz = roty;
 	rotz.z = tempzz;
-	BoxPlaces[i].rotation = rotz;
 	float tempww = PlayerPrefs.GetFloat("BoxPlaces_rot_w" + i);
-	Quaternion rotw = BoxPlaces[i].rotation;
+	Quaternion rotw = rotz;
 	rotw.w = tempww;
 	BoxPlaces[i].rotation = rotw;
 	BoxTempB[i].GetComponent<Rigidbody>().isKinematic = PlayerPrefs.GetInt("BoxPlaces_Static" + i) == 1? true:false;

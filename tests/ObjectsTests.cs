@@ -16,12 +16,14 @@ public class ObjectsTests
 		Rigidbody stone = Scene.Find<Rigidbody>("Stone 2");
 		Assert.False(stone.isKinematic);
 		stone.transform.position = new Vector3(1, 2, 3);
+		stone.transform.rotation = Quaternion.Euler(0, 90, 0);
 		stone.isKinematic = true;
 		Scene.Click("StoreObjects");
 		Scene.Load(1, false);
 		Scene.Run(1);
 		stone = Scene.Find<Rigidbody>("Stone 2");
 		Assert.Equal(new Vector3(1, 2, 3), stone.transform.position);
+		Assert.Equal(90, stone.transform.eulerAngles.y, 2);
 		Assert.True(stone.isKinematic);
 		Assert.Equal(new Vector3(5, 1, 20), Scene.Find<Rigidbody>("Stone 1").transform.position);
 		WalkTests.GetOffOrOn();
