@@ -276,7 +276,10 @@ public static class Levels
 		wingsuit.bodyIs1 = frame;
 		wingsuit.gameObject.AddComponent<BoxCollider>(); // the tree: solid, for the hit after a stunt
 		Zone<WARNING>(-700);
-		Add<LOD1>("LOD1").gameObject.AddComponent<MeshRenderer>().transform.position = new Vector3(0, 0, 1000);
+		LOD1 lod1 = Add<LOD1>("LOD1");
+		lod1.gameObject.AddComponent<MeshRenderer>();
+		lod1.gameObject.AddComponent<BoxCollider>();
+		lod1.transform.position = new Vector3(0, 0, 1000);
 		LOD2 lod2 = Add<LOD2>("LOD2");
 		lod2.transform.position = new Vector3(0, 0, 1000);
 		lod2.Object1 = Add<Transform>("Object1", lod2.transform).gameObject;

@@ -36,7 +36,7 @@ virtual public void CheckLOD ()
 		foreach (Renderer render in allmesh_renders)  render.renderer.enabled = true;
 		
 		Component[] all_boxCol = gameObject.GetComponentsInChildren(typeof(BoxCollider),true);
-		foreach (BoxCollider render in all_boxCol)  render.active = true;
+		foreach (BoxCollider render in all_boxCol)  render.enabled = true;
 		
 		render_on = true;
 	}
@@ -49,7 +49,7 @@ virtual public void CheckLOD ()
 		foreach (Renderer render in allmesh_renders)  render.renderer.enabled = false;
 		
 		Component[] all_boxCol = gameObject.GetComponentsInChildren(typeof(BoxCollider));
-		foreach (BoxCollider render in all_boxCol)  render.active = false;
+		foreach (BoxCollider render in all_boxCol)  render.enabled = false;
 	}
 }
 }

@@ -72,10 +72,13 @@ public class WorldTests
 		LOD1 far = Scene.Find<LOD1>();
 		LOD2 swap = Scene.Find<LOD2>();
 		Assert.False(far.renderer.enabled);
+		Assert.False(far.GetComponent<BoxCollider>().enabled);
+		Assert.True(far.gameObject.activeSelf);
 		Assert.False(swap.Object1.activeSelf);
 		Camera.main.transform.position = new Vector3(0, 0, 500.1f);
 		Scene.Run(60);
 		Assert.True(far.renderer.enabled);
+		Assert.True(far.GetComponent<BoxCollider>().enabled);
 		Assert.True(swap.Object1.activeSelf);
 		Camera.main.transform.position = new Vector3(0, 0, 500);
 		Scene.Run(60);
