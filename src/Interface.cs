@@ -836,7 +836,7 @@ public class Interface : UnityEngine.MonoBehaviour
 		}
 		UnityEngine.GUI.color = UnityEngine.Color.white;
 		// RiftWings moves through 0 or unset, then 1, then 2; at 2 neither NEWS button is drawn.
-		if (UnityEngine.PlayerPrefs.GetInt("RiftWings") != 1 && UnityEngine.GUI.Button(new UnityEngine.Rect((float)240, (float)240, (float)256, (float)256), NEWS))
+		if (UnityEngine.PlayerPrefs.GetInt("RiftWings") == 0 && UnityEngine.GUI.Button(new UnityEngine.Rect((float)240, (float)240, (float)256, (float)256), NEWS))
 		{
 			// The first NEWS button starts at spawn index 7, so spown needs at least eight
 			// entries.
