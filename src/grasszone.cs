@@ -22,7 +22,7 @@ public class grasszone : MonoBehaviour
 	{
 		timer1 = timer1 + Time.deltaTime;
 		
-		// Clears pl1 every second.
+		// Clears pl1 a second after the last start.
 		if(timer1 > 1f)
 		{
 			pl1 = false;
@@ -40,6 +40,7 @@ public class grasszone : MonoBehaviour
 			audio.PlayOneShot(GetAudio());
 
 			pl1 = true;
+			timer1 = 0;
 		}
 	}
 public virtual void Main(){}
