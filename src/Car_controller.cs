@@ -702,7 +702,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 			if (cp_grcollider.gr == 1)
 				bodyIs4.angularDrag = 90 * breake * 0.01f;
 			// Above speed 28, strong braking drops friction toward 0.1 + us_breake so the tyre
-			// skids. us_breake grows while the brake stays above 20.
+			// skids. us_breake grows while the brake stays above 20 and is cleared when it is let go.
 			if (!(bodyIs1.velocity.magnitude <= 28))
 				bodyIs4Mat.staticFriction = UnityEngine.Mathf.Clamp(100 - breake * breake, 0.1f + us_breake, (float) 100);
 			// Setting min and max to the current angle holds the wheel hinge at its present
@@ -727,6 +727,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 		{
 			k1 = 15;
 			breake = 0;
+			us_breake = 0;
 		}
 		// Back pedalling (k above 1) acts as a light coaster brake with fixed drag and friction.
 		if (!(k <= 1))
