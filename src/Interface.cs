@@ -201,12 +201,13 @@ public class Interface : UnityEngine.MonoBehaviour
 		}
 		// Enter or Backspace, or the right Sixense controller's button FOUR, snaps the fade
 		// overlay back to fully opaque; it then fades out at fadeSpeed per second, five seconds
-		// from 1 to 0.
+		// from 1 to 0, stepped on the repaint alone, since OnGUI runs for several events a frame.
 		if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Backspace) || UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Return))
 		{
 			alpha = 1;
 		}
-		alpha += fadeDir * fadeSpeed * UnityEngine.Time.deltaTime;
+		if (UnityEngine.Event.current.type == UnityEngine.EventType.Repaint)
+			alpha += fadeDir * fadeSpeed * UnityEngine.Time.deltaTime;
 		alpha = UnityEngine.Mathf.Clamp01(alpha);
 		UnityEngine.GUIStyle rideStyle = default(UnityEngine.GUIStyle);
 		UnityEngine.Color fadeColor = UnityEngine.GUI.color;

@@ -1,7 +1,8 @@
 // Stand-in for Unity's immediate-mode GUI (UnityEngine, Unity 4 API): each control drawn in OnGUI
 // is recorded for the frame so the host part can print the screen as text. A click queued on a
 // control's text or tooltip makes that button return true once, in the next frame only; a value
-// queued under a text field's text, or a slider's rect, is what the control returns.
+// queued under a text field's text, or a slider's rect, is what the control returns. OnGUI runs
+// once a frame, as the repaint (Event.current.type).
 using System;
 using System.Collections.Generic;
 
@@ -35,6 +36,13 @@ namespace UnityEngine
 	}
 
 	public class GUILayoutOption { }
+
+	public enum EventType { Repaint }
+	public class Event
+	{
+		public EventType type;
+		public static Event current = new Event();
+	}
 
 	public class GUIControl
 	{
