@@ -32,6 +32,7 @@ public class HS1Controller: MonoBehaviour {
 		WWW download = new WWW(addplayerUrl, form);
 			myText="NewPlayer";
 			yield return download;
+			if (download.error != null) { myText = download.error; yield break; }
 			if (download.text=="OK"){ bfcar1.LogedIn=true;bfcar1.playerName1=name;
 				myText="New Player "+name+" has been created!";StartCoroutine(getScores());
 				PlayerPrefs.SetString("playerName", name);
@@ -49,6 +50,7 @@ public class HS1Controller: MonoBehaviour {
 		WWW download = new WWW(loginUrl, form);
 			myText="Try to Login";
 			yield return download;
+			if (download.error != null) { myText = download.error; yield break; }
 			if (download.text=="keyx1"){ bfcar1.LogedIn=true;bfcar1.playerName1=name;
 				myText="You Logged In, "+name+"!";StartCoroutine(getScores());
 				PlayerPrefs.SetString("playerName", name);
@@ -70,6 +72,7 @@ public class HS1Controller: MonoBehaviour {
 		
 		myText="Send Scores";
 		yield return download;
+		if (download.error != null) { myText = download.error; yield break; }
 		myText="ok";
 		StartCoroutine(getScores());
 	}
@@ -78,6 +81,7 @@ public class HS1Controller: MonoBehaviour {
 		myText="Loading Scores";
 		WWW hs_get = new WWW(GETScoreUrl);
 		yield return hs_get;
+		if (hs_get.error != null) { myText = hs_get.error; yield break; }
 		myText="ok";
 		
 		myText = hs_get.text;
