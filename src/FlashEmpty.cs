@@ -50,7 +50,7 @@ if(timer < 0 && inflash !=1 )
 ToneMap.middleGrey = Mathf.MoveTowards(ToneMap.middleGrey,0.19f, 0.01f );
 ToneMap.white = Mathf.MoveTowards(ToneMap.white,0.94f, 0.005f );
 }
-if(ToneMap.white == 0.19f)
+if(ToneMap.white == 0.94f)
 {
 inflash = 0;
 timer =100;
