@@ -717,6 +717,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 				UnityEngine.JointLimits lmt2 = whold.limits;
 				lmt2.min = ang2;
 				whold.limits = lmt2;
+				whold.useLimits = true;
 			}
 			maxup = 100;
 			k1 = 40;

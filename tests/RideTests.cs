@@ -54,10 +54,12 @@ public class RideTests
 		Scene.Run(10);
 		Assert.Equal(30, hinge.limits.min);
 		Assert.Equal(30, hinge.limits.max);
+		Assert.True(hinge.useLimits);
 		Assert.True(bike.bodyIs4.angularDrag > 10);
 		Input.SetAxis("BRAKE", 0);
 		Scene.Run(3);
 		Assert.Equal(0, hinge.limits.max);
+		Assert.False(hinge.useLimits);
 		Assert.True(bike.bodyIs4.angularDrag < 10);
 	}
 
