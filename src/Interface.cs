@@ -122,18 +122,12 @@ public class Interface : UnityEngine.MonoBehaviour
 				savedPosition = car1_position.position;
 				savedPosition.z = UnityEngine.PlayerPrefs.GetFloat("spownSavedPosZ");
 				car1_position.position = savedPosition;
-				// Rotation components are copied raw into the quaternion; the saved X, Y, Z and W
-				// must all come from the same SetSpawn press or the result is not a unit rotation.
+				// Rotation components are copied raw into the quaternion and set on the transform
+				// once all four are in, since the transform normalizes each rotation it is given.
 				UnityEngine.Quaternion savedRotation = car1_position.rotation;
 				savedRotation.x = UnityEngine.PlayerPrefs.GetFloat("spownSavedRotX");
-				car1_position.rotation = savedRotation;
-				savedRotation = car1_position.rotation;
 				savedRotation.y = UnityEngine.PlayerPrefs.GetFloat("spownSavedRotY");
-				car1_position.rotation = savedRotation;
-				savedRotation = car1_position.rotation;
 				savedRotation.z = UnityEngine.PlayerPrefs.GetFloat("spownSavedRotZ");
-				car1_position.rotation = savedRotation;
-				savedRotation = car1_position.rotation;
 				savedRotation.w = UnityEngine.PlayerPrefs.GetFloat("spownSavedRotW");
 				car1_position.rotation = savedRotation;
 			}

@@ -30,11 +30,13 @@ public class MenuTests
 		Scene.Run(2);
 		Car_controller bike = Scene.Find<Car_controller>();
 		bike.bodyIs1.transform.position = new Vector3(7, 8, 9);
+		bike.bodyIs1.transform.rotation = Quaternion.Euler(0, 90, 0);
 		Scene.Click("SetSpawn");
 		Assert.Equal(100, PlayerPrefs.GetInt("spownpos"));
 		Scene.Load(1, false);
 		Scene.Run(1);
 		Assert.Equal(new Vector3(7, 8.1f, 9), Scene.Find<Interface>().car1_position.position);
+		Assert.Equal(90, Scene.Find<Interface>().car1_position.rotation.eulerAngles.y, 2);
 		Input.SetKey("1", true);
 		WalkTests.GetOffOrOn();
 		Scene.Find<CharacterController>("FPSController").transform.position = new Vector3(1, 2, 3);
