@@ -85,15 +85,17 @@ public static class Program
 		Wait();
 		Print("stats");
 
-		// Online scores: an unknown player, a new one, a wrong and a right password, a score.
-		Online("Login", "rider", "secret");
-		Online("Register", "rider", "secret");
+		// Online scores: an unknown player, a new one, a wrong and a right password, a score. Each
+		// run has a rider of its own, since the server keeps the riders of earlier runs.
+		string rider = "rider" + DateTime.Now.Ticks;
+		Online("Login", rider, "secret");
+		Online("Register", rider, "secret");
 		GUI.Click("Publish");
 		Wait();
 		Print("published");
 		Levels.Find<VarBufferScr>().LogedIn = false;
-		Online("Login", "rider", "wrong");
-		Online("Login", "rider", "secret");
+		Online("Login", rider, "wrong");
+		Online("Login", rider, "secret");
 
 		// Replay: REPLAY reloads the level playing the ride back; the camera takes the spot nearest
 		// the replayed rider.
