@@ -4,7 +4,6 @@ using UnityEngine;
 [Serializable]
 public class Exit : MonoBehaviour
 {
-    #region Group1
     public Texture2D Logo1;
     public float fadeSpeed = 1.5f;
     public float fadeSpeedOut = 2.8f;
@@ -15,12 +14,9 @@ public class Exit : MonoBehaviour
     private float alpha;
     private int fadeDir = 1;
     private int logoNum;
-    #endregion
-    #region Group2
     public AudioClip aclips;
     private float timerLoad;
     private bool timerLoadBool;
-    #endregion
 
     public virtual void Start() { audio.PlayOneShot(aclips); }
 
