@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class Car_controller : UnityEngine.MonoBehaviour
@@ -126,13 +125,13 @@ public class Car_controller : UnityEngine.MonoBehaviour
 		if (bfcar1.RHydra)
 		{
 			har = SixenseInput.GetController(SixenseHands.RIGHT);
-			if (!RuntimeServices.EqualityOperator(har, null) && har.GetButton(SixenseButtons.FOUR))
+			if (har != null && har.GetButton(SixenseButtons.FOUR))
 				UnityEngine.Application.LoadLevel(1);
 		}
 		// Dismount. Htrig latches after one toggle, so holding the axis or button cannot dismount
 		// and then mount again on later frames. AutoGetOut can force a dismount, but the mount
 		// block below does not check it.
-		if (UnityEngine.Input.GetMouseButtonDown(2) || bfcar1.AutoGetOut || UnityEngine.Input.GetAxis("Get Off and Get Into The Bike") != 0 || !RuntimeServices.EqualityOperator(har, null) && har.GetButtonDown(SixenseButtons.TWO))
+		if (UnityEngine.Input.GetMouseButtonDown(2) || bfcar1.AutoGetOut || UnityEngine.Input.GetAxis("Get Off and Get Into The Bike") != 0 || har != null && har.GetButtonDown(SixenseButtons.TWO))
 		{
 			if (!bfcar1.walk && !Htrig)
 			{
@@ -158,7 +157,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 		}
 		// Mount. This runs after the dismount block in the same frame, but Htrig was set there, so
 		// one press cannot do both.
-		if (UnityEngine.Input.GetMouseButtonDown(2) || UnityEngine.Input.GetAxis("Get Off and Get Into The Bike") != 0 || !RuntimeServices.EqualityOperator(har, null) && har.GetButtonDown(SixenseButtons.TWO))
+		if (UnityEngine.Input.GetMouseButtonDown(2) || UnityEngine.Input.GetAxis("Get Off and Get Into The Bike") != 0 || har != null && har.GetButtonDown(SixenseButtons.TWO))
 		{
 			if (bfcar1.walk && !Htrig)
 			{
@@ -311,7 +310,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 		harl = SixenseInput.GetController(SixenseHands.LEFT);
 		// This repeats the twist handling from BunnyInput1 so the wheel drag is also set during
 		// fixed steps. The second block applies the 900 drag even in the air.
-		if (UnityEngine.Input.GetAxis("Twist Clockwise") != 0 || !RuntimeServices.EqualityOperator(harl, null) && harl.GetButton(SixenseButtons.TWO))
+		if (UnityEngine.Input.GetAxis("Twist Clockwise") != 0 || harl != null && harl.GetButton(SixenseButtons.TWO))
 		{
 			if (cp_grcollider.gr == 1)
 			{
@@ -321,7 +320,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 				bodyIs4.angularDrag = 900;
 			}
 		}
-		if (UnityEngine.Input.GetAxis("Twist Clockwise") != 0 || !RuntimeServices.EqualityOperator(harl, null) && harl.GetButton(SixenseButtons.TWO))
+		if (UnityEngine.Input.GetAxis("Twist Clockwise") != 0 || harl != null && harl.GetButton(SixenseButtons.TWO))
 		{
 			bodyIs3.angularDrag = 900;
 			bodyIs4.angularDrag = 900;
@@ -338,7 +337,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 		SixenseInput.Controller harl = null;
 		har = SixenseInput.GetController(SixenseHands.RIGHT);
 		harl = SixenseInput.GetController(SixenseHands.LEFT);
-		if (UnityEngine.Input.GetAxis("Twist Clockwise") != 0 || !RuntimeServices.EqualityOperator(harl, null) && harl.GetButton(SixenseButtons.TWO))
+		if (UnityEngine.Input.GetAxis("Twist Clockwise") != 0 || harl != null && harl.GetButton(SixenseButtons.TWO))
 		{
 			if (cp_grcollider.gr == 1)
 			{
@@ -370,7 +369,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 				bbb2 = 80;
 			}
 		}
-		if (UnityEngine.Input.GetAxis("Bunny Hop(main)") != 0 || UnityEngine.Input.GetButton("A1") || !RuntimeServices.EqualityOperator(har, null) && har.GetButton(SixenseButtons.ONE))
+		if (UnityEngine.Input.GetAxis("Bunny Hop(main)") != 0 || UnityEngine.Input.GetButton("A1") || har != null && har.GetButton(SixenseButtons.ONE))
 		{
 			if (cp_grcollider.gr == 1 && bunnytrig == 0)
 			{
@@ -384,7 +383,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 				bbb2 = 80;
 			}
 		}
-		if (!RuntimeServices.EqualityOperator(har, null) && har.GetButton(SixenseButtons.THREE))
+		if (har != null && har.GetButton(SixenseButtons.THREE))
 		{
 			if (cp_grcollider.gr == 1 && bunnytrig == 0)
 			{
@@ -556,7 +555,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 		if (bfcar1.RHydra)
 		{
 			lh = SixenseInput.GetController(SixenseHands.RIGHT);
-			if (!RuntimeServices.EqualityOperator(lh, null))
+			if (lh != null)
 			{
 				if (lh.GetButton(SixenseButtons.FOUR))
 					UnityEngine.Application.LoadLevel(1);
@@ -663,7 +662,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 		{
 			rh = SixenseInput.GetController(SixenseHands.RIGHT);
 			lh = SixenseInput.GetController(SixenseHands.LEFT);
-			if (!RuntimeServices.EqualityOperator(lh, null))
+			if (lh != null)
 			{
 				breake = lh.Trigger * 100;
 				main_brakes = lh.Trigger * 100;

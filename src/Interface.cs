@@ -100,7 +100,7 @@ public class Interface : UnityEngine.MonoBehaviour
 		}
 		// The 0.75 factor scales rigidbody speed for the readout: 20 units per second shows as 15
 		// km/h.
-		VeloText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(UnityEngine.Mathf.Round(car1.bodyIs1.velocity.magnitude * 0.75f).ToString(), " km/h");
+		VeloText.text = UnityEngine.Mathf.Round(car1.bodyIs1.velocity.magnitude * 0.75f).ToString() + " km/h";
 		// Placement runs once, on the first Update after load, and setpos1 blocks it from running
 		// again until the level reloads.
 		if (!setpos1)
@@ -189,7 +189,7 @@ public class Interface : UnityEngine.MonoBehaviour
 			UnityEngine.Screen.showCursor = true;
 		}
 		SixenseInput.Controller controller = SixenseInput.GetController(SixenseHands.RIGHT);
-		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(controller, null) && controller.GetButton(SixenseButtons.FOUR))
+		if (controller != null && controller.GetButton(SixenseButtons.FOUR))
 		{
 			alpha = 1;
 		}
@@ -351,7 +351,7 @@ public class Interface : UnityEngine.MonoBehaviour
 							}
 						}
 					}
-					if (UnityEngine.GUILayout.Button(new UnityEngine.GUIContent(string.Empty, Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("View Player ", (player + 1).ToString()), " ride")), rideStyle, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width((float)75), UnityEngine.GUILayout.Height((float)75)}))
+					if (UnityEngine.GUILayout.Button(new UnityEngine.GUIContent(string.Empty, "View Player " + (player + 1).ToString() + " ride"), rideStyle, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width((float)75), UnityEngine.GUILayout.Height((float)75)}))
 					{
 						// In replay mode the selected rider is shown as a movie rather than a live
 						// view.
@@ -365,11 +365,11 @@ public class Interface : UnityEngine.MonoBehaviour
 						}
 						bfcar1.setstop = 1;
 					}
-					if (UnityEngine.GUILayout.Button(new UnityEngine.GUIContent(string.Empty, Boo.Lang.Runtime.RuntimeServices.op_Addition("Vote for Player ", (player + 1).ToString())), GUIStyle1, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width((float)75), UnityEngine.GUILayout.Height((float)75)}))
+					if (UnityEngine.GUILayout.Button(new UnityEngine.GUIContent(string.Empty, "Vote for Player " + (player + 1).ToString()), GUIStyle1, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width((float)75), UnityEngine.GUILayout.Height((float)75)}))
 					{
 						bfcar1.UploadVote(player + 1);
 					}
-					if (UnityEngine.GUILayout.Button(new UnityEngine.GUIContent(string.Empty, Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Player ", (player + 1).ToString()), " is INSANE!")), GUIStyle3, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width((float)75), UnityEngine.GUILayout.Height((float)75)}))
+					if (UnityEngine.GUILayout.Button(new UnityEngine.GUIContent(string.Empty, "Player " + (player + 1).ToString() + " is INSANE!"), GUIStyle3, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width((float)75), UnityEngine.GUILayout.Height((float)75)}))
 					{
 						bfcar1.UploadInsane(player + 1);
 					}
@@ -417,7 +417,7 @@ public class Interface : UnityEngine.MonoBehaviour
 						}
 						// Icons grow by one pixel each, 12 for the first up to 31 for the
 						// twentieth.
-						UnityEngine.GUILayout.Box(new UnityEngine.GUIContent(string.Empty, Boo.Lang.Runtime.RuntimeServices.op_Addition("Votes: ", bfcar1.votes[row].ToString())), GUIStyle1, (UnityEngine.GUILayoutOption[])new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width((float)(12 + voteIndex)), UnityEngine.GUILayout.Height((float)(12 + voteIndex))});
+						UnityEngine.GUILayout.Box(new UnityEngine.GUIContent(string.Empty, "Votes: " + bfcar1.votes[row].ToString()), GUIStyle1, (UnityEngine.GUILayoutOption[])new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width((float)(12 + voteIndex)), UnityEngine.GUILayout.Height((float)(12 + voteIndex))});
 						UnityEngine.Color voteResetColor = UnityEngine.GUI.color;
 						voteResetColor.a = 1;
 						UnityEngine.GUI.color = voteResetColor;
@@ -450,7 +450,7 @@ public class Interface : UnityEngine.MonoBehaviour
 							runInsaneColor.a = 1;
 							UnityEngine.GUI.color = runInsaneColor;
 						}
-						UnityEngine.GUILayout.Box(new UnityEngine.GUIContent(string.Empty, Boo.Lang.Runtime.RuntimeServices.op_Addition("Insane rate: ", bfcar1.insane[row].ToString())), GUIStyle3, (UnityEngine.GUILayoutOption[])new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width((float)(12 + insaneIndex)), UnityEngine.GUILayout.Height((float)(12 + insaneIndex))});
+						UnityEngine.GUILayout.Box(new UnityEngine.GUIContent(string.Empty, "Insane rate: " + bfcar1.insane[row].ToString()), GUIStyle3, (UnityEngine.GUILayoutOption[])new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width((float)(12 + insaneIndex)), UnityEngine.GUILayout.Height((float)(12 + insaneIndex))});
 						UnityEngine.Color insaneResetColor = UnityEngine.GUI.color;
 						insaneResetColor.a = 1;
 						UnityEngine.GUI.color = insaneResetColor;
@@ -577,8 +577,8 @@ public class Interface : UnityEngine.MonoBehaviour
 		}
 		if (bfcar1.FPSGoodLanding == active)
 		{
-			UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 3.35f, (float)(UnityEngine.Screen.height / 2 - 7), (float)200, (float)40), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("GOOD LANDING! ", bfcar1.maxWvelocity.ToString("F2")), "km/h"));
-			UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 1.45f, (float)(UnityEngine.Screen.height / 2 - 7), (float)200, (float)40), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("GOOD LANDING! ", bfcar1.maxWvelocity.ToString("F2")), "km/h"));
+			UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 3.35f, (float)(UnityEngine.Screen.height / 2 - 7), (float)200, (float)40), "GOOD LANDING! " + bfcar1.maxWvelocity.ToString("F2") + "km/h");
+			UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 1.45f, (float)(UnityEngine.Screen.height / 2 - 7), (float)200, (float)40), "GOOD LANDING! " + bfcar1.maxWvelocity.ToString("F2") + "km/h");
 		}
 		if (bfcar1.FPSCollide == active)
 		{
@@ -615,7 +615,7 @@ public class Interface : UnityEngine.MonoBehaviour
 				sw_spown = true;
 			}
 		}
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)0, (float)450, (float)100, (float)40), Boo.Lang.Runtime.RuntimeServices.op_Addition("VSync", UnityEngine.QualitySettings.vSyncCount.ToString())))
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)0, (float)450, (float)100, (float)40), "VSync" + UnityEngine.QualitySettings.vSyncCount.ToString()))
 		{
 			// Only 0 and 1 are toggled; any other vSyncCount is left as it is by this button.
 			if (UnityEngine.QualitySettings.vSyncCount == 1)
@@ -796,7 +796,7 @@ public class Interface : UnityEngine.MonoBehaviour
 		}
 		UnityEngine.GUI.color = UnityEngine.Color.green;
 		bfcar1.haldle_sens1 = UnityEngine.GUI.HorizontalSlider(new UnityEngine.Rect((float)225, (float)50, (float)100, (float)8), bfcar1.haldle_sens1, 0.5f, 3f);
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)350, (float)50, (float)150, (float)30), Boo.Lang.Runtime.RuntimeServices.op_Addition("HndlbarSENS: ", bfcar1.haldle_sens1.ToString("F1")));
+		UnityEngine.GUI.Label(new UnityEngine.Rect((float)350, (float)50, (float)150, (float)30), "HndlbarSENS: " + bfcar1.haldle_sens1.ToString("F1"));
 		UnityEngine.GUI.Label(new UnityEngine.Rect((float)350, (float)70, (float)700, (float)200), "CameraTurn");
 		bfcar1.CamTurn = UnityEngine.GUI.HorizontalSlider(new UnityEngine.Rect((float)225, (float)70, (float)100, (float)8), bfcar1.CamTurn, (float)-15, (float)15);
 		UnityEngine.GUI.Label(new UnityEngine.Rect((float)350, (float)100, (float)700, (float)200), "FORK:");
@@ -851,8 +851,8 @@ public class Interface : UnityEngine.MonoBehaviour
 	
 	public virtual void DrawDebug()
 	{
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)50, (float)425, (float)100, (float)30), Boo.Lang.Runtime.RuntimeServices.op_Addition("debug: ", bfcar1.var1.ToString("F2")));
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)50, (float)445, (float)100, (float)30), Boo.Lang.Runtime.RuntimeServices.op_Addition("debug: ", bfcar1.var2.ToString("F2")));
+		UnityEngine.GUI.Label(new UnityEngine.Rect((float)50, (float)425, (float)100, (float)30), "debug: " + bfcar1.var1.ToString("F2"));
+		UnityEngine.GUI.Label(new UnityEngine.Rect((float)50, (float)445, (float)100, (float)30), "debug: " + bfcar1.var2.ToString("F2"));
 	}
 	
 	public virtual void Main()

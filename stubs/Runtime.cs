@@ -1,15 +1,5 @@
-// Stand-in for the UnityScript runtime: Boo.Lang.Runtime.RuntimeServices and UnityScript.Lang.Array,
-// the members the scripts call.
+// Stand-in for the UnityScript runtime: UnityScript.Lang.Array, the members the scripts call.
 using System.Collections.Generic;
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		public static string op_Addition(string a, string b) { return a + b; }
-		public static bool EqualityOperator(object a, object b) { return Equals(a, b); }
-	}
-}
 
 namespace UnityScript.Lang
 {
