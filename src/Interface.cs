@@ -22,8 +22,8 @@ public class Interface : UnityEngine.MonoBehaviour
 		}
 		if (bfcar1.moviemode == active)
 		{
-			((UnityEngine.Behaviour)MBlurRe).enabled = true;
-			((UnityEngine.Behaviour)MBlurRe2).enabled = true;
+			MBlurRe.enabled = true;
+			MBlurRe2.enabled = true;
 			// Motion blur is turned on for movie mode and then off again in any slowed branch, so
 			// it shows only at full playback speed.
 			if (UnityEngine.Input.GetAxis("SlowMo1") != 0)
@@ -36,9 +36,9 @@ public class Interface : UnityEngine.MonoBehaviour
 				UnityEngine.Time.fixedDeltaTime = UnityEngine.Mathf.Clamp(slowed, 0.001f, 0.01f);
 				slowed = UnityEngine.Time.timeScale;
 				slowed -= 0.1f;
-				UnityEngine.Time.timeScale = UnityEngine.Mathf.Clamp(slowed, (float)0.05f, (float)1);
-				((UnityEngine.Behaviour)MBlurRe).enabled = false;
-				((UnityEngine.Behaviour)MBlurRe2).enabled = false;
+				UnityEngine.Time.timeScale = UnityEngine.Mathf.Clamp(slowed, 0.05f, 1);
+				MBlurRe.enabled = false;
+				MBlurRe2.enabled = false;
 			}
 			else if (UnityEngine.Input.GetAxis("SlowMo2") != 0)
 			{
@@ -47,9 +47,9 @@ public class Interface : UnityEngine.MonoBehaviour
 				UnityEngine.Time.fixedDeltaTime -= 0.00005f;
 				UnityEngine.Time.fixedDeltaTime = UnityEngine.Mathf.Clamp(UnityEngine.Time.fixedDeltaTime, 0.0001f, 0.01f);
 				UnityEngine.Time.timeScale -= 0.005f;
-				UnityEngine.Time.timeScale = UnityEngine.Mathf.Clamp(UnityEngine.Time.timeScale, (float)0.01f, (float)1);
-				((UnityEngine.Behaviour)MBlurRe).enabled = false;
-				((UnityEngine.Behaviour)MBlurRe2).enabled = false;
+				UnityEngine.Time.timeScale = UnityEngine.Mathf.Clamp(UnityEngine.Time.timeScale, 0.01f, 1);
+				MBlurRe.enabled = false;
+				MBlurRe2.enabled = false;
 			}
 			else if (UnityEngine.Input.GetAxis("SlowMo3") != 0)
 			{
@@ -57,9 +57,9 @@ public class Interface : UnityEngine.MonoBehaviour
 				UnityEngine.Time.fixedDeltaTime -= 0.005f;
 				UnityEngine.Time.fixedDeltaTime = UnityEngine.Mathf.Clamp(UnityEngine.Time.fixedDeltaTime, 0.005f, 0.01f);
 				UnityEngine.Time.timeScale -= 0.25f;
-				UnityEngine.Time.timeScale = UnityEngine.Mathf.Clamp(UnityEngine.Time.timeScale, (float)0.25f, (float)1);
-				((UnityEngine.Behaviour)MBlurRe).enabled = false;
-				((UnityEngine.Behaviour)MBlurRe2).enabled = false;
+				UnityEngine.Time.timeScale = UnityEngine.Mathf.Clamp(UnityEngine.Time.timeScale, 0.25f, 1);
+				MBlurRe.enabled = false;
+				MBlurRe2.enabled = false;
 			}
 			else
 			{
@@ -69,7 +69,7 @@ public class Interface : UnityEngine.MonoBehaviour
 				UnityEngine.Time.fixedDeltaTime += 0.01f;
 				UnityEngine.Time.timeScale += 0.05f;
 				UnityEngine.Time.fixedDeltaTime = UnityEngine.Mathf.Clamp(UnityEngine.Time.fixedDeltaTime, 0.0001f, 0.01f);
-				UnityEngine.Time.timeScale = UnityEngine.Mathf.Clamp(UnityEngine.Time.timeScale, (float)0.05f, (float)1);
+				UnityEngine.Time.timeScale = UnityEngine.Mathf.Clamp(UnityEngine.Time.timeScale, 0.05f, 1);
 			}
 			// Backspace uses GetKey, not GetKeyDown, so holding it keeps firing ReplayDump and the
 			// reload every frame until the level changes.
@@ -212,7 +212,7 @@ public class Interface : UnityEngine.MonoBehaviour
 		// invisible.
 		if (!(alpha <= 0.02f))
 		{
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)UnityEngine.Screen.width, (float)UnityEngine.Screen.height), fadeOutTexture);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), fadeOutTexture);
 		}
 		// Alpha is restored to 1 so later widgets are not faded with the overlay.
 		UnityEngine.Color opaqueColor = UnityEngine.GUI.color;
@@ -223,11 +223,11 @@ public class Interface : UnityEngine.MonoBehaviour
 			UnityEngine.Screen.lockCursor = true;
 			if (DragVb1.OnObject)
 			{
-				UnityEngine.GUI.Box(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 2 - 14), (float)(UnityEngine.Screen.height / 2 - 14), (float)24, (float)24), string.Empty, GREENFontStyle);
+				UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 14, UnityEngine.Screen.height / 2 - 14, 24, 24), string.Empty, GREENFontStyle);
 			}
 			else
 			{
-				UnityEngine.GUI.Box(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 2 - 4), (float)(UnityEngine.Screen.height / 2 - 4), (float)8, (float)8), string.Empty, GUIStyle5);
+				UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 4, UnityEngine.Screen.height / 2 - 4, 8, 8), string.Empty, GUIStyle5);
 			}
 		}
 		else
@@ -236,7 +236,7 @@ public class Interface : UnityEngine.MonoBehaviour
 		}
 		// All GUI drawn after this line is scaled by ScreenScale, while the cursor marker and fade
 		// above stay in raw screen pixels.
-		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity, new UnityEngine.Vector3(bfcar1.ScreenScale, bfcar1.ScreenScale, (float)1));
+		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity, new UnityEngine.Vector3(bfcar1.ScreenScale, bfcar1.ScreenScale, 1));
 		// The finish prompt is armed only once per load: display_Playernames_show_finish stays
 		// true after the first finish.
 		if (!display_PrePlayernames && bfcar1.finishtrig == 1 && !display_Playernames_show_finish)
@@ -271,23 +271,23 @@ public class Interface : UnityEngine.MonoBehaviour
 			{
 				// Forward lean raises the bar's top by 150 pixels per unit; backward lean below
 				// extends downward at 80 per unit.
-				UnityEngine.GUI.Button(new UnityEngine.Rect((float)UnityEngine.Screen.width * 0.3f + negativeLean, (float)UnityEngine.Screen.height * 0.51f - car1.naklonsX * 150, (float)(40 + positiveLean - negativeLean), (float)10 + car1.naklonsX * 150), "FORWARD");
+				UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.3f + negativeLean, UnityEngine.Screen.height * 0.51f - car1.naklonsX * 150, 40 + positiveLean - negativeLean, 10 + car1.naklonsX * 150), "FORWARD");
 			}
 			UnityEngine.GUI.color = UnityEngine.Color.green;
 			if (!(car1.naklonsX >= 0))
 			{
-				UnityEngine.GUI.Button(new UnityEngine.Rect((float)UnityEngine.Screen.width * 0.3f + negativeLean, (float)UnityEngine.Screen.height * 0.51f, (float)(40 + positiveLean - negativeLean), (float)10 - car1.naklonsX * 80), "BACKWARD");
+				UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.3f + negativeLean, UnityEngine.Screen.height * 0.51f, 40 + positiveLean - negativeLean, 10 - car1.naklonsX * 80), "BACKWARD");
 			}
 			UnityEngine.GUI.color = UnityEngine.Color.white;
 			UnityEngine.GUI.color = UnityEngine.Color.red;
 			if (!(car1.naklonsX <= 0))
 			{
-				UnityEngine.GUI.Button(new UnityEngine.Rect((float)UnityEngine.Screen.width * 0.72f + negativeLean, (float)UnityEngine.Screen.height * 0.51f - car1.naklonsX * 150, (float)(40 + positiveLean - negativeLean), (float)10 + car1.naklonsX * 150), "FORWARD");
+				UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.72f + negativeLean, UnityEngine.Screen.height * 0.51f - car1.naklonsX * 150, 40 + positiveLean - negativeLean, 10 + car1.naklonsX * 150), "FORWARD");
 			}
 			UnityEngine.GUI.color = UnityEngine.Color.green;
 			if (!(car1.naklonsX >= 0))
 			{
-				UnityEngine.GUI.Button(new UnityEngine.Rect((float)UnityEngine.Screen.width * 0.72f + negativeLean, (float)UnityEngine.Screen.height * 0.51f, (float)(40 + positiveLean - negativeLean), (float)10 - car1.naklonsX * 80), "BACKWARD");
+				UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.72f + negativeLean, UnityEngine.Screen.height * 0.51f, 40 + positiveLean - negativeLean, 10 - car1.naklonsX * 80), "BACKWARD");
 			}
 			UnityEngine.GUI.color = UnityEngine.Color.white;
 		}
@@ -303,7 +303,7 @@ public class Interface : UnityEngine.MonoBehaviour
 				{
 					finishText = "press to show stats";
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)450, (float)40, (float)150, (float)80), new UnityEngine.GUIContent(finishText, "Press this button to look your stats."), GREENStyle))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(450, 40, 150, 80), new UnityEngine.GUIContent(finishText, "Press this button to look your stats."), GREENStyle))
 				{
 					display_Playernames = true;
 					bfcar1.DisplayHiscores = true;
@@ -315,8 +315,8 @@ public class Interface : UnityEngine.MonoBehaviour
 			}
 			if (display_Playernames)
 			{
-				UnityEngine.GUI.Box(new UnityEngine.Rect((float)0, (float)38, (float)644, (float)348), string.Empty, GUIStyle5);
-				UnityEngine.GUILayout.BeginArea(new UnityEngine.Rect((float)2, (float)40, (float)640, (float)450));
+				UnityEngine.GUI.Box(new UnityEngine.Rect(0, 38, 644, 348), string.Empty, GUIStyle5);
+				UnityEngine.GUILayout.BeginArea(new UnityEngine.Rect(2, 40, 640, 450));
 				// Exactly four rider rows are drawn, so playerNames1, votes and insane must each
 				// hold at least four entries.
 				int player = 0;
@@ -325,7 +325,7 @@ public class Interface : UnityEngine.MonoBehaviour
 					rideStyle = UnityEngine.GUI.skin.box;
 					rideStyle.alignment = UnityEngine.TextAnchor.MiddleCenter;
 					UnityEngine.GUILayout.BeginHorizontal((UnityEngine.GUIStyle)"box", new UnityEngine.GUILayoutOption[0]);
-					UnityEngine.GUILayout.Box(bfcar1.playerNames1[player], GUIStyle5, (UnityEngine.GUILayoutOption[])new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width((float)400), UnityEngine.GUILayout.Height((float)75)});
+					UnityEngine.GUILayout.Box(bfcar1.playerNames1[player], GUIStyle5, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width(400), UnityEngine.GUILayout.Height(75)});
 					if (player == 0)
 					{
 						rideStyle = GUIStyle21;
@@ -351,7 +351,7 @@ public class Interface : UnityEngine.MonoBehaviour
 							}
 						}
 					}
-					if (UnityEngine.GUILayout.Button(new UnityEngine.GUIContent(string.Empty, "View Player " + (player + 1).ToString() + " ride"), rideStyle, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width((float)75), UnityEngine.GUILayout.Height((float)75)}))
+					if (UnityEngine.GUILayout.Button(new UnityEngine.GUIContent(string.Empty, "View Player " + (player + 1).ToString() + " ride"), rideStyle, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width(75), UnityEngine.GUILayout.Height(75)}))
 					{
 						// In replay mode the selected rider is shown as a movie rather than a live
 						// view.
@@ -365,11 +365,11 @@ public class Interface : UnityEngine.MonoBehaviour
 						}
 						bfcar1.setstop = 1;
 					}
-					if (UnityEngine.GUILayout.Button(new UnityEngine.GUIContent(string.Empty, "Vote for Player " + (player + 1).ToString()), GUIStyle1, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width((float)75), UnityEngine.GUILayout.Height((float)75)}))
+					if (UnityEngine.GUILayout.Button(new UnityEngine.GUIContent(string.Empty, "Vote for Player " + (player + 1).ToString()), GUIStyle1, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width(75), UnityEngine.GUILayout.Height(75)}))
 					{
 						bfcar1.UploadVote(player + 1);
 					}
-					if (UnityEngine.GUILayout.Button(new UnityEngine.GUIContent(string.Empty, "Player " + (player + 1).ToString() + " is INSANE!"), GUIStyle3, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width((float)75), UnityEngine.GUILayout.Height((float)75)}))
+					if (UnityEngine.GUILayout.Button(new UnityEngine.GUIContent(string.Empty, "Player " + (player + 1).ToString() + " is INSANE!"), GUIStyle3, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width(75), UnityEngine.GUILayout.Height(75)}))
 					{
 						bfcar1.UploadInsane(player + 1);
 					}
@@ -377,7 +377,7 @@ public class Interface : UnityEngine.MonoBehaviour
 				}
 				// rideStyle here still holds the last row's style, GUIStyle24, from the loop
 				// above.
-				if (bfcar1.ReplayMode == active && !sw_movie_back && UnityEngine.GUILayout.Button(new UnityEngine.GUIContent(string.Empty, "View your ride "), rideStyle, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width((float)75), UnityEngine.GUILayout.Height((float)75)}))
+				if (bfcar1.ReplayMode == active && !sw_movie_back && UnityEngine.GUILayout.Button(new UnityEngine.GUIContent(string.Empty, "View your ride "), rideStyle, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width(75), UnityEngine.GUILayout.Height(75)}))
 				{
 					bfcar1.SetViewMovie(4);
 					bfcar1.setstop = 1;
@@ -387,11 +387,11 @@ public class Interface : UnityEngine.MonoBehaviour
 				int row = 0;
 				for (; row < 4; row++)
 				{
-					UnityEngine.GUILayout.BeginArea(new UnityEngine.Rect((float)0, (float)(40 + row * 88), (float)700, (float)400));
-					UnityEngine.GUILayout.BeginHorizontal((UnityEngine.GUILayoutOption[])new UnityEngine.GUILayoutOption[0]);
+					UnityEngine.GUILayout.BeginArea(new UnityEngine.Rect(0, 40 + row * 88, 700, 400));
+					UnityEngine.GUILayout.BeginHorizontal(new UnityEngine.GUILayoutOption[0]);
 					// Vote count is compressed by a fourth root and capped at 20 icons: 16 votes
 					// show 2, 10000 show 10, 160000 or more show 20.
-					float voteCount = UnityEngine.Mathf.Round(UnityEngine.Mathf.Clamp(UnityEngine.Mathf.Sqrt(UnityEngine.Mathf.Sqrt((float)bfcar1.votes[row])), (float)0, (float)20));
+					float voteCount = UnityEngine.Mathf.Round(UnityEngine.Mathf.Clamp(UnityEngine.Mathf.Sqrt(UnityEngine.Mathf.Sqrt(bfcar1.votes[row])), 0, 20));
 					int voteIndex = 0;
 					for (; voteIndex < voteCount; voteIndex++)
 					{
@@ -417,18 +417,18 @@ public class Interface : UnityEngine.MonoBehaviour
 						}
 						// Icons grow by one pixel each, 12 for the first up to 31 for the
 						// twentieth.
-						UnityEngine.GUILayout.Box(new UnityEngine.GUIContent(string.Empty, "Votes: " + bfcar1.votes[row].ToString()), GUIStyle1, (UnityEngine.GUILayoutOption[])new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width((float)(12 + voteIndex)), UnityEngine.GUILayout.Height((float)(12 + voteIndex))});
+						UnityEngine.GUILayout.Box(new UnityEngine.GUIContent(string.Empty, "Votes: " + bfcar1.votes[row].ToString()), GUIStyle1, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width(12 + voteIndex), UnityEngine.GUILayout.Height(12 + voteIndex)});
 						UnityEngine.Color voteResetColor = UnityEngine.GUI.color;
 						voteResetColor.a = 1;
 						UnityEngine.GUI.color = voteResetColor;
 					}
 					UnityEngine.GUILayout.EndHorizontal();
 					UnityEngine.GUILayout.EndArea();
-					UnityEngine.GUILayout.BeginArea(new UnityEngine.Rect((float)0, (float)(100 + row * 88), (float)700, (float)400));
-					UnityEngine.GUILayout.BeginHorizontal((UnityEngine.GUILayoutOption[])new UnityEngine.GUILayoutOption[0]);
+					UnityEngine.GUILayout.BeginArea(new UnityEngine.Rect(0, 100 + row * 88, 700, 400));
+					UnityEngine.GUILayout.BeginHorizontal(new UnityEngine.GUILayoutOption[0]);
 					// Insane rate uses the same fourth root doubled, so 16 ratings give 4 icons
 					// and 10000 give the 20 cap.
-					float insaneCount = UnityEngine.Mathf.Round(UnityEngine.Mathf.Clamp(UnityEngine.Mathf.Sqrt(UnityEngine.Mathf.Sqrt((float)bfcar1.insane[row])) * 2, (float)0, (float)20));
+					float insaneCount = UnityEngine.Mathf.Round(UnityEngine.Mathf.Clamp(UnityEngine.Mathf.Sqrt(UnityEngine.Mathf.Sqrt(bfcar1.insane[row])) * 2, 0, 20));
 					int insaneIndex = 0;
 					for (; insaneIndex < insaneCount; insaneIndex++)
 					{
@@ -450,7 +450,7 @@ public class Interface : UnityEngine.MonoBehaviour
 							runInsaneColor.a = 1;
 							UnityEngine.GUI.color = runInsaneColor;
 						}
-						UnityEngine.GUILayout.Box(new UnityEngine.GUIContent(string.Empty, "Insane rate: " + bfcar1.insane[row].ToString()), GUIStyle3, (UnityEngine.GUILayoutOption[])new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width((float)(12 + insaneIndex)), UnityEngine.GUILayout.Height((float)(12 + insaneIndex))});
+						UnityEngine.GUILayout.Box(new UnityEngine.GUIContent(string.Empty, "Insane rate: " + bfcar1.insane[row].ToString()), GUIStyle3, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width(12 + insaneIndex), UnityEngine.GUILayout.Height(12 + insaneIndex)});
 						UnityEngine.Color insaneResetColor = UnityEngine.GUI.color;
 						insaneResetColor.a = 1;
 						UnityEngine.GUI.color = insaneResetColor;
@@ -458,7 +458,7 @@ public class Interface : UnityEngine.MonoBehaviour
 					UnityEngine.GUILayout.EndHorizontal();
 					UnityEngine.GUILayout.EndArea();
 				}
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)10, (float)385, (float)100, (float)40), UnityEngine.GUI.tooltip);
+				UnityEngine.GUI.Label(new UnityEngine.Rect(10, 385, 100, 40), UnityEngine.GUI.tooltip);
 				if (bfcar1.votes_left > 0)
 				{
 					UnityEngine.Color votesLeftPulseColor = UnityEngine.GUI.color;
@@ -471,7 +471,7 @@ public class Interface : UnityEngine.MonoBehaviour
 					votesLeftDimColor.a = 0.4f;
 					UnityEngine.GUI.color = votesLeftDimColor;
 				}
-				UnityEngine.GUI.Button(new UnityEngine.Rect((float)540, (float)0, (float)40, (float)40), bfcar1.votes_left.ToString(), GUIStyle1);
+				UnityEngine.GUI.Button(new UnityEngine.Rect(540, 0, 40, 40), bfcar1.votes_left.ToString(), GUIStyle1);
 				if (bfcar1.insane_left > 0)
 				{
 					UnityEngine.Color insaneLeftPulseColor = UnityEngine.GUI.color;
@@ -484,7 +484,7 @@ public class Interface : UnityEngine.MonoBehaviour
 					insaneLeftDimColor.a = 0.4f;
 					UnityEngine.GUI.color = insaneLeftDimColor;
 				}
-				UnityEngine.GUI.Button(new UnityEngine.Rect((float)580, (float)0, (float)40, (float)40), bfcar1.insane_left.ToString(), GUIStyle3);
+				UnityEngine.GUI.Button(new UnityEngine.Rect(580, 0, 40, 40), bfcar1.insane_left.ToString(), GUIStyle3);
 				UnityEngine.Color statsResetColor = UnityEngine.GUI.color;
 				statsResetColor.a = 1;
 				UnityEngine.GUI.color = statsResetColor;
@@ -492,7 +492,7 @@ public class Interface : UnityEngine.MonoBehaviour
 			if (bfcar1.walk == active)
 			{
 				// Holding key 1 saves the spawn every frame it is down, not only on press.
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)550, (float)0, (float)100, (float)40), new UnityEngine.GUIContent("SetSpawn", "Your next respawn will be here"), GREENFontStyle) || UnityEngine.Input.GetKey("1"))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(550, 0, 100, 40), new UnityEngine.GUIContent("SetSpawn", "Your next respawn will be here"), GREENFontStyle) || UnityEngine.Input.GetKey("1"))
 				{
 					// These keys and the 100 marker must match what Update reads back on the next
 					// load.
@@ -506,7 +506,7 @@ public class Interface : UnityEngine.MonoBehaviour
 					UnityEngine.PlayerPrefs.SetInt("spownpos", 100);
 				}
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)150, (float)0, (float)100, (float)40), "RESTART", GREENFontStyle))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(150, 0, 100, 40), "RESTART", GREENFontStyle))
 			{
 				// Fork settings, camera turn and handlebar sensitivity are saved before reloading so
 				// the slider values survive the restart.
@@ -518,11 +518,11 @@ public class Interface : UnityEngine.MonoBehaviour
 			}
 			if (!bfcar1.walk)
 			{
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)350, (float)0, (float)100, (float)40), new UnityEngine.GUIContent("REPLAY", "Replay last ride. You cant upload your ride after replay! Save before."), GREENFontStyle))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(350, 0, 100, 40), new UnityEngine.GUIContent("REPLAY", "Replay last ride. You cant upload your ride after replay! Save before."), GREENFontStyle))
 				{
 					bfcar1.ReplayDump();
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)450, (float)0, (float)100, (float)40), new UnityEngine.GUIContent("SetSpawn", "Your next respawn will be here"), GREENFontStyle) || UnityEngine.Input.GetKey("1"))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(450, 0, 100, 40), new UnityEngine.GUIContent("SetSpawn", "Your next respawn will be here"), GREENFontStyle) || UnityEngine.Input.GetKey("1"))
 				{
 					UnityEngine.PlayerPrefs.SetFloat("spownSavedPosX", spown_saved.position.x);
 					UnityEngine.PlayerPrefs.SetFloat("spownSavedPosY", spown_saved.position.y);
@@ -536,19 +536,19 @@ public class Interface : UnityEngine.MonoBehaviour
 			}
 			else
 			{
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)350, (float)0, (float)40, (float)40), new UnityEngine.GUIContent("RE", "Replay last ride. You cant upload your ride after replay! Save before."), GREENFontStyle))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(350, 0, 40, 40), new UnityEngine.GUIContent("RE", "Replay last ride. You cant upload your ride after replay! Save before."), GREENFontStyle))
 				{
 					bfcar1.ReplayDump();
 				}
 			}
 			if (bfcar1.walk == active)
 			{
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)390, (float)0, (float)140, (float)20), "StoreObjects", GREENStyle))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(390, 0, 140, 20), "StoreObjects", GREENStyle))
 				{
 					bfcar1.StoreBoxes();
 					UnityEngine.PlayerPrefs.SetInt("NoDefaultObjects", 1);
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)390, (float)20, (float)140, (float)20), "ResetObjects", GREENStyle))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(390, 20, 140, 20), "ResetObjects", GREENStyle))
 				{
 					UnityEngine.PlayerPrefs.SetInt("NoDefaultObjects", 0);
 				}
@@ -560,7 +560,7 @@ public class Interface : UnityEngine.MonoBehaviour
 			// Depth 1 draws the menu button behind widgets with lower depth, such as the fade at
 			// -1000.
 			UnityEngine.GUI.depth = 1;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)0, (float)0, (float)100, (float)40), "MENU", GREENFontStyle))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(0, 0, 100, 40), "MENU", GREENFontStyle))
 			{
 				menu_on1 = !menu_on1;
 				tab_show = -40;
@@ -572,31 +572,31 @@ public class Interface : UnityEngine.MonoBehaviour
 			DrawDebug();
 			if (bfcar1.moviemode == active)
 			{
-				UnityEngine.GUI.Box(new UnityEngine.Rect((float)15, (float)(UnityEngine.Screen.height - 105), (float)100, (float)70), "MOVIE MODE", GREENFontStyle);
+				UnityEngine.GUI.Box(new UnityEngine.Rect(15, UnityEngine.Screen.height - 105, 100, 70), "MOVIE MODE", GREENFontStyle);
 			}
 		}
 		if (bfcar1.FPSGoodLanding == active)
 		{
-			UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 3.35f, (float)(UnityEngine.Screen.height / 2 - 7), (float)200, (float)40), "GOOD LANDING! " + bfcar1.maxWvelocity.ToString("F2") + "km/h");
-			UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 1.45f, (float)(UnityEngine.Screen.height / 2 - 7), (float)200, (float)40), "GOOD LANDING! " + bfcar1.maxWvelocity.ToString("F2") + "km/h");
+			UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 3.35f, UnityEngine.Screen.height / 2 - 7, 200, 40), "GOOD LANDING! " + bfcar1.maxWvelocity.ToString("F2") + "km/h");
+			UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 1.45f, UnityEngine.Screen.height / 2 - 7, 200, 40), "GOOD LANDING! " + bfcar1.maxWvelocity.ToString("F2") + "km/h");
 		}
 		if (bfcar1.FPSCollide == active)
 		{
-			UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 3.35f, (float)(UnityEngine.Screen.height / 2 - 7), (float)149, (float)40), "CRASH!");
-			UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 1.45f, (float)(UnityEngine.Screen.height / 2 - 7), (float)149, (float)40), "CRASH!");
+			UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 3.35f, UnityEngine.Screen.height / 2 - 7, 149, 40), "CRASH!");
+			UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 1.45f, UnityEngine.Screen.height / 2 - 7, 149, 40), "CRASH!");
 		}
 	}
 	
 	public virtual void DrawMenu()
 	{
-		UnityEngine.GUI.Box(new UnityEngine.Rect((float)0, (float)0, (float)500, (float)500), string.Empty);
+		UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, 500, 500), string.Empty);
 		if (sw_spown)
 		{
-			UnityEngine.GUILayout.BeginArea(new UnityEngine.Rect((float)10, (float)200, (float)200, (float)400));
+			UnityEngine.GUILayout.BeginArea(new UnityEngine.Rect(10, 200, 200, 400));
 			int index = 0;
 			for (; index < ((System.Array)spown).Length; index++)
 			{
-				if (UnityEngine.GUILayout.Button(((UnityEngine.Object)spown[index]).name, (UnityEngine.GUILayoutOption[])new UnityEngine.GUILayoutOption[0]))
+				if (UnityEngine.GUILayout.Button(spown[index].name, new UnityEngine.GUILayoutOption[0]))
 				{
 					// Choosing a start point reloads the level at once; Update then spawns at that
 					// index.
@@ -605,17 +605,17 @@ public class Interface : UnityEngine.MonoBehaviour
 					sw_spown = false;
 				}
 			}
-			UnityEngine.GUILayout.Button(UnityEngine.PlayerPrefs.GetInt("spownpos").ToString(), (UnityEngine.GUILayoutOption[])new UnityEngine.GUILayoutOption[0]);
+			UnityEngine.GUILayout.Button(UnityEngine.PlayerPrefs.GetInt("spownpos").ToString(), new UnityEngine.GUILayoutOption[0]);
 			UnityEngine.GUILayout.EndArea();
 		}
 		else
 		{
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)10, (float)200, (float)150, (float)40), "Set START position"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(10, 200, 150, 40), "Set START position"))
 			{
 				sw_spown = true;
 			}
 		}
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)0, (float)450, (float)100, (float)40), "VSync" + UnityEngine.QualitySettings.vSyncCount.ToString()))
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(0, 450, 100, 40), "VSync" + UnityEngine.QualitySettings.vSyncCount.ToString()))
 		{
 			// Only 0 and 1 are toggled; any other vSyncCount is left as it is by this button.
 			if (UnityEngine.QualitySettings.vSyncCount == 1)
@@ -632,36 +632,36 @@ public class Interface : UnityEngine.MonoBehaviour
 		}
 		// The two buttons share one rect and only one is ever drawn, since each checks the
 		// opposite value of save_cam_num.
-		if (bfcar1.save_cam_num && UnityEngine.GUI.Button(new UnityEngine.Rect((float)10, (float)100, (float)120, (float)15), "save_cam_num"))
+		if (bfcar1.save_cam_num && UnityEngine.GUI.Button(new UnityEngine.Rect(10, 100, 120, 15), "save_cam_num"))
 		{
 			bfcar1.save_cam_num = !bfcar1.save_cam_num;
 			UnityEngine.PlayerPrefs.SetInt("save_cam_num", 0);
 		}
-		if (!bfcar1.save_cam_num && UnityEngine.GUI.Button(new UnityEngine.Rect((float)10, (float)100, (float)120, (float)15), "default_cam_num"))
+		if (!bfcar1.save_cam_num && UnityEngine.GUI.Button(new UnityEngine.Rect(10, 100, 120, 15), "default_cam_num"))
 		{
 			bfcar1.save_cam_num = !bfcar1.save_cam_num;
 			UnityEngine.PlayerPrefs.SetInt("save_cam_num", 1);
 		}
-		if (bfcar1.back_sens_x2 && UnityEngine.GUI.Button(new UnityEngine.Rect((float)10, (float)125, (float)120, (float)15), "back_sens_x2"))
+		if (bfcar1.back_sens_x2 && UnityEngine.GUI.Button(new UnityEngine.Rect(10, 125, 120, 15), "back_sens_x2"))
 		{
 			bfcar1.back_sens_x2 = !bfcar1.back_sens_x2;
 			UnityEngine.PlayerPrefs.SetInt("back_sens_x2", 0);
 		}
-		if (!bfcar1.back_sens_x2 && UnityEngine.GUI.Button(new UnityEngine.Rect((float)10, (float)125, (float)120, (float)15), "back_sens_low"))
+		if (!bfcar1.back_sens_x2 && UnityEngine.GUI.Button(new UnityEngine.Rect(10, 125, 120, 15), "back_sens_low"))
 		{
 			bfcar1.back_sens_x2 = !bfcar1.back_sens_x2;
 			UnityEngine.PlayerPrefs.SetInt("back_sens_x2", 1);
 		}
 		if (!bfcar1.showcameras)
 		{
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)180, (float)225, (float)100, (float)15), "show cameras"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(180, 225, 100, 15), "show cameras"))
 			{
 				bfcar1.ShowCameras();
 			}
 		}
 		if (bfcar1.showcameras)
 		{
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)180, (float)225, (float)100, (float)15), "hide cameras"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(180, 225, 100, 15), "hide cameras"))
 			{
 				bfcar1.HideCameras();
 			}
@@ -669,7 +669,7 @@ public class Interface : UnityEngine.MonoBehaviour
 		if (!bfcar1.DOF)
 		{
 			UnityEngine.GUI.color = UnityEngine.Color.red;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)500, (float)225, (float)150, (float)15), "DOF BLUR OFF"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 225, 150, 15), "DOF BLUR OFF"))
 			{
 				bfcar1.DOFon();
 			}
@@ -677,7 +677,7 @@ public class Interface : UnityEngine.MonoBehaviour
 		if (bfcar1.DOF)
 		{
 			UnityEngine.GUI.color = UnityEngine.Color.green;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)500, (float)225, (float)150, (float)15), "DOF BLUR ON"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 225, 150, 15), "DOF BLUR ON"))
 			{
 				bfcar1.DOFoff();
 			}
@@ -685,7 +685,7 @@ public class Interface : UnityEngine.MonoBehaviour
 		if (!bfcar1.MBlur)
 		{
 			UnityEngine.GUI.color = UnityEngine.Color.red;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)500, (float)245, (float)150, (float)15), "MOTION BLUR OFF"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 245, 150, 15), "MOTION BLUR OFF"))
 			{
 				bfcar1.MBlurOn();
 			}
@@ -693,7 +693,7 @@ public class Interface : UnityEngine.MonoBehaviour
 		if (bfcar1.MBlur)
 		{
 			UnityEngine.GUI.color = UnityEngine.Color.green;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)500, (float)245, (float)150, (float)15), "MOTION BLUR ON"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 245, 150, 15), "MOTION BLUR ON"))
 			{
 				bfcar1.MBlurOff();
 			}
@@ -701,7 +701,7 @@ public class Interface : UnityEngine.MonoBehaviour
 		if (!bfcar1.Opponent)
 		{
 			UnityEngine.GUI.color = UnityEngine.Color.red;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)500, (float)275, (float)150, (float)15), "Add BOT Rider"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 275, 150, 15), "Add BOT Rider"))
 			{
 				bfcar1.OpponentOn();
 			}
@@ -709,7 +709,7 @@ public class Interface : UnityEngine.MonoBehaviour
 		if (bfcar1.Opponent)
 		{
 			UnityEngine.GUI.color = UnityEngine.Color.green;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)500, (float)275, (float)150, (float)15), "Remove BOT Rider"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 275, 150, 15), "Remove BOT Rider"))
 			{
 				bfcar1.OpponentOff();
 			}
@@ -717,7 +717,7 @@ public class Interface : UnityEngine.MonoBehaviour
 		if (!bfcar1.DynamicO)
 		{
 			UnityEngine.GUI.color = UnityEngine.Color.red;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)500, (float)295, (float)150, (float)15), "DynamicObjectsOFF"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 295, 150, 15), "DynamicObjectsOFF"))
 			{
 				bfcar1.DynamicObjectsON();
 			}
@@ -725,7 +725,7 @@ public class Interface : UnityEngine.MonoBehaviour
 		if (bfcar1.DynamicO)
 		{
 			UnityEngine.GUI.color = UnityEngine.Color.green;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)500, (float)295, (float)150, (float)15), "DynamicObjectsON"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 295, 150, 15), "DynamicObjectsON"))
 			{
 				bfcar1.DynamicObjectsOFF();
 			}
@@ -733,7 +733,7 @@ public class Interface : UnityEngine.MonoBehaviour
 		if (!bfcar1.Tut1O)
 		{
 			UnityEngine.GUI.color = UnityEngine.Color.red;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)500, (float)365, (float)150, (float)15), "TutorialOFF"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 365, 150, 15), "TutorialOFF"))
 			{
 				bfcar1.Tut1ON();
 			}
@@ -741,7 +741,7 @@ public class Interface : UnityEngine.MonoBehaviour
 		if (bfcar1.Tut1O)
 		{
 			UnityEngine.GUI.color = UnityEngine.Color.green;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)500, (float)365, (float)150, (float)15), "TutorialON"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 365, 150, 15), "TutorialON"))
 			{
 				bfcar1.Tut1OFF();
 			}
@@ -749,7 +749,7 @@ public class Interface : UnityEngine.MonoBehaviour
 		if (!bfcar1.PedalOn)
 		{
 			UnityEngine.GUI.color = UnityEngine.Color.red;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)500, (float)380, (float)150, (float)15), "PedalOff"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 380, 150, 15), "PedalOff"))
 			{
 				bfcar1.PedalON();
 			}
@@ -757,7 +757,7 @@ public class Interface : UnityEngine.MonoBehaviour
 		if (bfcar1.PedalOn)
 		{
 			UnityEngine.GUI.color = UnityEngine.Color.green;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)500, (float)380, (float)150, (float)15), "PedalOn"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 380, 150, 15), "PedalOn"))
 			{
 				bfcar1.PedalOFF();
 			}
@@ -765,7 +765,7 @@ public class Interface : UnityEngine.MonoBehaviour
 		if (!bfcar1.Helmet)
 		{
 			UnityEngine.GUI.color = UnityEngine.Color.red;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)500, (float)400, (float)150, (float)15), "HelmetOff"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 400, 150, 15), "HelmetOff"))
 			{
 				bfcar1.HelmetON();
 			}
@@ -773,7 +773,7 @@ public class Interface : UnityEngine.MonoBehaviour
 		if (bfcar1.Helmet)
 		{
 			UnityEngine.GUI.color = UnityEngine.Color.green;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)500, (float)400, (float)150, (float)15), "HelmetOn"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 400, 150, 15), "HelmetOn"))
 			{
 				bfcar1.HelmetOFF();
 			}
@@ -781,7 +781,7 @@ public class Interface : UnityEngine.MonoBehaviour
 		if (!bfcar1.RHydra)
 		{
 			UnityEngine.GUI.color = UnityEngine.Color.red;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)500, (float)320, (float)150, (float)40), "RazerHYDRAoff"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 320, 150, 40), "RazerHYDRAoff"))
 			{
 				bfcar1.RHydraON();
 			}
@@ -789,34 +789,34 @@ public class Interface : UnityEngine.MonoBehaviour
 		if (bfcar1.RHydra)
 		{
 			UnityEngine.GUI.color = UnityEngine.Color.green;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)500, (float)320, (float)150, (float)40), "RazerHYDRAon"))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 320, 150, 40), "RazerHYDRAon"))
 			{
 				bfcar1.RHydraOFF();
 			}
 		}
 		UnityEngine.GUI.color = UnityEngine.Color.green;
-		bfcar1.haldle_sens1 = UnityEngine.GUI.HorizontalSlider(new UnityEngine.Rect((float)225, (float)50, (float)100, (float)8), bfcar1.haldle_sens1, 0.5f, 3f);
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)350, (float)50, (float)150, (float)30), "HndlbarSENS: " + bfcar1.haldle_sens1.ToString("F1"));
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)350, (float)70, (float)700, (float)200), "CameraTurn");
-		bfcar1.CamTurn = UnityEngine.GUI.HorizontalSlider(new UnityEngine.Rect((float)225, (float)70, (float)100, (float)8), bfcar1.CamTurn, (float)-15, (float)15);
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)350, (float)100, (float)700, (float)200), "FORK:");
-		bfcar1.fork_spring1 = UnityEngine.GUI.HorizontalSlider(new UnityEngine.Rect((float)225, (float)125, (float)100, (float)8), bfcar1.fork_spring1, 5f, 80f);
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)350, (float)125, (float)100, (float)30), "Spring: ");
-		bfcar1.fork_damping1 = UnityEngine.GUI.HorizontalSlider(new UnityEngine.Rect((float)225, (float)155, (float)100, (float)8), bfcar1.fork_damping1, 0.05f, 0.8f);
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)350, (float)155, (float)100, (float)30), "Damper: ");
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)350, (float)175, (float)100, (float)40), "Default"))
+		bfcar1.haldle_sens1 = UnityEngine.GUI.HorizontalSlider(new UnityEngine.Rect(225, 50, 100, 8), bfcar1.haldle_sens1, 0.5f, 3f);
+		UnityEngine.GUI.Label(new UnityEngine.Rect(350, 50, 150, 30), "HndlbarSENS: " + bfcar1.haldle_sens1.ToString("F1"));
+		UnityEngine.GUI.Label(new UnityEngine.Rect(350, 70, 700, 200), "CameraTurn");
+		bfcar1.CamTurn = UnityEngine.GUI.HorizontalSlider(new UnityEngine.Rect(225, 70, 100, 8), bfcar1.CamTurn, -15, 15);
+		UnityEngine.GUI.Label(new UnityEngine.Rect(350, 100, 700, 200), "FORK:");
+		bfcar1.fork_spring1 = UnityEngine.GUI.HorizontalSlider(new UnityEngine.Rect(225, 125, 100, 8), bfcar1.fork_spring1, 5f, 80f);
+		UnityEngine.GUI.Label(new UnityEngine.Rect(350, 125, 100, 30), "Spring: ");
+		bfcar1.fork_damping1 = UnityEngine.GUI.HorizontalSlider(new UnityEngine.Rect(225, 155, 100, 8), bfcar1.fork_damping1, 0.05f, 0.8f);
+		UnityEngine.GUI.Label(new UnityEngine.Rect(350, 155, 100, 30), "Damper: ");
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(350, 175, 100, 40), "Default"))
 		{
 			// Default fork values, 45 and 0.1, sit inside the slider ranges 5..80 and 0.05..0.8.
-			bfcar1.fork_spring1 = (float)45;
-			bfcar1.fork_damping1 = (float)0.1;
+			bfcar1.fork_spring1 = 45;
+			bfcar1.fork_damping1 = 0.1f;
 		}
-		UnityEngine.GUILayout.BeginArea(new UnityEngine.Rect((float)0, (float)505, (float)140, (float)1450));
+		UnityEngine.GUILayout.BeginArea(new UnityEngine.Rect(0, 505, 140, 1450));
 		string[] qualityNames = UnityEngine.QualitySettings.names;
-		UnityEngine.GUILayout.BeginVertical((UnityEngine.GUILayoutOption[])new UnityEngine.GUILayoutOption[0]);
+		UnityEngine.GUILayout.BeginVertical(new UnityEngine.GUILayoutOption[0]);
 		int level = 0;
 		for (; level < ((System.Array)qualityNames).Length; level++)
 		{
-			if (UnityEngine.GUILayout.Button(qualityNames[level], (UnityEngine.GUILayoutOption[])new UnityEngine.GUILayoutOption[0]))
+			if (UnityEngine.GUILayout.Button(qualityNames[level], new UnityEngine.GUILayoutOption[0]))
 			{
 				// Quality index matches the order of QualitySettings.names, and expensive changes
 				// are applied immediately.
@@ -825,13 +825,13 @@ public class Interface : UnityEngine.MonoBehaviour
 		}
 		UnityEngine.GUILayout.EndVertical();
 		UnityEngine.GUILayout.EndArea();
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)10, (float)(UnityEngine.Screen.height - 45), (float)550, (float)40), "MTBFreeride v.045. ©Alex Sample, 2014, Example Works.", GREENFontStyle))
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(10, UnityEngine.Screen.height - 45, 550, 40), "MTBFreeride v.045. ©Alex Sample, 2014, Example Works.", GREENFontStyle))
 		{
 			UnityEngine.Application.OpenURL("http://mtbfreeride.example/");
 		}
 		UnityEngine.GUI.color = UnityEngine.Color.white;
 		// RiftWings moves through 0 or unset, then 1, then 2; at 2 neither NEWS button is drawn.
-		if (UnityEngine.PlayerPrefs.GetInt("RiftWings") == 0 && UnityEngine.GUI.Button(new UnityEngine.Rect((float)240, (float)240, (float)256, (float)256), NEWS))
+		if (UnityEngine.PlayerPrefs.GetInt("RiftWings") == 0 && UnityEngine.GUI.Button(new UnityEngine.Rect(240, 240, 256, 256), NEWS))
 		{
 			// The first NEWS button starts at spawn index 7, so spown needs at least eight
 			// entries.
@@ -840,7 +840,7 @@ public class Interface : UnityEngine.MonoBehaviour
 			UnityEngine.PlayerPrefs.SetInt("Helmet", 1);
 			UnityEngine.Application.LoadLevel(1);
 		}
-		if (UnityEngine.PlayerPrefs.GetInt("RiftWings") == 1 && UnityEngine.GUI.Button(new UnityEngine.Rect((float)240, (float)240, (float)256, (float)256), NEWS2))
+		if (UnityEngine.PlayerPrefs.GetInt("RiftWings") == 1 && UnityEngine.GUI.Button(new UnityEngine.Rect(240, 240, 256, 256), NEWS2))
 		{
 			UnityEngine.PlayerPrefs.SetInt("spownpos", 0);
 			UnityEngine.PlayerPrefs.SetInt("RiftWings", 2);
@@ -851,8 +851,8 @@ public class Interface : UnityEngine.MonoBehaviour
 	
 	public virtual void DrawDebug()
 	{
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)50, (float)425, (float)100, (float)30), "debug: " + bfcar1.var1.ToString("F2"));
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)50, (float)445, (float)100, (float)30), "debug: " + bfcar1.var2.ToString("F2"));
+		UnityEngine.GUI.Label(new UnityEngine.Rect(50, 425, 100, 30), "debug: " + bfcar1.var1.ToString("F2"));
+		UnityEngine.GUI.Label(new UnityEngine.Rect(50, 445, 100, 30), "debug: " + bfcar1.var2.ToString("F2"));
 	}
 	
 	public virtual void Main()
