@@ -42,7 +42,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 			bfcar1.back_sens_x2 = false;
 		// PlayerPrefs returns 0 for a missing key, so a zero spring is taken as "never saved" and
 		// both fork values fall back to 45 spring and 0.2 damping together.
-		if (bfcar1.fork_spring1 == (float) 0)
+		if (bfcar1.fork_spring1 == 0)
 		{
 			bfcar1.fork_spring1 = 45;
 			bfcar1.fork_damping1 = 0.2f;
@@ -141,7 +141,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 				shaker_collider_box.enabled = false;
 				// While walking, the board collider is flattened and widened to 0.58 x 0.15 and
 				// the shaker collider is switched off. The mount block restores 0.18 x 0.75.
-				cube_board_collider_box.size = new UnityEngine.Vector3((float) 0.58, (float) 0.15, (float) 2.94);
+				cube_board_collider_box.size = new UnityEngine.Vector3(0.58f, 0.15f, 2.94f);
 				bodyIs3.angularDrag = 0.001f;
 				bodyIs4.angularDrag = 0.001f;
 				bfcar1.outpos1 = bodyIs1.transform;
@@ -166,7 +166,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 				if (!(bfcar1.DistanceToFps(bodyIs1.transform) >= 5))
 				{
 					shaker_collider_box.enabled = true;
-					cube_board_collider_box.size = new UnityEngine.Vector3((float) 0.18, (float) 0.75, (float) 2.94);
+					cube_board_collider_box.size = new UnityEngine.Vector3(0.18f, 0.75f, 2.94f);
 					bfcar1.outpos1 = bodyIs1.transform;
 					bfcar1.out1 = 22;
 					bfcar1.walk = false;
@@ -239,12 +239,12 @@ public class Car_controller : UnityEngine.MonoBehaviour
 			{
 				// On the ground the rumble grows with speed, pedal lean f, steering st and body
 				// roll ax. Random noise on the second motor keeps it from feeling constant.
-				bfcar1.vibro2 = UnityEngine.Random.Range((float) 0, (float) 1) * bodyIs1.velocity.magnitude * 0.01f + 0.015f * UnityEngine.Mathf.Abs(f) + 0.0015f * UnityEngine.Mathf.Abs(st) + 0.0015f * UnityEngine.Mathf.Abs(ax);
+				bfcar1.vibro2 = UnityEngine.Random.Range(0f, 1f) * bodyIs1.velocity.magnitude * 0.01f + 0.015f * UnityEngine.Mathf.Abs(f) + 0.0015f * UnityEngine.Mathf.Abs(st) + 0.0015f * UnityEngine.Mathf.Abs(ax);
 				// v_longx is how far the camera object's rotation x component moved since the last
 				// frame. It feeds the first motor, limited to 0..1 after multiplying by 10.
 				v_longx = UnityEngine.Mathf.Abs(camobj.transform.localRotation.x - d_longx);
 				d_longx = camobj.transform.localRotation.x;
-				bfcar1.vibro1 = UnityEngine.Mathf.Clamp(v_longx * 10, (float) 0, (float) 1) + 0.035f * UnityEngine.Mathf.Abs(f) + 0.002f * UnityEngine.Mathf.Abs(st) + 0.0025f * UnityEngine.Mathf.Abs(ax) + bodyIs1.velocity.magnitude * 0.001f;
+				bfcar1.vibro1 = UnityEngine.Mathf.Clamp(v_longx * 10, 0, 1) + 0.035f * UnityEngine.Mathf.Abs(f) + 0.002f * UnityEngine.Mathf.Abs(st) + 0.0025f * UnityEngine.Mathf.Abs(ax) + bodyIs1.velocity.magnitude * 0.001f;
 			}
 		}
 		CCSaturate.saturation = CCSaturateT;
@@ -296,7 +296,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 		AnimHand1();
 		// The fork spring gets stiffer as the stretch between controlx1 and controlx2 grows, from
 		// the saved minimum up to 200. For example, a stretch of 0.5 gives (0.54)*170 = 91.8.
-		float forkSpring = UnityEngine.Mathf.Clamp((longx1x2 + 0.04f) * 170, bfcar1.fork_spring1, (float) 200);
+		float forkSpring = UnityEngine.Mathf.Clamp((longx1x2 + 0.04f) * 170, bfcar1.fork_spring1, 200);
 		UnityEngine.SoftJointLimit springLimit = fork_spring.linearLimit;
 		springLimit.spring = forkSpring;
 		fork_spring.linearLimit = springLimit;
@@ -435,12 +435,12 @@ public class Car_controller : UnityEngine.MonoBehaviour
 		else if (UnityEngine.Input.GetAxis("RIGHT") != 0 || UnityEngine.Input.GetAxis("Twist Clockwise") != 0)
 			t = 1;
 		else if (t == 0 && cp_grcollider.gr == 1)
-			st = UnityEngine.Mathf.MoveTowards(st, 0, 1.8f / UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * 0.1f, (float) 1, (float) 4));
+			st = UnityEngine.Mathf.MoveTowards(st, 0, 1.8f / UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * 0.1f, 1, 4));
 		else if (t == 0 && cp_grcollider.gr == 0)
-			st = UnityEngine.Mathf.MoveTowards(st, (float) 0, (float) 4);
+			st = UnityEngine.Mathf.MoveTowards(st, 0, 4);
 		// The steering limit is 55 minus a speed term limited to 40. For example, at speed 10 it
 		// is 55-10 = 45, and at speed 20 or more it is 55-40 = 15.
-		float maxSteer = UnityEngine.Mathf.Abs(55 - UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * 1f * UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * 0.1f, (float) 1, 2.8f), (float) 0, (float) 40));
+		float maxSteer = UnityEngine.Mathf.Abs(55 - UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * 1f * UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * 0.1f, 1, 2.8f), 0, 40));
 		// HBarUnlock counts how many frames both wheels have been off the ground. After more than
 		// 5 frames the limit rises to 70 to allow bar spins in the air.
 		if (cp_grcollider.gr == 0 && cp_grcollider_front.gr == 0)
@@ -455,7 +455,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 			HBarUnlock = 0;
 		if (UnityEngine.Input.GetAxis("Twist Clockwise") != 0 && UnityEngine.Input.GetAxis("RIGHT") != 0 && !(HBarUnlock <= 10))
 			maxSteer = 70;
-		float steerRate = default(float);
+		float steerRate = 0;
 		// The easing below only runs while st is strictly inside the limit. The limiting at the
 		// end of the method keeps it there.
 		if (!(st >= maxSteer) && !(st <= -maxSteer))
@@ -463,13 +463,13 @@ public class Car_controller : UnityEngine.MonoBehaviour
 			// steerRate is chosen by speed bands measured in multiples of haldle_sens2. The bands
 			// are tested in order, so the last band that matches sets the value.
 			if (!(bodyIs1.velocity.magnitude >= 2 * bfcar1.haldle_sens2))
-				steerRate = 0.04f / UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * (0.04f + UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude, (float) 0, (float) 75) * 0.0008f), (float) 1, (float) 10);
+				steerRate = 0.04f / UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * (0.04f + UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude, 0, 75) * 0.0008f), 1, 10);
 			if (!(bodyIs1.velocity.magnitude <= 2 * bfcar1.haldle_sens2))
-				steerRate = 0.05f / UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * (0.04f + UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude, (float) 0, (float) 75) * 0.0025f), (float) 1, (float) 10);
+				steerRate = 0.05f / UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * (0.04f + UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude, 0, 75) * 0.0025f), 1, 10);
 			if (!(bodyIs1.velocity.magnitude <= 32 * bfcar1.haldle_sens2))
-				steerRate = 0.05f / UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * (0.077f + UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude, (float) 0, (float) 75) * 0.0025f), (float) 1, (float) 10);
+				steerRate = 0.05f / UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * (0.077f + UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude, 0, 75) * 0.0025f), 1, 10);
 			if (!(bodyIs1.velocity.magnitude <= 45 * bfcar1.haldle_sens2))
-				steerRate = 0.05f / UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * 0.18f, (float) 1, (float) 20);
+				steerRate = 0.05f / UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * 0.18f, 1, 20);
 			if (cp_grcollider.gr == 0 && cp_grcollider_front.gr == 0)
 				steerRate = 0.04f;
 			if (UnityEngine.Input.GetAxis("Twist Clockwise") != 0 && UnityEngine.Input.GetAxis("RIGHT") != 0)
@@ -511,7 +511,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 	{
 		// Squaring the stick value while keeping its sign gives finer control near center. The
 		// gain rises with speed and the result stays within ±75.
-		ax = UnityEngine.Mathf.Clamp(UnityEngine.Input.GetAxis("RightStickX") * UnityEngine.Mathf.Abs(UnityEngine.Input.GetAxis("RightStickX")) * (0.1f + bodyIs1.velocity.magnitude * 0.8f), (float) - 75, (float) 75);
+		ax = UnityEngine.Mathf.Clamp(UnityEngine.Input.GetAxis("RightStickX") * UnityEngine.Mathf.Abs(UnityEngine.Input.GetAxis("RightStickX")) * (0.1f + bodyIs1.velocity.magnitude * 0.8f), - 75, 75);
 		if (bfcar1.RHydra)
 		{
 			if (cp_grcollider.gr == 1)
@@ -567,7 +567,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 			k = 2;
 		// The body roll offset ax is limited to ±(0.8*speed), with the limit between 5 and 75, and
 		// is pulled back toward zero by 0.5 plus a small speed term each step.
-		maxy = UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * 0.8f, (float) 5, (float) 75);
+		maxy = UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * 0.8f, 5, 75);
 		if (!(ax <= maxy))
 			ax = maxy;
 		if (!(ax >= - maxy))
@@ -620,7 +620,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 		if (!(maxup <= 100))
 			maxup = 100;
 		if (UnityEngine.Input.GetKey("c"))
-			cam_collider_box.rigidbody.AddRelativeForce((float) 0, (float) 1000, (float) 0);
+			cam_collider_box.rigidbody.AddRelativeForce(0, 1000, 0);
 	}
 	
 	/// <summary>
@@ -636,13 +636,13 @@ public class Car_controller : UnityEngine.MonoBehaviour
 			bodyIs2.angularDrag = 10;
 		// Rear wheel drag is high at low speed and falls off with speed² + |10k|. For example, at
 		// speed 5 with k 0 the second part is 50/25-1 = 1.
-		bodyIs4.angularDrag = 3.5f / UnityEngine.Mathf.Clamp(bfcar1.maxvelocity * 2.8f, (float) 1, 2.8f) + UnityEngine.Mathf.Clamp(50 / (bodyIs1.velocity.magnitude * bodyIs1.velocity.magnitude + UnityEngine.Mathf.Abs(k * 10)) - 1, (float) 0, (float) 100);
+		bodyIs4.angularDrag = 3.5f / UnityEngine.Mathf.Clamp(bfcar1.maxvelocity * 2.8f, 1, 2.8f) + UnityEngine.Mathf.Clamp(50 / (bodyIs1.velocity.magnitude * bodyIs1.velocity.magnitude + UnityEngine.Mathf.Abs(k * 10)) - 1, 0, 100);
 		if (cp_grcollider.gr == 0)
 		{
 			bodyIs3.angularDrag = 0.001f;
 			bodyIs4.angularDrag = 0.001f;
 		}
-		bodyIs4Mat.staticFriction = (float) 800;
+		bodyIs4Mat.staticFriction = 800;
 		// Both hinge limits are set to 0 and then disabled, which clears any lock left by the
 		// brake in the last step.
 		UnityEngine.JointLimits lmt = whold.limits;
@@ -656,8 +656,8 @@ public class Car_controller : UnityEngine.MonoBehaviour
 	
 	public virtual void  Set_Brakes1()
 	{
-		SixenseInput.Controller rh = default(SixenseInput.Controller);
-		SixenseInput.Controller lh = default(SixenseInput.Controller);
+		SixenseInput.Controller rh = null;
+		SixenseInput.Controller lh = null;
 		if (bfcar1.RHydra)
 		{
 			rh = SixenseInput.GetController(SixenseHands.RIGHT);
@@ -703,7 +703,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 			// Above speed 28, strong braking drops friction toward 0.1 + us_breake so the tyre
 			// skids. us_breake grows while the brake stays above 20 and is cleared when it is let go.
 			if (!(bodyIs1.velocity.magnitude <= 28))
-				bodyIs4Mat.staticFriction = UnityEngine.Mathf.Clamp(100 - breake * breake, 0.1f + us_breake, (float) 100);
+				bodyIs4Mat.staticFriction = UnityEngine.Mathf.Clamp(100 - breake * breake, 0.1f + us_breake, 100);
 			// Setting min and max to the current angle holds the wheel hinge at its present
 			// position, a full lock. DragAndLimits clears this next step.
 			if (!(breake <= 10))
@@ -736,7 +736,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 			camshakeblur += 0.15f;
 			camshakeblurk = 1;
 			bodyIs4.angularDrag = 90 * breake * 0.01f;
-			bodyIs4Mat.staticFriction = (float) 40;
+			bodyIs4Mat.staticFriction = 40;
 			if (cp_grcollider.gr == 1)
 				bodyIs1.drag = 0.5f;
 		}
@@ -765,16 +765,16 @@ public class Car_controller : UnityEngine.MonoBehaviour
 			if (tr > 310 || !(tr >= 50))
 				if (!(bb <= 250) && cp_grcollider.gr == 1)
 				{
-					bodyIs1.AddRelativeTorque(- 20000 * bbx * 0.01f, (float) 0, (float) 0);
+					bodyIs1.AddRelativeTorque(- 20000 * bbx * 0.01f, 0, 0);
 					bb = 300;
 					hopApplied = true;
 				}
 			if (!hopApplied && !(tr >= 335) && !(tr <= 200))
 			{
 				bb = 200;
-				bodyIs1.AddRelativeTorque(500 * bbx * 0.01f, (float) 0, (float) 0);
+				bodyIs1.AddRelativeTorque(500 * bbx * 0.01f, 0, 0);
 				if (!(tr >= 311))
-					bodyIs1.AddRelativeTorque(25000 * bbx * 0.01f, (float) 0, (float) 0);
+					bodyIs1.AddRelativeTorque(25000 * bbx * 0.01f, 0, 0);
 			}
 		}
 		else if (!(bb <= 0) && bunnytrig == 1)
@@ -789,9 +789,9 @@ public class Car_controller : UnityEngine.MonoBehaviour
 			// Normal hop. Nose up until bb drops to bb1/(bbbalance - 0.007*bbx), then nose down.
 			// For example, the main hop gives 200/(4-0.56) ≈ 58, so about 14 steps up and 6 down.
 			if (!(bb <= bb1 / (bbbalance - bbx * 0.007f)))
-				bodyIs1.AddRelativeTorque(- 20000 * bbx * 0.01f, (float) 0, (float) 0);
+				bodyIs1.AddRelativeTorque(- 20000 * bbx * 0.01f, 0, 0);
 			else
-				bodyIs1.AddRelativeTorque(20000 * bbx * 0.01f, (float) 0, (float) 0);
+				bodyIs1.AddRelativeTorque(20000 * bbx * 0.01f, 0, 0);
 		}
 		else
 			bunnytrig = 0;
@@ -850,7 +850,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 		}
 		if (bfcar1.RHydra)
 		{
-			xbalance = UnityEngine.Mathf.Clamp(xbalance, (float) - 400, (float) 400);
+			xbalance = UnityEngine.Mathf.Clamp(xbalance, - 400, 400);
 			if (cp_grcollider.gr == 1)
 			{
 				UnityEngine.Vector3 balancePos = xbalanceVar.localPosition;
@@ -868,7 +868,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 		{
 			// For keyboard and stick input the lean marker moves by twice xbalance. The sign flips
 			// in the air so it pushes the opposite way.
-			xbalance = UnityEngine.Mathf.Clamp(xbalance, (float) - 40, (float) 40);
+			xbalance = UnityEngine.Mathf.Clamp(xbalance, - 40, 40);
 			if (cp_grcollider.gr == 1)
 			{
 				UnityEngine.Vector3 balancePos = xbalanceVar.localPosition;
@@ -892,7 +892,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 			// Only the x part of an identity quaternion is changed, giving a non-normalized
 			// target. RotateTowards then turns toward it by at most 5 degrees per step.
 			mybq.x = xbalance1;
-			bodyBalance.transform.localRotation = UnityEngine.Quaternion.RotateTowards(bodyBalance.transform.localRotation, mybq, (float) 5);
+			bodyBalance.transform.localRotation = UnityEngine.Quaternion.RotateTowards(bodyBalance.transform.localRotation, mybq, 5);
 			xbalance1Old = xbalanceNew;
 		}
 		else if (cp_grcollider.gr == 0 && cp_grcollider_front.gr == 0)
@@ -903,7 +903,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 			xbalance1 /= 1.25f;
 			UnityEngine.Quaternion qbmy = UnityEngine.Quaternion.identity;
 			qbmy.x = xbalance1;
-			bodyBalance.transform.localRotation = UnityEngine.Quaternion.RotateTowards(bodyBalance.transform.localRotation, qbmy, (float) 5);
+			bodyBalance.transform.localRotation = UnityEngine.Quaternion.RotateTowards(bodyBalance.transform.localRotation, qbmy, 5);
 			xbalance1Old = xbalanceNew;
 		}
 		else
@@ -920,12 +920,12 @@ public class Car_controller : UnityEngine.MonoBehaviour
 	public virtual void  GetInput1()
 	{
 		BTimer -= UnityEngine.Time.deltaTime;
-		BTimer = UnityEngine.Mathf.Clamp(BTimer, (float) 0, (float) 5);
+		BTimer = UnityEngine.Mathf.Clamp(BTimer, 0, 5);
 		// runNew is the pedal stroke position from 0 to 1. It rises while a side key is held and
 		// drains at 7*tr1 per second, so faster riding cycles quicker.
-		float tr1 = UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * 0.025f, (float) 1, (float) 3);
+		float tr1 = UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * 0.025f, 1, 3);
 		if (runNewDir == 2)
-			runNew = UnityEngine.Mathf.Clamp(runNew - 7 * tr1 * UnityEngine.Time.deltaTime, (float) 0, (float) 1);
+			runNew = UnityEngine.Mathf.Clamp(runNew - 7 * tr1 * UnityEngine.Time.deltaTime, 0, 1);
 		if (runNew == 0)
 			runNewDir = 1;
 		if (cp_grcollider.gr == 1)
@@ -1024,16 +1024,16 @@ public class Car_controller : UnityEngine.MonoBehaviour
 		{
 			fAddHAcc -= fAddH - bfcar1.RH1.dX * 1.5f;
 			fAddH = - bfcar1.RH1.dX * 1.5f;
-			fAddHAcc = UnityEngine.Mathf.Clamp(fAddHAcc, (float) 0, (float) 1);
+			fAddHAcc = UnityEngine.Mathf.Clamp(fAddHAcc, 0, 1);
 			fAddHAcc -= 5 * UnityEngine.Time.deltaTime;
 		}
 		// Leaning back builds fAdd up to 1 and leaning forward builds fAddF up to 0.7. Both drain
 		// at 5 per second in the air.
-		fAdd = UnityEngine.Mathf.Clamp(fAdd, (float) 0, (float) 1);
-		fAddF = UnityEngine.Mathf.Clamp(fAddF, (float) 0, 0.7f);
+		fAdd = UnityEngine.Mathf.Clamp(fAdd, 0, 1);
+		fAddF = UnityEngine.Mathf.Clamp(fAddF, 0, 0.7f);
 		// Each lean step adds less as naklons grows, because it is divided by |2*naklons| limited
 		// to 1..4. The result is limited to -3.5..0.8.
-		naklons += f * 0.025f / UnityEngine.Mathf.Clamp(UnityEngine.Mathf.Abs(naklons * 2), (float) 1, (float) 4);
+		naklons += f * 0.025f / UnityEngine.Mathf.Clamp(UnityEngine.Mathf.Abs(naklons * 2), 1, 4);
 		if (f == 0 && cp_grcollider.gr == 0)
 			naklons = 0;
 		if (f == 0)
@@ -1053,7 +1053,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 		if (cp_grcollider.gr == 1 || cp_grcollider_front.gr == 1)
 			if (UnityEngine.Input.GetAxis("Balance Forward") == 0 && UnityEngine.Input.GetAxis("Balance Backward") == 0 && BTimer == 0)
 			{
-				naklons = UnityEngine.Input.GetAxis("LeftStickY") * 1.5f + (UnityEngine.Mathf.Clamp(UnityEngine.Input.GetAxis("LeftStickY"), (float) - 1, - 0.85f) + 0.85f) * 10;
+				naklons = UnityEngine.Input.GetAxis("LeftStickY") * 1.5f + (UnityEngine.Mathf.Clamp(UnityEngine.Input.GetAxis("LeftStickY"), - 1, - 0.85f) + 0.85f) * 10;
 				naklons = UnityEngine.Mathf.Clamp(naklons, - 2.2f, 0.8f);
 				if (bfcar1.RHydra)
 					naklons = - bfcar1.RH1.dX * 1f - bfcar1.RH1.dX * bfcar1.RH1.dX * bfcar1.RH1.dX;
@@ -1070,8 +1070,8 @@ public class Car_controller : UnityEngine.MonoBehaviour
 		if (UnityEngine.Input.GetAxis("Balance Backward") != 0)
 			naklonCam1 += 100 * UnityEngine.Time.deltaTime;
 		else
-			naklonCam1 = UnityEngine.Mathf.MoveTowards(naklonCam1, (float) 0, 100 * UnityEngine.Time.deltaTime);
-		naklonCam1 = UnityEngine.Mathf.Clamp(naklonCam1, (float) 0, (float) 25);
+			naklonCam1 = UnityEngine.Mathf.MoveTowards(naklonCam1, 0, 100 * UnityEngine.Time.deltaTime);
+		naklonCam1 = UnityEngine.Mathf.Clamp(naklonCam1, 0, 25);
 	}
 	
 	/// <summary>
@@ -1082,12 +1082,12 @@ public class Car_controller : UnityEngine.MonoBehaviour
 	public virtual void  CamShakeBlur()
 	{
 		vt += camshakeblur * 0.04f * camshakeblurk / (1 + vt * vt * 0.01f) - 0.025f;
-		vt = UnityEngine.Mathf.Clamp(vt, (float) 0, (float) 10);
+		vt = UnityEngine.Mathf.Clamp(vt, 0, 10);
 		camshakeblur -= 0.1f;
 		if (camshakeblurk == -1)
 			if (!(vt >= 0.5f))
 				camshakeblur = 0;
-		camshakeblur = UnityEngine.Mathf.Clamp(camshakeblur, (float) 0, (float) 20);
+		camshakeblur = UnityEngine.Mathf.Clamp(camshakeblur, 0, 20);
 		camshakeblurk = -1;
 	}
 	
@@ -1124,27 +1124,27 @@ public class Car_controller : UnityEngine.MonoBehaviour
 		// or more.
 		if (bunnytrig != 1)
 			if (!(bodyIs1.velocity.magnitude >= 95))
-				bodyIs4.AddRelativeTorque((float) 0, 700 * k * bfcar1.maxvelocity / (1 + bodyIs1.velocity.magnitude * 0.4f), (float) 0);
+				bodyIs4.AddRelativeTorque(0, 700 * k * bfcar1.maxvelocity / (1 + bodyIs1.velocity.magnitude * 0.4f), 0);
 			else
-				bodyIs4.AddRelativeTorque((float) 0, 400 * k * bfcar1.maxvelocity / (1 + bodyIs1.velocity.magnitude * 0.4f), (float) 0);
+				bodyIs4.AddRelativeTorque(0, 400 * k * bfcar1.maxvelocity / (1 + bodyIs1.velocity.magnitude * 0.4f), 0);
 		if (cp_grcollider.gr == 1)
 		{
-			bodyIs1.AddRelativeTorque((float) 0, (float) 0, 4500 * r);
-			bodyIs1.AddRelativeTorque((float) 0, (float) 0, 4500 * rr);
+			bodyIs1.AddRelativeTorque(0, 0, 4500 * r);
+			bodyIs1.AddRelativeTorque(0, 0, 4500 * rr);
 		}
 		else
-			rrS = UnityEngine.Mathf.MoveTowards(rrS, (float) 0, 0.05f * UnityEngine.Time.deltaTime);
+			rrS = UnityEngine.Mathf.MoveTowards(rrS, 0, 0.05f * UnityEngine.Time.deltaTime);
 		if (cp_grcollider.gr == 1)
 		{
-			bodyIs1.AddRelativeTorque(- UnityEngine.Mathf.Abs(1500 * r), (float) 0, (float) 0);
-			bodyIs1.AddRelativeTorque(- UnityEngine.Mathf.Abs(1500 * rr), (float) 0, (float) 0);
+			bodyIs1.AddRelativeTorque(- UnityEngine.Mathf.Abs(1500 * r), 0, 0);
+			bodyIs1.AddRelativeTorque(- UnityEngine.Mathf.Abs(1500 * rr), 0, 0);
 		}
 		if (cp_grcollider.gr == 0 && !(fAdd <= 0.5f))
-			bodyIs1.AddRelativeTorque(- 4500 * fAdd * 3, (float) 0, (float) 0);
+			bodyIs1.AddRelativeTorque(- 4500 * fAdd * 3, 0, 0);
 		if (cp_grcollider.gr == 0)
-			bodyIs1.AddRelativeTorque(4500 * fAddF * 5, (float) 0, (float) 0);
+			bodyIs1.AddRelativeTorque(4500 * fAddF * 5, 0, 0);
 		if (cp_grcollider.gr == 1)
-			bodyIs1.AddRelativeTorque(- 4500 * UnityEngine.Mathf.Clamp(fAddH, (float) 0, (float) 100), (float) 0, (float) 0);
+			bodyIs1.AddRelativeTorque(- 4500 * UnityEngine.Mathf.Clamp(fAddH, 0, 100), 0, 0);
 		UnityEngine.Vector3 fsurf = cp_grcollider.vcollground;
 		testbox2.position = bodyIs1.rigidbody.transform.position;
 		testbox2.rotation = UnityEngine.Quaternion.LookRotation(bodyIs1.rigidbody.transform.TransformDirection(UnityEngine.Vector3.left), fsurf);
@@ -1158,29 +1158,29 @@ public class Car_controller : UnityEngine.MonoBehaviour
 			s_x += 360;
 		if (cp_grcollider.gr == 0 && cp_grcollider_front.gr == 0)
 			if (!(HBarUnlock2 <= 0))
-				bodyIs1.AddRelativeTorque(4500 * (f * 0.5f), (float) 0, (float) 0);
+				bodyIs1.AddRelativeTorque(4500 * (f * 0.5f), 0, 0);
 		if (cp_grcollider.gr == 1)
 			if (!(f <= 0))
-				bodyIs1.AddRelativeTorque(4500 * (f * 0.5f), (float) 0, (float) 0);
+				bodyIs1.AddRelativeTorque(4500 * (f * 0.5f), 0, 0);
 		if (cp_grcollider.gr == 1 && !(f >= 0))
 		{
 			// Forward lean on the ground is scaled by pitch. myf goes from 0.02 at 300 degrees to
 			// 1.22 at 360 and above.
-			float myf = 1.2f * ((UnityEngine.Mathf.Clamp(s_y, (float) 300, (float) 360) - 299) / 60);
-			bodyIs1.AddRelativeTorque(4500 * (f * 1f) * myf, (float) 0, (float) 0);
+			float myf = 1.2f * ((UnityEngine.Mathf.Clamp(s_y, 300, 360) - 299) / 60);
+			bodyIs1.AddRelativeTorque(4500 * (f * 1f) * myf, 0, 0);
 		}
 		else if (bfcar1.RHydra)
-			bodyIs1.AddRelativeTorque(4500 * (naklons + naklonw), (float) 0, (float) 0);
+			bodyIs1.AddRelativeTorque(4500 * (naklons + naklonw), 0, 0);
 		// The twist spin applies yaw torque while fr2 runs. It falls by 0.1 per step, about 100
 		// steps from 10, then by 0.0025 below 0.05.
 		if (!(fr2 <= 0))
 		{
-			bodyIs1.AddRelativeTorque((float) 0, 750f, (float) 0);
+			bodyIs1.AddRelativeTorque(0, 750f, 0);
 			if (!(fr2 <= 0.05f))
 				fr2 -= 0.1f;
 			else
 				fr2 -= 0.0025f;
-			fr2 = UnityEngine.Mathf.Clamp(fr2, (float) 0, (float) 100);
+			fr2 = UnityEngine.Mathf.Clamp(fr2, 0, 100);
 		}
 	}
 	
@@ -1215,7 +1215,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 				naklons1f += 0.1f;
 			else
 				naklons1f -= 0.1f;
-			naklons1f = UnityEngine.Mathf.Clamp(naklons1f, (float) 1, (float) 4);
+			naklons1f = UnityEngine.Mathf.Clamp(naklons1f, 1, 4);
 			camPos = cam1.transform.localPosition;
 			camPos.z = bbb1 * 0.015f + camstartpos.z - xbalance * 0.008f;
 			cam1.transform.localPosition = camPos;
@@ -1231,7 +1231,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 					runk += 0.01f * bodyIs1.velocity.magnitude + 0.05f;
 				if (!(runk <= 1))
 					runk = 1;
-				run += 0.05f * runk * UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * 0.02f, (float) 0, (float) 1) + 0.01f;
+				run += 0.05f * runk * UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * 0.02f, 0, 1) + 0.01f;
 			}
 			else if (!(runk <= 0))
 				runk -= 0.05f;
@@ -1242,7 +1242,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 			}
 			if (cp_grcollider.gr == 0)
 				maxnaklon = 0;
-			maxnaklonTo = UnityEngine.Mathf.Clamp(UnityEngine.Mathf.MoveTowards(maxnaklonTo, maxnaklon, UnityEngine.Time.deltaTime), (float) - 1, (float) 1);
+			maxnaklonTo = UnityEngine.Mathf.Clamp(UnityEngine.Mathf.MoveTowards(maxnaklonTo, maxnaklon, UnityEngine.Time.deltaTime), - 1, 1);
 			camPos = cam1.transform.localPosition;
 			camPos.x += UnityEngine.Mathf.Sin(run) * 0.025f * runk + maxnaklonTo * 1.5f;
 			cam1.transform.localPosition = camPos;
@@ -1261,11 +1261,11 @@ public class Car_controller : UnityEngine.MonoBehaviour
 				camtrig1 += 0.025f;
 			else
 				camtrig1 -= 0.025f;
-			camtrig1 = UnityEngine.Mathf.Clamp(camtrig1, (float) 0, (float) 10);
+			camtrig1 = UnityEngine.Mathf.Clamp(camtrig1, 0, 10);
 			// Field of view widens from 55 by 0.55 per unit of speed, up to 50 more, plus up to 10
 			// after the finish trigger camtrig.
-			cam1.fieldOfView = 55 + UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * 0.55f, (float) 0, (float) 50) + camtrig1;
-			float camPitch = 25 - UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * 0.8f, (float) 0, (float) 35) + vt * 0.5f - camtrig1 * 2 + bfcar1.CamTurn + naklonCam1;
+			cam1.fieldOfView = 55 + UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * 0.55f, 0, 50) + camtrig1;
+			float camPitch = 25 - UnityEngine.Mathf.Clamp(bodyIs1.velocity.magnitude * 0.8f, 0, 35) + vt * 0.5f - camtrig1 * 2 + bfcar1.CamTurn + naklonCam1;
 			UnityEngine.Vector3 v_cam1 = camshake.localEulerAngles;
 			v_cam1.x = camPitch;
 			camshake.localEulerAngles = v_cam1;
@@ -1307,7 +1307,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 		if (!(longx1x2 <= 0.7f))
 		{
 			MotionBlurScale = (int) (10 * longx1x2);
-			CCSaturateT = UnityEngine.Mathf.Clamp(1 - longx1x2 * 1.1f, (float) 0, 0.7f);
+			CCSaturateT = UnityEngine.Mathf.Clamp(1 - longx1x2 * 1.1f, 0, 0.7f);
 		}
 		// A crash needs a stretch above 1.1 or a head hit count above 15. It is ignored while
 		// already crashed or walking (holdcontrol2) and during the mount grace time.
@@ -1342,7 +1342,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 					ccc = 0.5f * oldVelocity2;
 				else if (!(ccc >= 0))
 					ccc = - 0.5f * oldVelocity2;
-				bodyIs1.AddRelativeTorque((float) 4000000, 40000000 * ccc, 40000000 * ccc);
+				bodyIs1.AddRelativeTorque(4000000, 40000000 * ccc, 40000000 * ccc);
 				UnityEngine.MonoBehaviour.print(oldVelocity2);
 				UnityEngine.Vector3 boxpos = new UnityEngine.Vector3();
 				boxpos = bodyIs1.transform.position;

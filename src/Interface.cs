@@ -203,7 +203,7 @@ public class Interface : UnityEngine.MonoBehaviour
 		if (UnityEngine.Event.current.type == UnityEngine.EventType.Repaint)
 			alpha += fadeDir * fadeSpeed * UnityEngine.Time.deltaTime;
 		alpha = UnityEngine.Mathf.Clamp01(alpha);
-		UnityEngine.GUIStyle rideStyle = default(UnityEngine.GUIStyle);
+		UnityEngine.GUIStyle rideStyle = null;
 		UnityEngine.Color fadeColor = UnityEngine.GUI.color;
 		fadeColor.a = alpha;
 		UnityEngine.GUI.color = fadeColor;
