@@ -601,10 +601,9 @@ public class Car_controller : UnityEngine.MonoBehaviour
 		// differ by more than 50, for example across the 0/360 wrap.
 		if (!(UnityEngine.Mathf.Abs(UnityEngine.Mathf.Abs(testbox.localEulerAngles.z) - UnityEngine.Mathf.Abs(rXT)) <= 50))
 			rXT = testbox.localEulerAngles.z;
-		// 0.017453292 is pi/180, converting degrees to radians. The torque is the sine of the lean
-		// relative to the slope, plus ax, scaled by maxup and k1.
-		float tra = 0.017453292f * (bodyIs1.rigidbody.transform.localEulerAngles.z - rXT + ax);
-		maxnaklon = UnityEngine.Mathf.Sin(0.017453292f * (bodyIs1.rigidbody.transform.localEulerAngles.z - rXT));
+		// The torque is the sine of the lean relative to the slope, plus ax, scaled by maxup and k1.
+		float tra = UnityEngine.Mathf.Deg2Rad * (bodyIs1.rigidbody.transform.localEulerAngles.z - rXT + ax);
+		maxnaklon = UnityEngine.Mathf.Sin(UnityEngine.Mathf.Deg2Rad * (bodyIs1.rigidbody.transform.localEulerAngles.z - rXT));
 		r -= UnityEngine.Mathf.Sin(tra) * 5 * maxup * 0.001f * k1;
 		r += angvel * 15 * 0.1f * maxup * 0.01f;
 		if (!(bodyIs1.velocity.magnitude <= 20))
