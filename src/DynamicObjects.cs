@@ -49,7 +49,6 @@ if (NumBoxes>0)NumBoxes --;
 /// </summary>
 public void StoreBoxes () 
 {
-bool valuea =true;
 	for (int i = 0; i < BoxPlaces.Length; i++) 
 	{
 	PlayerPrefs.SetFloat("BoxPlaces_pos_x" + i, BoxPlaces[i].position.x);
@@ -62,7 +61,7 @@ bool valuea =true;
 	PlayerPrefs.SetFloat("BoxPlaces_rot_w" + i, BoxPlaces[i].rotation.w);
 	
 	// Stored as 1 for kinematic and 0 otherwise.
-	PlayerPrefs.SetInt("BoxPlaces_Static" + i, BoxTempB[i].GetComponent<Rigidbody>().isKinematic==valuea? 1:0);
+	PlayerPrefs.SetInt("BoxPlaces_Static" + i, BoxTempB[i].GetComponent<Rigidbody>().isKinematic? 1:0);
 	}
 }
 

@@ -7,7 +7,6 @@ public class Interface : UnityEngine.MonoBehaviour
 	
 	public void Update()
 	{
-		bool active = true;
 		// tab_show counts seconds since the menus were last shown and stops growing at 80 to stay
 		// bounded.
 		if (!(tab_show >= 80))
@@ -20,7 +19,7 @@ public class Interface : UnityEngine.MonoBehaviour
 		{
 			show_menus = false;
 		}
-		if (bfcar1.moviemode == active)
+		if (bfcar1.moviemode)
 		{
 			MBlurRe.enabled = true;
 			MBlurRe2.enabled = true;
@@ -94,7 +93,7 @@ public class Interface : UnityEngine.MonoBehaviour
 				tab_show = 0;
 			}
 		}
-		if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape) && bfcar1.CLock == active)
+		if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape) && bfcar1.CLock)
 		{
 			bfcar1.SwapLook();
 		}
@@ -177,7 +176,6 @@ public class Interface : UnityEngine.MonoBehaviour
 	
 	public void OnGUI()
 	{
-		bool active = true;
 		// The cursor is hidden whenever the mouse is still or the right button is held, and shown
 		// only while it moves.
 		if (UnityEngine.Input.GetAxis("Mouse X") == 0 && UnityEngine.Input.GetAxis("Mouse Y") == 0 || UnityEngine.Input.GetMouseButton(1))
@@ -218,7 +216,7 @@ public class Interface : UnityEngine.MonoBehaviour
 		UnityEngine.Color opaqueColor = UnityEngine.GUI.color;
 		opaqueColor.a = 1;
 		UnityEngine.GUI.color = opaqueColor;
-		if (bfcar1.CLock == active && bfcar1.walk == active)
+		if (bfcar1.CLock && bfcar1.walk)
 		{
 			UnityEngine.Screen.lockCursor = true;
 			if (DragVb1.OnObject)
@@ -359,7 +357,7 @@ public class Interface : UnityEngine.MonoBehaviour
 						{
 							bfcar1.SetView(player);
 						}
-						if (bfcar1.ReplayMode == active)
+						if (bfcar1.ReplayMode)
 						{
 							bfcar1.SetViewMovie(player);
 						}
@@ -377,7 +375,7 @@ public class Interface : UnityEngine.MonoBehaviour
 				}
 				// rideStyle here still holds the last row's style, GUIStyle24, from the loop
 				// above.
-				if (bfcar1.ReplayMode == active && !sw_movie_back && UnityEngine.GUILayout.Button(new UnityEngine.GUIContent(string.Empty, "View your ride "), rideStyle, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width(75), UnityEngine.GUILayout.Height(75)}))
+				if (bfcar1.ReplayMode && !sw_movie_back && UnityEngine.GUILayout.Button(new UnityEngine.GUIContent(string.Empty, "View your ride "), rideStyle, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width(75), UnityEngine.GUILayout.Height(75)}))
 				{
 					bfcar1.SetViewMovie(4);
 					bfcar1.setstop = 1;
@@ -489,7 +487,7 @@ public class Interface : UnityEngine.MonoBehaviour
 				statsResetColor.a = 1;
 				UnityEngine.GUI.color = statsResetColor;
 			}
-			if (bfcar1.walk == active)
+			if (bfcar1.walk)
 			{
 				// Holding key 1 saves the spawn every frame it is down, not only on press.
 				if (UnityEngine.GUI.Button(new UnityEngine.Rect(550, 0, 100, 40), new UnityEngine.GUIContent("SetSpawn", "Your next respawn will be here"), GREENFontStyle) || UnityEngine.Input.GetKey("1"))
@@ -541,7 +539,7 @@ public class Interface : UnityEngine.MonoBehaviour
 					bfcar1.ReplayDump();
 				}
 			}
-			if (bfcar1.walk == active)
+			if (bfcar1.walk)
 			{
 				if (UnityEngine.GUI.Button(new UnityEngine.Rect(390, 0, 140, 20), "StoreObjects", GREENStyle))
 				{
@@ -570,17 +568,17 @@ public class Interface : UnityEngine.MonoBehaviour
 				DrawMenu();
 			}
 			DrawDebug();
-			if (bfcar1.moviemode == active)
+			if (bfcar1.moviemode)
 			{
 				UnityEngine.GUI.Box(new UnityEngine.Rect(15, UnityEngine.Screen.height - 105, 100, 70), "MOVIE MODE", GREENFontStyle);
 			}
 		}
-		if (bfcar1.FPSGoodLanding == active)
+		if (bfcar1.FPSGoodLanding)
 		{
 			UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 3.35f, UnityEngine.Screen.height / 2 - 7, 200, 40), "GOOD LANDING! " + bfcar1.maxWvelocity.ToString("F2") + "km/h");
 			UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 1.45f, UnityEngine.Screen.height / 2 - 7, 200, 40), "GOOD LANDING! " + bfcar1.maxWvelocity.ToString("F2") + "km/h");
 		}
-		if (bfcar1.FPSCollide == active)
+		if (bfcar1.FPSCollide)
 		{
 			UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 3.35f, UnityEngine.Screen.height / 2 - 7, 149, 40), "CRASH!");
 			UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 1.45f, UnityEngine.Screen.height / 2 - 7, 149, 40), "CRASH!");

@@ -31,7 +31,6 @@ public class Logo_scene : MonoBehaviour
 	
 	public virtual void Update() 
 	{
-		var true1 = true;
 		// This counts frames, not seconds.
 		timerLoad += 1;
 		
@@ -52,7 +51,7 @@ public class Logo_scene : MonoBehaviour
 			timerLoadBool = true;
 		}
 		
-		if(timerLoadBool == true1)
+		if(timerLoadBool)
 		{
 				if(Input.GetMouseButtonDown(0) || Input.GetKeyDown("space") || Input.GetKeyDown("enter") || Input.GetKeyDown("escape") || Input.GetButtonDown("360_Start"))
 				{
@@ -79,7 +78,7 @@ public class Logo_scene : MonoBehaviour
 					}
 				}
 				
-				if(pauseOn == true1)
+				if(pauseOn)
 				{
 					// The pause runs at half speed, so pause = 0.7 lasts about 1.4 s.
 					pauseLeft -= 0.5f * Time.deltaTime;

@@ -19,8 +19,7 @@ using UnityEngine;
 	}
 	
 	void OnGUI () {
-	bool true1=true;
-	if(display1==true1)
+	if(display1)
         GUI.Box (new Rect (Screen.width*0.5f-200,Screen.height*0.5f,200,40),"DON'T DO it, Man!");
 		
 	}

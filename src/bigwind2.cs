@@ -35,7 +35,6 @@ public class bigwind2 : MonoBehaviour
 
 	virtual public void FixedUpdate() 
 	{
-		var true1 = true;
 		// Displacement since the previous FixedUpdate, not speed per second.
 		velo2 = Vector3.Distance(oldpos1,transform.position);
 		oldpos1 = transform.position;
@@ -44,18 +43,18 @@ public class bigwind2 : MonoBehaviour
 		audio.pitch = Mathf.Clamp(velo2*2.2f,0.5f,1.4f)*unic1;
 		
 		// Later branches override earlier ones. Gravel off land and the startup lock both mute.
-		if(chain == true1)
+		if(chain)
 		{
 			audio.volume = velo2*2.4f*volume1*unic1;
 			audio.pitch = Mathf.Clamp(velo2*5,0.7f,50)*unic1;
 		}
-		if(FPS == true1)
+		if(FPS)
 		{
 			audio.volume = Mathf.Clamp(velo2*2.4f*velo2*velo2*0.25f*volume1,0,1);
 			audio.pitch = Mathf.Clamp(velo2*2,0.07f,50)*unic1;
 		}
 
-		if(gravel == true1)
+		if(gravel)
 		{
 			if(!OnLand)
 			{

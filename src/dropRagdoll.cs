@@ -28,9 +28,8 @@ using UnityEngine;
 	void Update () {
 	
 	
-	bool cy = true;
 		
-		if(vb1Play.crashed1==cy && !RAGDOLLdropped){
+		if(vb1Play.crashed1 && !RAGDOLLdropped){
 		
 		RAGDOLL.transform.position = (Vector3)vb1Play.state2.GetPos1(vb1Play.numplay1);	
 				

@@ -16,7 +16,6 @@ public class foot_steps : MonoBehaviour
 	
 	virtual public void OnControllerColliderHit(ControllerColliderHit hit) 
 	{
-			var true1 = true;
 			CharacterController bodys = (CharacterController)this.GetComponent(typeof(CharacterController));
 			
 			if(bodys.isGrounded)
@@ -27,7 +26,7 @@ public class foot_steps : MonoBehaviour
 					if(bodys.velocity.magnitude > 5)
 					{
 						// step is false while a step coroutine runs, so steps never overlap.
-						if(step == true1)
+						if(step)
 						{
 							//идем по бетону
 							StartCoroutine(WalkOnConcrete());
@@ -41,7 +40,7 @@ public class foot_steps : MonoBehaviour
 			{
 				if(bodys.velocity.magnitude > 8)
 				{
-					if(step == true1)
+					if(step)
 					{
 						StartCoroutine(RunOnConcrete(bodys.velocity.magnitude));
 					}
