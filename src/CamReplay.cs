@@ -28,7 +28,7 @@ public class CamReplay : MonoBehaviour
 
 	public float MinDistance;
 
-	private int tt;
+	private int camNum;
 
 	public bool walkIsSet;
 
@@ -57,29 +57,21 @@ public class CamReplay : MonoBehaviour
 			for (int i = 0; i < boxes.Length; i++)
 			{
 				CamPlacesLocator[i] = boxes[i].transform;
-				Transform[] children = boxes[i].GetComponentsInChildren<Transform>();
-				int num = 0;
-				int num2 = children.Length;
-				while (num < num2)
+				foreach (Transform child in boxes[i].GetComponentsInChildren<Transform>())
 				{
-					if (children[num].name == "Box")
+					if (child.name == "Box")
 					{
-						CamPlaces[i] = children[num];
+						CamPlaces[i] = child;
 					}
-					num++;
 				}
 				if (!CamPlaces[i])
 				{
 					CamPlaces[i] = boxes[i].transform;
 				}
 			}
-			Renderer[] renderers = gameObject.GetComponentsInChildren<Renderer>(true);
-			int num3 = 0;
-			int num4 = renderers.Length;
-			while (num3 < num4)
+			foreach (Renderer marker in gameObject.GetComponentsInChildren<Renderer>(true))
 			{
-				renderers[num3].renderer.enabled = false;
-				num3++;
+				marker.renderer.enabled = false;
 			}
 			// Only the container is deactivated. The collected transforms remain usable for
 			// positions.
@@ -98,7 +90,7 @@ public class CamReplay : MonoBehaviour
 		// is clamped.
 		if (UnityEngine.PlayerPrefs.GetInt("save_cam_num") == 1)
 		{
-			tt = UnityEngine.PlayerPrefs.GetInt("Cam_Num", tt);
+			camNum = UnityEngine.PlayerPrefs.GetInt("Cam_Num", camNum);
 		}
 	}
 
@@ -106,34 +98,34 @@ public class CamReplay : MonoBehaviour
 	{
 		if (UnityEngine.Input.GetKeyDown(KeyCode.RightArrow))
 		{
-			tt++;
-			UnityEngine.PlayerPrefs.SetInt("Cam_Num", tt);
+			camNum++;
+			UnityEngine.PlayerPrefs.SetInt("Cam_Num", camNum);
 		}
 		if (UnityEngine.Input.GetKeyDown(KeyCode.LeftArrow))
 		{
-			tt--;
-			UnityEngine.PlayerPrefs.SetInt("Cam_Num", tt);
+			camNum--;
+			UnityEngine.PlayerPrefs.SetInt("Cam_Num", camNum);
 		}
 		// Wrapping turns -1 into the last spot and Length into 0.
-		if (tt < 0)
+		if (camNum < 0)
 		{
-			tt = CamPlaces.Length - 1;
+			camNum = CamPlaces.Length - 1;
 		}
-		if (tt > CamPlaces.Length - 1)
+		if (camNum > CamPlaces.Length - 1)
 		{
-			tt = 0;
+			camNum = 0;
 		}
-		tt = Mathf.Clamp(tt, 0, CamPlaces.Length - 1);
+		camNum = Mathf.Clamp(camNum, 0, CamPlaces.Length - 1);
 	}
 
 	public virtual void FixedUpdate()
 	{
 		// This runs again here because FixedUpdate can run before Update has clamped a restored
 		// Cam_Num.
-		tt = Mathf.Clamp(tt, 0, CamPlaces.Length - 1);
-		cameraR.position = CamPlaces[tt].position;
+		camNum = Mathf.Clamp(camNum, 0, CamPlaces.Length - 1);
+		cameraR.position = CamPlaces[camNum].position;
 		// With a 0.02 step the factor is 1.1, which Slerp clamps to 1, so the rotation snaps.
-		cameraR.transform.rotation = Quaternion.Slerp(cameraR.transform.rotation, CamPlaces[tt].transform.rotation, Time.deltaTime * 55);
+		cameraR.transform.rotation = Quaternion.Slerp(cameraR.transform.rotation, CamPlaces[camNum].transform.rotation, Time.deltaTime * 55);
 		// The camera sits 5 units above the spot.
 		float raisedY = cameraR.position.y + 5;
 		Vector3 position = cameraR.position;
@@ -151,24 +143,20 @@ public class CamReplay : MonoBehaviour
 		{
 			if (bfcar1.FilmDirector == 1)
 			{
-				Renderer[] renderers = gameObject.GetComponentsInChildren<Renderer>(true);
-				int num = 0;
-				int num2 = renderers.Length;
-				while (num < num2)
+				foreach (Renderer marker in gameObject.GetComponentsInChildren<Renderer>(true))
 				{
-					renderers[num].renderer.enabled = true;
-					num++;
+					marker.renderer.enabled = true;
 				}
 			}
 			walkIsSet = true;
 		}
-		cameraR.position = CamPlaces[tt].position;
+		cameraR.position = CamPlaces[camNum].position;
 		float raisedY = cameraR.position.y + 5;
 		Vector3 position = cameraR.position;
 		position.y = raisedY;
 		cameraR.position = position;
 		// A spot is chosen only if it is nearer than 150000. The strict < keeps the earlier of two
-		// equal distances. If no spot qualifies, tt is left unchanged.
+		// equal distances. If no spot qualifies, camNum is left unchanged.
 		if (bfcar1.ReplayMode)
 		{
 			MinDistance = 150000;
@@ -178,7 +166,7 @@ public class CamReplay : MonoBehaviour
 				{
 					MinDistance = Vector3.Distance(CamPlacesLocator[i].position, Bike1.position);
 					bfcar1.ReplayModeCamPlace = i;
-					tt = i;
+					camNum = i;
 				}
 			}
 		}
@@ -186,25 +174,17 @@ public class CamReplay : MonoBehaviour
 
 	public virtual void ShowCameras()
 	{
-		Renderer[] renderers = gameObject.GetComponentsInChildren<Renderer>(true);
-		int num = 0;
-		int num2 = renderers.Length;
-		while (num < num2)
+		foreach (Renderer marker in gameObject.GetComponentsInChildren<Renderer>(true))
 		{
-			renderers[num].renderer.enabled = true;
-			num++;
+			marker.renderer.enabled = true;
 		}
 	}
 
 	public virtual void HideCameras()
 	{
-		Renderer[] renderers = gameObject.GetComponentsInChildren<Renderer>(true);
-		int num = 0;
-		int num2 = renderers.Length;
-		while (num < num2)
+		foreach (Renderer marker in gameObject.GetComponentsInChildren<Renderer>(true))
 		{
-			renderers[num].renderer.enabled = false;
-			num++;
+			marker.renderer.enabled = false;
 		}
 	}
 }

@@ -20,7 +20,7 @@ public class CamReplayOld : MonoBehaviour
 
 	public float MinDistance;
 
-	private int tt;
+	private int camNum;
 
 	public bool walkIsSet;
 
@@ -41,29 +41,21 @@ public class CamReplayOld : MonoBehaviour
 		for (int i = 0; i < boxes.Length; i++)
 		{
 			CamPlacesLocator[i] = boxes[i].transform;
-			Transform[] children = boxes[i].GetComponentsInChildren<Transform>();
-			int num = 0;
-			int num2 = children.Length;
-			while (num < num2)
+			foreach (Transform child in boxes[i].GetComponentsInChildren<Transform>())
 			{
-				if (children[num].name == "Box")
+				if (child.name == "Box")
 				{
-					CamPlaces[i] = children[num];
+					CamPlaces[i] = child;
 				}
-				num++;
 			}
 			if (!CamPlaces[i])
 			{
 				CamPlaces[i] = boxes[i].transform;
 			}
 		}
-		Renderer[] renderers = gameObject.GetComponentsInChildren<Renderer>(true);
-		int num3 = 0;
-		int num4 = renderers.Length;
-		while (num3 < num4)
+		foreach (Renderer marker in gameObject.GetComponentsInChildren<Renderer>(true))
 		{
-			renderers[num3].renderer.enabled = false;
-			num3++;
+			marker.renderer.enabled = false;
 		}
 		// UpdateCam is invoked by name, so renaming it silently stops the camera updates.
 		InvokeRepeating("UpdateCam", 0, 0.8f);
@@ -80,20 +72,16 @@ public class CamReplayOld : MonoBehaviour
 		{
 			if (bfcar1.FilmDirector == 1)
 			{
-				Renderer[] renderers = gameObject.GetComponentsInChildren<Renderer>(true);
-				int num = 0;
-				int num2 = renderers.Length;
-				while (num < num2)
+				foreach (Renderer marker in gameObject.GetComponentsInChildren<Renderer>(true))
 				{
-					renderers[num].renderer.enabled = true;
-					num++;
+					marker.renderer.enabled = true;
 				}
 			}
 			walkIsSet = true;
 		}
 		// The camera moves before the nearest spot is chosen, so a new choice shows on the next
 		// call.
-		cameraR.position = CamPlaces[tt].position;
+		cameraR.position = CamPlaces[camNum].position;
 		float raisedY = cameraR.position.y + 5;
 		Vector3 position = cameraR.position;
 		position.y = raisedY;
@@ -108,7 +96,7 @@ public class CamReplayOld : MonoBehaviour
 				{
 					MinDistance = Vector3.Distance(CamPlacesLocator[i].position, Bike1.position);
 					bfcar1.ReplayModeCamPlace = i;
-					tt = i;
+					camNum = i;
 				}
 			}
 		}
@@ -116,25 +104,17 @@ public class CamReplayOld : MonoBehaviour
 
 	public virtual void ShowCameras()
 	{
-		Renderer[] renderers = gameObject.GetComponentsInChildren<Renderer>(true);
-		int num = 0;
-		int num2 = renderers.Length;
-		while (num < num2)
+		foreach (Renderer marker in gameObject.GetComponentsInChildren<Renderer>(true))
 		{
-			renderers[num].renderer.enabled = true;
-			num++;
+			marker.renderer.enabled = true;
 		}
 	}
 
 	public virtual void HideCameras()
 	{
-		Renderer[] renderers = gameObject.GetComponentsInChildren<Renderer>(true);
-		int num = 0;
-		int num2 = renderers.Length;
-		while (num < num2)
+		foreach (Renderer marker in gameObject.GetComponentsInChildren<Renderer>(true))
 		{
-			renderers[num].renderer.enabled = false;
-			num++;
+			marker.renderer.enabled = false;
 		}
 	}
 }
