@@ -27,10 +27,7 @@ public class CamSmooth : MonoBehaviour
 		// Only yaw is damped, toward the target's yaw plus 5 degrees. smooth is roughly the lag in
 		// seconds.
 		float angle = Mathf.SmoothDampAngle(this.transform.eulerAngles.y, target.eulerAngles.y + 5, ref yVelocity, smooth);
-		Vector3 position = default(Vector3);
-		position.x = target.position.x;
-		position.y = target.position.y;
-		position.z = target.position.z;
+		Vector3 position = target.position;
 		// The offset is 5 up and distance back in the damped yaw. At yaw 0 that is (0, 5, -45).
 		position += Quaternion.Euler(0, angle, 0) * new Vector3(0, 5, -distance);
 		this.transform.position = position;

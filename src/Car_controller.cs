@@ -71,17 +71,14 @@ public class Car_controller : UnityEngine.MonoBehaviour
 		bodyRes2.solverIterationCount = 220;
 		bodysolver1.solverIterationCount = 220;
 		bodyBalance.solverIterationCount = 220;
-		UnityEngine.Component[] bodies = null;
 		// Passing true also collects rigidbodies on inactive children, so a rider part that is
 		// disabled now still gets the iteration count.
-		bodies = RAGDOLL_bip.GetComponentsInChildren(typeof(UnityEngine.Rigidbody), true);
-		int i;
-		for (i = 0; i < bodies.Length; i++)
+		UnityEngine.Component[] bodies = RAGDOLL_bip.GetComponentsInChildren(typeof(UnityEngine.Rigidbody), true);
+		for (int i = 0; i < bodies.Length; i++)
 		{
 			((UnityEngine.Rigidbody) bodies[i].GetComponent(typeof(UnityEngine.Rigidbody))).solverIterationCount = 75;
 		}
-		UnityEngine.Component[] bodies2 = null;
-		bodies2 = RAGDOLL_bip2.GetComponentsInChildren(typeof(UnityEngine.Rigidbody), true);
+		UnityEngine.Component[] bodies2 = RAGDOLL_bip2.GetComponentsInChildren(typeof(UnityEngine.Rigidbody), true);
 		for (int j = 0; j < bodies2.Length; j++)
 		{
 			((UnityEngine.Rigidbody) bodies2[j].GetComponent(typeof(UnityEngine.Rigidbody))).solverIterationCount = 75;
@@ -92,9 +89,7 @@ public class Car_controller : UnityEngine.MonoBehaviour
 		// The camera's starting local position and its rotation x and z quaternion parts are
 		// stored so the per-tick bob and sway in RotationsAndCam are added to a fixed base instead
 		// of piling up.
-		camstartpos.x = cam1.transform.localPosition.x;
-		camstartpos.y = cam1.transform.localPosition.y;
-		camstartpos.z = cam1.transform.localPosition.z;
+		camstartpos = cam1.transform.localPosition;
 		cam1_sz = cam1.transform.localRotation.z;
 		cam1_sx = cam1.transform.localRotation.x;
 	}
@@ -107,19 +102,11 @@ public class Car_controller : UnityEngine.MonoBehaviour
 	{
 		if (UnityEngine.Input.GetKey("t"))
 		{
-			UnityEngine.Vector3 shift = CameraShift.localPosition;
-			shift.x = 0.2526855f;
-			shift.y = -1.486694f;
-			shift.z = -2.292358f;
-			CameraShift.localPosition = shift;
+			CameraShift.localPosition = new UnityEngine.Vector3(0.2526855f, -1.486694f, -2.292358f);
 		}
 		else
 		{
-			UnityEngine.Vector3 shift = CameraShift.localPosition;
-			shift.x = 0;
-			shift.y = 0.5325317f;
-			shift.z = -2.731781f;
-			CameraShift.localPosition = shift;
+			CameraShift.localPosition = new UnityEngine.Vector3(0, 0.5325317f, -2.731781f);
 		}
 		SixenseInput.Controller har = null;
 		if (bfcar1.RHydra)
@@ -304,10 +291,8 @@ public class Car_controller : UnityEngine.MonoBehaviour
 		UnityEngine.SoftJointLimit damperLimit = fork_spring.linearLimit;
 		damperLimit.damper = forkDamping;
 		fork_spring.linearLimit = damperLimit;
-		SixenseInput.Controller har = null;
-		SixenseInput.Controller harl = null;
-		har = SixenseInput.GetController(SixenseHands.RIGHT);
-		harl = SixenseInput.GetController(SixenseHands.LEFT);
+		SixenseInput.Controller har = SixenseInput.GetController(SixenseHands.RIGHT);
+		SixenseInput.Controller harl = SixenseInput.GetController(SixenseHands.LEFT);
 		// This repeats the twist handling from BunnyInput1 so the wheel drag is also set during
 		// fixed steps. The second block applies the 900 drag even in the air.
 		if (UnityEngine.Input.GetAxis("Twist Clockwise") != 0 || harl != null && harl.GetButton(SixenseButtons.TWO))
@@ -333,10 +318,8 @@ public class Car_controller : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void  BunnyInput1()
 	{
-		SixenseInput.Controller har = null;
-		SixenseInput.Controller harl = null;
-		har = SixenseInput.GetController(SixenseHands.RIGHT);
-		harl = SixenseInput.GetController(SixenseHands.LEFT);
+		SixenseInput.Controller har = SixenseInput.GetController(SixenseHands.RIGHT);
+		SixenseInput.Controller harl = SixenseInput.GetController(SixenseHands.LEFT);
 		if (UnityEngine.Input.GetAxis("Twist Clockwise") != 0 || harl != null && harl.GetButton(SixenseButtons.TWO))
 		{
 			if (cp_grcollider.gr == 1)

@@ -20,8 +20,8 @@ public class Fake_fork : MonoBehaviour
     {
         // Only the local y is copied, so x and z keep this object's own values.
         float y = true_fork.localPosition.y;
-        Vector3 vector = transform.localPosition;
-        vector.y = y;
-        transform.localPosition = vector;
+        Vector3 localPosition = transform.localPosition;
+        localPosition.y = y;
+        transform.localPosition = localPosition;
     }
 }

@@ -24,7 +24,7 @@ public class whell1sound : MonoBehaviour
 
     public virtual void Update()
     {
-        float num = carbody.angularVelocity.magnitude;
+        float spin = carbody.angularVelocity.magnitude;
         // Clamp before assigning so audio.pitch stays within 0.8–1.2, even after the ±0.01 steps
         // below push pitch1 past the range.
         pitch1 = Mathf.Clamp(pitch1, 0.8f, 1.2f);
@@ -37,7 +37,7 @@ public class whell1sound : MonoBehaviour
             }
             // The spin term saturates: an angular speed of 4 gives (4-2)*0.25 = 0.5, which is
             // capped at 0.4.
-            audio.volume = (carbody.velocity.magnitude * 0.0008f * vol_mult) + Mathf.Clamp(((num - 2f) * 0.25f), 0f, 0.4f);
+            audio.volume = (carbody.velocity.magnitude * 0.0008f * vol_mult) + Mathf.Clamp(((spin - 2f) * 0.25f), 0f, 0.4f);
         }
         else
         {
