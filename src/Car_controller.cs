@@ -534,15 +534,15 @@ public class Car_controller : UnityEngine.MonoBehaviour
 		}
 		else
 			k = UnityEngine.Input.GetAxis("Stick_Trigger") * 8;
-		SixenseInput.Controller lh = null;
+		SixenseInput.Controller rh = null;
 		if (bfcar1.RHydra)
 		{
-			lh = SixenseInput.GetController(SixenseHands.RIGHT);
-			if (lh != null)
+			rh = SixenseInput.GetController(SixenseHands.RIGHT);
+			if (rh != null)
 			{
-				if (lh.GetButton(SixenseButtons.FOUR))
+				if (rh.GetButton(SixenseButtons.FOUR))
 					UnityEngine.Application.LoadLevel(1);
-				k = - lh.Trigger * 8;
+				k = - rh.Trigger * 8;
 			}
 		}
 		// k is limited to 2 or below. Pedalling can reach -8, but back pedal is held at 2.
